@@ -1,0 +1,16 @@
+using UnityTest;
+
+/// <summary>
+/// Outcome of one executed test.
+/// </summary>
+public interface ITestResult
+{
+    TestResultState ResultState { get; }
+    string Message { get; }
+    bool Executed { get; }
+    string Name { get; }
+    string FullName { get; }
+    bool IsSuccess { get; }
+    double Duration { get; }
+    string StackTrace { get; }
+}

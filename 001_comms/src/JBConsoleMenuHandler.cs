@@ -1,0 +1,4 @@
+/// <summary>
+/// Action run from a console menu item.
+/// </summary>
+public delegate void JBConsoleMenuHandler();

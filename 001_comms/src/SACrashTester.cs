@@ -1,0 +1,6 @@
+public static class SACrashTester
+{
+    static public void CrashApp()
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace com.torvinex.network
+{
+    /// <summary>
+    /// Kinds of failure passed to NetworkFatalError handlers.
+    /// </summary>
+    public enum NetworkErrorType
+    {
+        UNKNOWN,
+        DISCONNECT,
+        TIMEOUT,
+        DECODE
+    }
+}
