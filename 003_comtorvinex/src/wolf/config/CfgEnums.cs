@@ -483,19 +483,6 @@ namespace com.torvinex.wolf.config
 		HighShake
 	}
 
-    /// <summary>
-    /// Shop categories.
-    /// </summary>
-    [System.Serializable]
-    public enum ShopCategoryType
-    {
-        ShopCategoryTypeUnknown,
-        ShopCategoryTypeBuilding,
-        ShopCategoryTypeResource,
-        ShopCategoryTypeCrystal,
-        ShopCategoryTypeIAP
-    }
-
 	[System.Serializable]
 	public enum StatUnit
 	{
