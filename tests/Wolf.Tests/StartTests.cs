@@ -1,0 +1,7 @@
+using Xunit;
+
+public class StartTests
+{
+	[Fact]
+	public void Builds() { Assert.True(true); }
+}
