@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// The running game session, created by App. Headless sessions (no Session in a scene, such as a
+/// battle simulated off the main thread) read the config through their own handles.
+/// </summary>
+public class Session : MonoBehaviour
+{
+	public static Session Instance { get; private set; }
+
+	public static bool Exists { get { return Instance != null; } }
+
+	public static bool IsHeadless { get { return !Exists; } }
+
+	public static bool HasProfile { get { return Exists && Instance.Profile != null; } }
+
+	public PlayerProfile Profile { get; private set; }
+
+	void Awake()
+	{
+		Instance = this;
+		DontDestroyOnLoad(gameObject);
+		Debug.Log("Session started");
+	}
+
+	void OnDestroy()
+	{
+		if (Instance == this)
+		{
+			Instance = null;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+// The start's example: does the engine's part. It builds the first scene in code (a GameObject
+// with App) and runs frames until Ctrl-C, or for the number of frames given with --frames.
+using System;
+using System.Threading;
+using UnityEngine;
+
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		int frames = -1;
+		for (int i = 0; i + 1 < args.Length; i++)
+		{
+			if (args[i] == "--frames") frames = int.Parse(args[++i]);
+		}
+		bool stop = false;
+		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop = true; };
+
+		new GameObject("App").AddComponent<App>();
+		const float frameTime = 1f / 60f;
+		int frame = 0;
+		for (; !stop && (frames < 0 || frame < frames); frame++)
+		{
+			EngineLoop.Frame(frameTime);
+			Thread.Sleep(TimeSpan.FromSeconds(frameTime));
+		}
+		Console.WriteLine("Stopped after " + frame + " frames");
+		return 0;
+	}
+}

@@ -1,0 +1,116 @@
+// Stand-in for the Unity engine's GameObject: holds components, runs their Awake/OnEnable on
+// AddComponent and OnEnable/OnDisable on SetActive. Not Unity.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public sealed class GameObject : Object
+	{
+		internal readonly List<Component> components = new List<Component>();
+		private bool active = true;
+
+		public GameObject() : this("New Game Object") { }
+
+		public GameObject(string name)
+		{
+			this.name = name;
+			transform = new Transform();
+			Attach(transform);
+		}
+
+		public Transform transform { get; private set; }
+
+		public GameObject gameObject { get { return this; } }
+
+		public bool activeSelf { get { return active; } }
+
+		public bool activeInHierarchy
+		{
+			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+		}
+
+		public T AddComponent<T>() where T : Component, new()
+		{
+			T component = new T();
+			Attach(component);
+			MonoBehaviour behaviour = component as MonoBehaviour;
+			if (behaviour != null)
+			{
+				EngineLoop.Register(behaviour);
+				if (activeInHierarchy)
+				{
+					behaviour.Call("Awake");
+					if (behaviour.enabled) behaviour.Call("OnEnable");
+				}
+			}
+			return component;
+		}
+
+		public T GetComponent<T>() where T : class
+		{
+			foreach (Component c in components)
+			{
+				if (c is T && !c.destroyed) return c as T;
+			}
+			return null;
+		}
+
+		public void SetActive(bool value)
+		{
+			if (value == active) return;
+			bool wasActive = activeInHierarchy;
+			active = value;
+			if (wasActive != activeInHierarchy) transform.Propagate(value);
+		}
+
+		internal void OnActivation(bool nowActive)
+		{
+			foreach (Component c in components.ToArray())
+			{
+				MonoBehaviour behaviour = c as MonoBehaviour;
+				if (behaviour == null || !behaviour.enabled) continue;
+				if (nowActive)
+				{
+					if (!behaviour.awoken) behaviour.Call("Awake");
+					behaviour.Call("OnEnable");
+				}
+				else
+				{
+					behaviour.StopAllCoroutines();
+					behaviour.Call("OnDisable");
+				}
+			}
+		}
+
+		private void Attach(Component component)
+		{
+			component.gameObject = this;
+			component.name = name;
+			components.Add(component);
+		}
+
+		internal void RemoveComponent(Component component)
+		{
+			MonoBehaviour behaviour = component as MonoBehaviour;
+			if (behaviour != null)
+			{
+				behaviour.StopAllCoroutines();
+				if (activeInHierarchy && behaviour.enabled) behaviour.Call("OnDisable");
+				if (behaviour.awoken) behaviour.Call("OnDestroy");
+			}
+			components.Remove(component);
+		}
+
+		internal void DestroyAll()
+		{
+			foreach (Transform child in transform.children.ToArray()) Destroy(child.gameObject);
+			foreach (Component c in components.ToArray())
+			{
+				RemoveComponent(c);
+				c.destroyed = true;
+			}
+			transform.SetParent(null);
+			destroyed = true;
+		}
+	}
+}

@@ -1,0 +1,74 @@
+// Stand-in for the Unity engine's MonoBehaviour: its message methods (Awake, OnEnable, Start,
+// Update, OnDisable, OnDestroy) are found by name and run by GameObject and EngineLoop, and its
+// coroutines are stepped once a frame. Not Unity.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal bool awoken;
+		internal bool started;
+
+		internal object Call(string message)
+		{
+			if (message == "Awake") awoken = true;
+			MethodInfo method = Find(GetType(), message);
+			return method == null ? null : method.Invoke(this, null);
+		}
+
+		private static MethodInfo Find(Type type, string message)
+		{
+			string key = type.FullName + "." + message;
+			MethodInfo method;
+			lock (methods)
+			{
+				if (!methods.TryGetValue(key, out method))
+				{
+					for (Type t = type; method == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+					{
+						method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+					}
+					methods[key] = method;
+				}
+			}
+			return method;
+		}
+
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			Coroutine coroutine = new Coroutine(routine);
+			coroutines.Add(coroutine);
+			coroutine.Step();
+			if (coroutine.done) coroutines.Remove(coroutine);
+			return coroutine;
+		}
+
+		public void StopCoroutine(Coroutine coroutine)
+		{
+			if (coroutine == null) return;
+			coroutine.done = true;
+			coroutines.Remove(coroutine);
+		}
+
+		public void StopAllCoroutines()
+		{
+			foreach (Coroutine c in coroutines) c.done = true;
+			coroutines.Clear();
+		}
+
+		internal void StepCoroutines()
+		{
+			foreach (Coroutine c in coroutines.ToArray())
+			{
+				if (!c.done) c.Step();
+				if (c.done) coroutines.Remove(c);
+			}
+		}
+	}
+}

@@ -1,0 +1,28 @@
+// Stand-in for the Unity engine's Transform: only the parent/child hierarchy. Not Unity.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Transform : Component
+	{
+		internal readonly List<Transform> children = new List<Transform>();
+
+		public Transform parent { get; private set; }
+
+		public void SetParent(Transform newParent)
+		{
+			if (parent != null) parent.children.Remove(this);
+			parent = newParent;
+			if (parent != null) parent.children.Add(this);
+		}
+
+		internal void Propagate(bool nowActive)
+		{
+			gameObject.OnActivation(nowActive);
+			foreach (Transform child in children.ToArray())
+			{
+				if (child.gameObject.activeSelf) child.Propagate(nowActive);
+			}
+		}
+	}
+}
