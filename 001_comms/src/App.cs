@@ -1,4 +1,6 @@
 using UnityEngine;
+using com.torvinex.apelink;
+using com.torvinex.profiler;
 
 /// <summary>
 /// The program's start: the first scene holds a GameObject with App. Its Awake runs the start-up
@@ -8,10 +10,34 @@ public class App : MonoBehaviour
 {
 	public static App Instance { get; private set; }
 
+	/// <summary>
+	/// The debug link: its commands answer over HTTP on port 8080. Started once a run.
+	/// </summary>
+	public static IApeLink ApeLink { get; private set; }
+
 	void Awake()
 	{
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
+		if (!JBConsole.instance)
+		{
+			// As WolfLogging.Init and StartConsole do; WolfLogging needs the game config to build.
+			Logger.Init(new Loggable[] { new JBConsoleLogger(), new ConsoleLogger(), LogstashLogger.Instance });
+			Logger.ListenForUnityLogs(null);
+			JBConsole.Start(ignoreTouch: true);
+			JBConsole.instance.Visible = false;
+			new DebugConsoleMenus();
+			new DebugKeyBindings();
+		}
+		if (ApeLink == null)
+		{
+			SAAppPerformanceTester.ConcreteType = typeof(WolfPerformanceTester);
+			GameObject webService = new GameObject("WebService");
+			DontDestroyOnLoad(webService);
+			ApeLink = new ApeLink(webService.AddComponent<WebService>());
+			ApeLink.RegisterModule(new ApeLinkProfilerModule());
+			ApeLink.RegisterModule(new ApeLinkJBConsoleModule());
+		}
 		new GameObject("Session").AddComponent<Session>();
 		Debug.Log("App started");
 	}

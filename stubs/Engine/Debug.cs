@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Debug log: writes to the console. Not Unity.
+// Stand-in for the Unity engine's Debug log: writes to the console and raises
+// Application.logMessageReceived. Not Unity.
 namespace UnityEngine
 {
 	public static class Debug
@@ -6,16 +7,24 @@ namespace UnityEngine
 		public static void Log(object message)
 		{
 			System.Console.WriteLine(message);
+			Application.Raise(message, LogType.Log);
+		}
+
+		public static void Log(object message, Object context)
+		{
+			Log(message);
 		}
 
 		public static void LogWarning(object message)
 		{
 			System.Console.WriteLine("Warning: " + message);
+			Application.Raise(message, LogType.Warning);
 		}
 
 		public static void LogError(object message)
 		{
 			System.Console.Error.WriteLine("Error: " + message);
+			Application.Raise(message, LogType.Error);
 		}
 	}
 }

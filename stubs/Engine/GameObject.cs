@@ -31,7 +31,12 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T();
+			return (T)AddComponent(typeof(T));
+		}
+
+		public Component AddComponent(System.Type type)
+		{
+			Component component = (Component)System.Activator.CreateInstance(type, true);
 			Attach(component);
 			MonoBehaviour behaviour = component as MonoBehaviour;
 			if (behaviour != null)

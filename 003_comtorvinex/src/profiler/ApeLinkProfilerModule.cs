@@ -16,6 +16,9 @@ namespace com.torvinex.profiler
 			registerCommand(new ListTestConfigurationsCommand());
 			registerCommand(new StartPerformanceTestCommand());
 			registerCommand(new StopPerformanceTestCommand());
+			registerCommand(new GetLoadTimeReportCommand());
+			registerCommand(new ClearLoadTimeReportCommand());
+			registerCommand(new ToggleLoadTimeProfilingCommand());
 		}
 	}
 }

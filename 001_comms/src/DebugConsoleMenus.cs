@@ -1,0 +1,10 @@
+/// <summary>
+/// Puts on the developer console's menu the debug tools that nothing else starts.
+/// </summary>
+public class DebugConsoleMenus
+{
+	public DebugConsoleMenus()
+	{
+		JBConsole.AddMenu("Debug Tools/Crash App", SACrashTester.CrashApp);
+	}
+}

@@ -1,0 +1,24 @@
+// Stand-in for the Unity engine's Application: the engine log callback that Debug raises, the
+// data folder (the program's own folder) and URLs handed to the system (opened by no one here).
+// Not Unity.
+namespace UnityEngine
+{
+	public static class Application
+	{
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		public static string dataPath { get { return System.AppContext.BaseDirectory; } }
+
+		public static event LogCallback logMessageReceived;
+
+		internal static void Raise(object message, LogType type)
+		{
+			LogCallback callback = logMessageReceived;
+			if (callback != null) callback(string.Empty + message, System.Environment.StackTrace, type);
+		}
+
+		public static void OpenURL(string url)
+		{
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LoggingTests
+{
+	private readonly List<string> engineLog = new List<string>();
+
+	public LoggingTests()
+	{
+		if (!JBConsole.instance) new GameObject("App").AddComponent<App>();
+	}
+
+	private void Capture(string text, string stack, LogType type)
+	{
+		engineLog.Add(text);
+	}
+
+	[Fact]
+	public void LogLineReachesEachLogger()
+	{
+		Application.logMessageReceived += Capture;
+		Logger.WarnCh("test", "line", 1);
+		Application.logMessageReceived -= Capture;
+
+		ConsoleLog last = JBLogger.instance.Logs.Last();
+		Assert.Equal("Warn test line 1", last.level + " " + last.channel + " " + last.message);
+		Assert.Equal("Warn\ttest\t0\tline 1", LogstashLogger.Instance.Lines.Last());
+		Assert.Equal(new[] { "[test] line 1" }, engineLog);
+	}
+
+	[Fact]
+	public void EngineLogReachesLoggersOnce()
+	{
+		Application.logMessageReceived += Capture;
+		Debug.LogError("engine line");
+		Application.logMessageReceived -= Capture;
+
+		ConsoleLog last = JBLogger.instance.Logs.Last();
+		Assert.Equal("Error unity engine line", last.level + " " + last.channel + " " + last.message);
+		Assert.Equal("Error\tunity\t" + ErrorCodes.UnityError + "\tengine line", LogstashLogger.Instance.Lines.Last());
+		Assert.Equal(new[] { "engine line" }, engineLog);
+	}
+
+	[Fact]
+	public void DebugToLoggerWritesOnlyToEngineLog()
+	{
+		if (!Session.Exists) new GameObject("Session").AddComponent<Session>();
+		int lines = JBLogger.instance.Logs.Count;
+		Application.logMessageReceived += Capture;
+		new DebugToLogger().DebugCh("test", "a", null, 3);
+		Application.logMessageReceived -= Capture;
+
+		Assert.Equal(new[] { "a  3" }, engineLog);
+		Assert.Equal(lines, JBLogger.instance.Logs.Count);
+	}
+}
