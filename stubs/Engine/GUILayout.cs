@@ -3,10 +3,6 @@ namespace UnityEngine
 {
 	public static class GUILayout
 	{
-		public static void Label(string text, params GUILayoutOption[] options)
-		{
-		}
-
 		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options)
 		{
 		}
