@@ -169,19 +169,13 @@ namespace raksha
 		public void Write(uint key, int value) { Write((int)key, value); }
 		public void Write(uint key, uint value) { Write((int)key, value); }
 		public void Write(uint key, long value) { Write((int)key, value); }
-		public void Write(uint key, ulong value) { Write((int)key, value); }
 		public void Write(uint key, bool value) { Write((int)key, value); }
 		public void Write(uint key, float value) { Write((int)key, value); }
 		public void Write(uint key, double value) { Write((int)key, value); }
 		public void Write(uint key, string value) { Write((int)key, value); }
 		public void Write(uint key, ProtoItem value) { Write((int)key, value); }
 		public void Write(uint key, string[] values) { Write((int)key, values); }
-		public void Write(uint key, uint[] values) { Write((int)key, values); }
-		public void Write(uint key, float[] values) { Write((int)key, values); }
 		public void Write(uint key, ProtoItem[] values) { Write((int)key, values); }
-		public void WriteZ(uint key, int value) { WriteZ((int)key, value); }
-		public void WriteZ(uint key, long value) { WriteZ((int)key, value); }
-		public void WriteZ(uint key, int[] values) { WriteZ((int)key, values); }
 
 		private void WriteItem(ProtoItem value)
 		{

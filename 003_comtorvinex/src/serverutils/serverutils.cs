@@ -1,0 +1,4 @@
+// The namespace the wire records name in their using lines; they use nothing from it yet.
+namespace serverutils
+{
+}

@@ -1,0 +1,23 @@
+namespace com.torvinex.wolf.model
+{
+	using raksha;
+
+	/// <summary>
+	/// A chat message. The files in the build read none of its fields yet, so every key is
+	/// skipped; they name its Scope.
+	/// </summary>
+	public class ChatTO : ProtoItem
+	{
+		/// <summary>
+		/// Which chat a message belongs to; travels as an unsigned number.
+		/// </summary>
+		public enum Scope
+		{
+			Unknown = 0,
+		}
+
+		public ChatTO() : base()
+		{
+		}
+	}
+}
