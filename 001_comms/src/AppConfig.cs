@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using com.torvinex.network;
+using TorviNex.AppConfiguration;
 
 /// <summary>
 /// Holds the app identity, build settings and the per-environment server gateways, keyed by

@@ -25,7 +25,7 @@ internal class RefreshSquadSlotUnlocksCommand : WolfServiceCommand
         // The request carries no count. Online, the count applied comes from the response;
         // NewSquadSlotCount is only used offline or mocked.
         req.refreshSquadSlotUnlocks = new ReqRefreshSquadSlotUnlocks();
-        req.type = ReqRepType.REFRESH_SQUADSLOTUNLOCKS_REQ;
+        req.type = ReqRepType.RefreshSquadSlotUnlocks;
     }
 
     internal override void HandleOffline()

@@ -5,6 +5,10 @@ namespace UnityEngine
 	{
 		public static string deviceModel { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
 
+		public static string deviceUniqueIdentifier { get { return System.Environment.MachineName; } }
+
+		public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
+
 		public static string deviceName { get { return System.Environment.MachineName; } }
 
 		public static int systemMemorySize { get { return (int)(System.GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / 1048576); } }

@@ -33,7 +33,7 @@ namespace comms
 		
 		protected override void Execute(WolfServiceReq req) 
 		{
-			req.type = ReqRepType.GET_CMS_REQ;
+			req.type = ReqRepType.GetCMS;
 			req.reqGetCMS = new ReqGetCMS() { 
 				configType = cmsType,
 				version = version

@@ -31,6 +31,7 @@ namespace comms {
             var now = ServerTime.Instance.GetCurrentTime();
             var profile = Session.Instance.Profile;
 
+            req.type = ReqRepType.UnlockCombiner;
             req.unlockCombiner = new ReqUnlockCombiner
                                  {
                                       startTime = now.DateTimeToUnixMSTimestamp(),

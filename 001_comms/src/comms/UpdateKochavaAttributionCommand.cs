@@ -26,6 +26,7 @@ namespace comms
         trackingId = trackingId,
         jsonPayload = attributionData,
       };
+      req.type = ReqRepType.UpdateKochavaAttribution;
     }
   }
 }

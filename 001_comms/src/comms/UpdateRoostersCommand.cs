@@ -44,7 +44,7 @@ namespace comms
 
       req.updateRoosters = reqObj;
       // The request type is set explicitly here for this request.
-      req.type = ReqRepType.updateRoosters;
+      req.type = ReqRepType.UpdateRoosters;
     }
   }
 }

@@ -19,6 +19,7 @@ namespace comms
 
     protected override void Execute(WolfServiceReq req) {
       req.updateSwitches = new ReqUpdateSwitches { switches = this.switches.ToArray() };
+      req.type = ReqRepType.UpdateSwitches;
     }
   }
 }

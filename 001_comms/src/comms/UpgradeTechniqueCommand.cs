@@ -20,6 +20,7 @@ namespace comms
 
     protected override void Execute(WolfServiceReq req)
     {
+      req.type = ReqRepType.UpgradeTechnique;
       req.upgradeTechnique = new ReqUpgradeTechnique();
       req.upgradeTechnique.techniqueLevelBefore = troopLevel.techniqueLevel;
       req.upgradeTechnique.stepsBefore = troopLevel.techniqueStep;

@@ -24,6 +24,7 @@ namespace comms
     {
       // The pre-upgrade id is kept for analytics because Apply may replace it.
       string troopBefore = troopLevel.troopId;
+      req.type = ReqRepType.UpgradeTroop;
       req.upgradeTroop = new ReqUpgradeTroop();
       req.upgradeTroop.troopIdBefore = troopLevel.troopId;
       req.upgradeTroop.xpBefore = troopLevel.xp;

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// This device's debug settings, kept in PlayerPrefs.
+/// </summary>
+public static class DeviceSettings
+{
+	/// <summary>
+	/// Commands are answered locally (HandleMocked) and never sent to the game server.
+	/// </summary>
+	public static bool MockedComms
+	{
+		get { return PlayerPrefs.GetInt("MockedComms") == 1; }
+		set { PlayerPrefs.SetInt("MockedComms", value ? 1 : 0); }
+	}
+}
