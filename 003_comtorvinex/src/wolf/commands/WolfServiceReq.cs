@@ -32,6 +32,9 @@ namespace com.torvinex.wolf.commands
 		[DefaultValue(null)]
 		public ReqUpgradeTroop upgradeTroop;
 
+		[DefaultValue(null)]
+		public ReqUnlockCombiner unlockCombiner;
+
 		public WolfServiceReq() : base()
 		{
 		}
@@ -63,6 +66,9 @@ namespace com.torvinex.wolf.commands
 					break;
 				case 8:
 					upgradeTroop = (ReqUpgradeTroop) _input.ReadObject(typeof(ReqUpgradeTroop));
+					break;
+				case 9:
+					unlockCombiner = (ReqUnlockCombiner) _input.ReadObject(typeof(ReqUnlockCombiner));
 					break;
 				default:
 					_input.Skip();
@@ -100,6 +106,10 @@ namespace com.torvinex.wolf.commands
 			if (upgradeTroop != null)
 			{
 				_output.Write(8, upgradeTroop);
+			}
+			if (unlockCombiner != null)
+			{
+				_output.Write(9, unlockCombiner);
 			}
 		}
 	}

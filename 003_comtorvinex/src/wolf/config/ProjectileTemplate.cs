@@ -1,7 +1,6 @@
 namespace com.torvinex.wolf.config {
 using System;
 using System.ComponentModel;
-using com.torvinex.net;
 using raksha;
 using JsonFx.Json;
 

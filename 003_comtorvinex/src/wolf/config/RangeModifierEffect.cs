@@ -1,6 +1,5 @@
 namespace com.torvinex.wolf.config {
 using System.ComponentModel;
-using com.torvinex.net;
 using raksha;
 using JsonFx.Json;
 

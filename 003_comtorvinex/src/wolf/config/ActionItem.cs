@@ -1,0 +1,19 @@
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// An action a prompt runs when it is closed. The files in the build read none of its fields yet,
+	/// so every key is skipped.
+	/// </summary>
+	public class ActionItem : RakshaItem
+	{
+		public ActionItem()
+		{
+		}
+
+		public ActionItem(RakshaRoot root) : base(root)
+		{
+		}
+	}
+}

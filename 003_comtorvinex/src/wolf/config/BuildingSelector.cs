@@ -1,0 +1,19 @@
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// Chooses the buildings an effect applies to. The files in the build read none of its fields yet,
+	/// so every key is skipped.
+	/// </summary>
+	public class BuildingSelector : RakshaItem
+	{
+		public BuildingSelector()
+		{
+		}
+
+		public BuildingSelector(RakshaRoot root) : base(root)
+		{
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// The damage an ability or a projectile deals. The files in the build read none of its fields yet,
+	/// so every key is skipped.
+	/// </summary>
+	public class DamageInfo : RakshaItem
+	{
+		public DamageInfo()
+		{
+		}
+
+		public DamageInfo(RakshaRoot root) : base(root)
+		{
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// A stat an ability sets on an entity. The files in the build read none of its fields yet, so
+	/// every key is skipped.
+	/// </summary>
+	public class EntityStat : RakshaItem
+	{
+		public EntityStat()
+		{
+		}
+
+		public EntityStat(RakshaRoot root) : base(root)
+		{
+		}
+	}
+}

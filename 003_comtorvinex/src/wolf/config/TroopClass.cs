@@ -1,0 +1,43 @@
+using System.ComponentModel;
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// A troop class, looked up by id. Only its id is read yet; other keys are skipped.
+	/// </summary>
+	public class TroopClass : RakshaItem
+	{
+		[DefaultValue("")]
+		public string id = string.Empty;
+
+		public TroopClass()
+		{
+		}
+
+		public TroopClass(RakshaRoot root) : base(root)
+		{
+		}
+
+		protected override void ReadKey(int _key, ProtoInput _input)
+		{
+			switch (_key)
+			{
+				case 1:
+					id = _input.ReadString();
+					break;
+				default:
+					_input.Skip();
+					break;
+			}
+		}
+
+		public override void Write(ProtoOutput _output)
+		{
+			if (!string.IsNullOrEmpty(id))
+			{
+				_output.Write(1, id);
+			}
+		}
+	}
+}
