@@ -27,6 +27,7 @@ namespace raksha
 		private int _position;
 		private int _limit;
 		private int _wireType;
+		private int _key;
 		private readonly RakshaRoot _root;
 
 		public ProtoInput(byte[] data) : this(data, null)
@@ -48,7 +49,8 @@ namespace raksha
 			}
 			ulong header = ReadVarint();
 			_wireType = (int)(header & 7);
-			return (int)(header >> 3);
+			_key = (int)(header >> 3);
+			return _key;
 		}
 
 		/// <summary>
@@ -162,9 +164,22 @@ namespace raksha
 			return values.ToArray();
 		}
 
+		/// <summary>
+		/// Reads one length-delimited array, or, for an array written one key per element (enum
+		/// arrays), this element and those of the same key that follow it directly.
+		/// </summary>
 		public uint[] ReadUints()
 		{
 			List<uint> values = new List<uint>();
+			if (_wireType == WireFormat.Varint)
+			{
+				do
+				{
+					values.Add(ReadUint());
+				}
+				while (NextHeaderIs(_key, WireFormat.Varint));
+				return values.ToArray();
+			}
 			int limit = EnterBlock();
 			while (_position < _limit)
 			{
@@ -256,6 +271,20 @@ namespace raksha
 				rakshaItem._root = _root;
 			}
 			item.ReadFields(this);
+		}
+
+		/// <summary>
+		/// Reads past the next header when it is the given key and wire type; else stays put.
+		/// </summary>
+		private bool NextHeaderIs(int key, int wireType)
+		{
+			int start = _position;
+			if (_position < _limit && ReadVarint() == (((ulong)(uint)key << 3) | (uint)wireType))
+			{
+				return true;
+			}
+			_position = start;
+			return false;
 		}
 
 		private int EnterBlock()
