@@ -330,9 +330,10 @@ namespace com.torvinex.wolf.config
 				index = new Dictionary<string, T>();
 				foreach (T item in items)
 				{
-					if (item != null && idOf(item) != null && !index.ContainsKey(idOf(item)))
+					string key = item == null ? null : idOf(item);
+					if (key != null && !index.ContainsKey(key))
 					{
-						index[idOf(item)] = item;
+						index[key] = item;
 					}
 				}
 				_indexes[items] = index;
