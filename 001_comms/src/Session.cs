@@ -16,6 +16,8 @@ public class Session : MonoBehaviour
 
 	public PlayerProfile Profile { get; private set; }
 
+	public comms.WolfServiceNetwork Network { get; private set; }
+
 	void Awake()
 	{
 		Instance = this;
