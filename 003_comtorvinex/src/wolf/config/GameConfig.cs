@@ -19,6 +19,7 @@ namespace com.torvinex.wolf.config
 		public BuildingTemplate[] buildings = new BuildingTemplate[0];
 		public CampaignLevel[] campaignLevels = new CampaignLevel[0];
 		public ClientChestTemplate[] clientChests = new ClientChestTemplate[0];
+		public CombinerIdentity[] combinerIdentities = new CombinerIdentity[0];
 		public CombinerLevelTemplate[] combinerLevelTemplates = new CombinerLevelTemplate[0];
 		public DialogCameraConfig[] dialogCameraConfigs = new DialogCameraConfig[0];
 		public DialogueActionType[] dialogueActionTypes = new DialogueActionType[0];
@@ -112,6 +113,11 @@ namespace com.torvinex.wolf.config
 		public ClientChestTemplate GetClientChestById(string id)
 		{
 			return ById(clientChests, id, delegate(ClientChestTemplate item) { return item.id; });
+		}
+
+		public CombinerIdentity GetCombinerIdentityById(string id)
+		{
+			return ById(combinerIdentities, id, delegate(CombinerIdentity item) { return item.id; });
 		}
 
 		public CombinerLevelTemplate GetCombinerLevelTemplateById(string id)
@@ -499,6 +505,9 @@ namespace com.torvinex.wolf.config
 				case 44:
 					unityAssets = (UnityAsset[])_input.ReadObjects(typeof(UnityAsset));
 					break;
+				case 51:
+					combinerIdentities = (CombinerIdentity[])_input.ReadObjects(typeof(CombinerIdentity));
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -725,6 +734,11 @@ namespace com.torvinex.wolf.config
 			if (unityAssets != null)
 			{
 				_output.Write(44, (ProtoItem[])unityAssets);
+			}
+
+			if (combinerIdentities != null)
+			{
+				_output.Write(51, (ProtoItem[])combinerIdentities);
 			}
 		}
 	}

@@ -1,15 +1,23 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A troop, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A troop at one level of its upgrade path, looked up by id. Fields at their defaults are left
+	/// out.
 	/// </summary>
 	public class TroopTemplate : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		[DefaultValue("")]
+		public string troopUpgradePath_id = string.Empty;
+
+		[DefaultValue(0)]
+		public int level;
 
 		public TroopTemplate()
 		{
@@ -19,12 +27,32 @@ namespace com.torvinex.wolf.config
 		{
 		}
 
+		[JsonIgnore]
+		public TroopUpgradePath troopUpgradePath
+		{
+			get
+			{
+				if (_IsPropertyDirty(_troopUpgradePath, troopUpgradePath_id))
+				{
+					_troopUpgradePath = GetDb<GameConfig>().GetTroopUpgradePathById(troopUpgradePath_id);
+				}
+				return _troopUpgradePath;
+			}
+		}
+		private TroopUpgradePath _troopUpgradePath = null;
+
 		protected override void ReadKey(int _key, ProtoInput _input)
 		{
 			switch (_key)
 			{
 				case 1:
 					id = _input.ReadString();
+					break;
+				case 2:
+					troopUpgradePath_id = _input.ReadString();
+					break;
+				case 3:
+					level = _input.ReadInt();
 					break;
 				default:
 					_input.Skip();
@@ -37,6 +65,14 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(id))
 			{
 				_output.Write(1, id);
+			}
+			if (!string.IsNullOrEmpty(troopUpgradePath_id))
+			{
+				_output.Write(2, troopUpgradePath_id);
+			}
+			if (level != 0)
+			{
+				_output.Write(3, level);
 			}
 		}
 	}

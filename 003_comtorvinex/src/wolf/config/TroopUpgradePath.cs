@@ -4,12 +4,19 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A troop upgrade path, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A troop upgrade path, looked up by id: the troop identity it upgrades and its stars. Fields
+	/// at their defaults are left out.
 	/// </summary>
 	public class TroopUpgradePath : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		[DefaultValue("")]
+		public string troopIdentity_id = string.Empty;
+
+		[DefaultValue(0)]
+		public int stars;
 
 		public TroopUpgradePath()
 		{
@@ -26,6 +33,12 @@ namespace com.torvinex.wolf.config
 				case 1:
 					id = _input.ReadString();
 					break;
+				case 2:
+					troopIdentity_id = _input.ReadString();
+					break;
+				case 3:
+					stars = _input.ReadInt();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -37,6 +50,14 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(id))
 			{
 				_output.Write(1, id);
+			}
+			if (!string.IsNullOrEmpty(troopIdentity_id))
+			{
+				_output.Write(2, troopIdentity_id);
+			}
+			if (stars != 0)
+			{
+				_output.Write(3, stars);
 			}
 		}
 	}

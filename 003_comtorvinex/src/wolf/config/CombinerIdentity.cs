@@ -1,0 +1,92 @@
+using System.ComponentModel;
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// A combiner, looked up by id: what unlocking it costs and takes, its star levels, the troop
+	/// identities it is made of and the resource its sparks are counted in. Fields at their defaults
+	/// are left out.
+	/// </summary>
+	public class CombinerIdentity : RakshaItem
+	{
+		[DefaultValue("")]
+		public string id = string.Empty;
+
+		public Resource[] unlockCosts = new Resource[0];
+
+		[DefaultValue(0)]
+		public int unlockTimeInSeconds;
+
+		public CombinerStarLevelTemplate[] starLevels = new CombinerStarLevelTemplate[0];
+
+		public string[] requiredTroopIdentities_id = new string[0];
+
+		[DefaultValue(ResourceType.NA)]
+		public ResourceType sparkCurrency = ResourceType.NA;
+
+		public CombinerIdentity()
+		{
+		}
+
+		public CombinerIdentity(RakshaRoot root) : base(root)
+		{
+		}
+
+		protected override void ReadKey(int _key, ProtoInput _input)
+		{
+			switch (_key)
+			{
+				case 1:
+					id = _input.ReadString();
+					break;
+				case 2:
+					unlockCosts = (Resource[])_input.ReadObjects(typeof(Resource));
+					break;
+				case 3:
+					unlockTimeInSeconds = _input.ReadInt();
+					break;
+				case 4:
+					starLevels = (CombinerStarLevelTemplate[])_input.ReadObjects(typeof(CombinerStarLevelTemplate));
+					break;
+				case 5:
+					requiredTroopIdentities_id = _input.ReadStrings();
+					break;
+				case 6:
+					sparkCurrency = (ResourceType)_input.ReadUint();
+					break;
+				default:
+					_input.Skip();
+					break;
+			}
+		}
+
+		public override void Write(ProtoOutput _output)
+		{
+			if (!string.IsNullOrEmpty(id))
+			{
+				_output.Write(1, id);
+			}
+			if (unlockCosts != null)
+			{
+				_output.Write(2, (ProtoItem[])unlockCosts);
+			}
+			if (unlockTimeInSeconds != 0)
+			{
+				_output.Write(3, unlockTimeInSeconds);
+			}
+			if (starLevels != null)
+			{
+				_output.Write(4, (ProtoItem[])starLevels);
+			}
+			if (requiredTroopIdentities_id != null)
+			{
+				_output.Write(5, requiredTroopIdentities_id);
+			}
+			if (sparkCurrency != ResourceType.NA)
+			{
+				_output.Write(6, (uint)sparkCurrency);
+			}
+		}
+	}
+}
