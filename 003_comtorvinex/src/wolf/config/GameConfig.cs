@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using raksha;
 
 namespace com.torvinex.wolf.config
@@ -55,6 +56,28 @@ namespace com.torvinex.wolf.config
 		public TroopUpgradePath[] troopUpgradePaths = new TroopUpgradePath[0];
 		public TroopView[] troopViews = new TroopView[0];
 		public UnityAsset[] unityAssets = new UnityAsset[0];
+
+		/// <summary>
+		/// The config's version (the server sends a config only when it differs from the client's)
+		/// and its single records; a record not in the data stays null.
+		/// </summary>
+		[DefaultValue("")]
+		public string version = string.Empty;
+
+		[DefaultValue(null)]
+		public Globals globals;
+
+		[DefaultValue(null)]
+		public BattleConfig battleConfig;
+
+		[DefaultValue(null)]
+		public UIConfig uiConfig;
+
+		[DefaultValue(null)]
+		public FeatureConfig feature;
+
+		[DefaultValue(null)]
+		public VFXNodeConfig vfxNodeConfig;
 
 		/// <summary>
 		/// One id index per list, built on the first lookup; a list assigned anew gets a new one.
@@ -499,6 +522,24 @@ namespace com.torvinex.wolf.config
 				case 44:
 					unityAssets = (UnityAsset[])_input.ReadObjects(typeof(UnityAsset));
 					break;
+				case 45:
+					version = _input.ReadString();
+					break;
+				case 46:
+					globals = (Globals)_input.ReadObject(typeof(Globals));
+					break;
+				case 47:
+					battleConfig = (BattleConfig)_input.ReadObject(typeof(BattleConfig));
+					break;
+				case 48:
+					uiConfig = (UIConfig)_input.ReadObject(typeof(UIConfig));
+					break;
+				case 49:
+					feature = (FeatureConfig)_input.ReadObject(typeof(FeatureConfig));
+					break;
+				case 50:
+					vfxNodeConfig = (VFXNodeConfig)_input.ReadObject(typeof(VFXNodeConfig));
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -725,6 +766,36 @@ namespace com.torvinex.wolf.config
 			if (unityAssets != null)
 			{
 				_output.Write(44, (ProtoItem[])unityAssets);
+			}
+
+			if (!string.IsNullOrEmpty(version))
+			{
+				_output.Write(45, version);
+			}
+
+			if (globals != null)
+			{
+				_output.Write(46, globals);
+			}
+
+			if (battleConfig != null)
+			{
+				_output.Write(47, battleConfig);
+			}
+
+			if (uiConfig != null)
+			{
+				_output.Write(48, uiConfig);
+			}
+
+			if (feature != null)
+			{
+				_output.Write(49, feature);
+			}
+
+			if (vfxNodeConfig != null)
+			{
+				_output.Write(50, vfxNodeConfig);
 			}
 		}
 	}

@@ -1,0 +1,18 @@
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// Which features are switched on (Config.Features). The files in the build read none of its fields yet, so every key is skipped.
+	/// </summary>
+	public class FeatureConfig : RakshaItem
+	{
+		public FeatureConfig()
+		{
+		}
+
+		public FeatureConfig(RakshaRoot root) : base(root)
+		{
+		}
+	}
+}
