@@ -39,6 +39,10 @@ public class App : MonoBehaviour
 			ApeLink.RegisterModule(new ApeLinkJBConsoleModule());
 		}
 		new GameObject("Session").AddComponent<Session>();
+		// The copies baked into the build; with the Session up, these are the shared handles.
+		Config.GameHandle.LoadBaked("config/gameconfig");
+		Config.LangHandle.LoadBaked("config/langconfig");
+		Debug.Log("Config: baked version " + Config.Shared.version);
 		Debug.Log("App started");
 	}
 

@@ -1,5 +1,7 @@
 using System;
+using JsonFx.Json;
 using raksha;
+using UnityEngine;
 
 /// <summary>
 /// Holds one config (game, language, news or live) on a RakshaRoot: the copy baked into the build
@@ -32,6 +34,18 @@ public class ConfigHandle<T> where T : RakshaItem, new()
 	public T BakedConfig { get; private set; }
 
 	public bool HasData { get { return Data != null; } }
+
+	/// <summary>
+	/// Loads the copy baked into the build, a JSON resource of the record's fields, and makes it the
+	/// current data. The record is written and read back on this handle's root, so its records
+	/// resolve their ids there.
+	/// </summary>
+	public void LoadBaked(string path)
+	{
+		TextAsset asset = (TextAsset)ResourceLoader.Instance.Load(path);
+		BakedConfig = ProtoItem.FromBytes<T>(JsonReader.Deserialize<T>(asset.text).ToBytes(), Root);
+		SetData(BakedConfig);
+	}
 
 	/// <summary>
 	/// Makes the config the current data and the root's database, then raises ConfigChanged.

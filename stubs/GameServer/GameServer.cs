@@ -6,6 +6,9 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using com.torvinex.wolf.commands;
+using com.torvinex.wolf.config;
+using com.torvinex.wolf.langconfig;
+using JsonFx.Json;
 using raksha;
 
 public class GameServer
@@ -22,6 +25,18 @@ public class GameServer
 	public readonly Dictionary<string, long> combinerUnlockStarts = new Dictionary<string, long>();
 	public string attribution;
 	public int batches;
+
+	/// <summary>
+	/// The current game and language config (cms/*.json next to the server): a newer version of
+	/// the copy baked into the client.
+	/// </summary>
+	public GameConfig gameConfig = LoadCms<GameConfig>("gameconfig.json");
+	public LangConfig langConfig = LoadCms<LangConfig>("langconfig.json");
+
+	private static T LoadCms<T>(string file)
+	{
+		return JsonReader.Deserialize<T>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "cms", file)));
+	}
 
 	public void Start(int port)
 	{
@@ -104,6 +119,18 @@ public class GameServer
 				break;
 			case ReqRepType.UpdateKochavaAttribution:
 				attribution = req.updateKochavaAttribution.trackingId.id + " " + req.updateKochavaAttribution.jsonPayload;
+				break;
+			case ReqRepType.GetCMS:
+				// The config goes out only when the client has another version.
+				resp.respGetCMS = new RespGetCMS();
+				if (req.reqGetCMS.configType == ReqGetCMS.CMSType.GameConfig && req.reqGetCMS.version != gameConfig.version)
+				{
+					resp.respGetCMS.gameConfig = gameConfig;
+				}
+				else if (req.reqGetCMS.configType == ReqGetCMS.CMSType.LangConfig && req.reqGetCMS.version != langConfig.version)
+				{
+					resp.respGetCMS.langConfig = langConfig;
+				}
 				break;
 			case ReqRepType.RefreshSquadSlotUnlocks:
 				// One squad slot to start with, and one more for each troop upgraded, up to the cap.
