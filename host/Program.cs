@@ -1,7 +1,9 @@
 // The start's example: does the engine's part. It builds the first scene in code (a GameObject
 // with App) and runs frames until Ctrl-C, or for the number of frames given with --frames.
+// --env NAME picks the environment; --server HOST:PORT points that environment at a game server.
 using System;
 using System.Threading;
+using TorviNex.AppConfiguration;
 using UnityEngine;
 
 public static class Program
@@ -9,9 +11,18 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		int frames = -1;
+		string[] server = null;
 		for (int i = 0; i + 1 < args.Length; i++)
 		{
 			if (args[i] == "--frames") frames = int.Parse(args[++i]);
+			else if (args[i] == "--env") EnvironmentPrefs.environment = args[++i];
+			else if (args[i] == "--server") server = args[++i].Split(':');
+		}
+		if (server != null)
+		{
+			var networkConfig = AppConfig.Selected().networkConfig;
+			networkConfig.host = server[0];
+			networkConfig.port = int.Parse(server[1]);
 		}
 		bool stop = false;
 		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop = true; };

@@ -22,7 +22,15 @@ public class Session : MonoBehaviour
 	{
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
-		Debug.Log("Session started");
+		Profile = new PlayerProfile();
+		var environment = AppConfig.Selected();
+		Network = new comms.WolfServiceNetwork(environment.networkConfig);
+		Debug.Log("Session started on " + environment.networkConfig.host + ":" + environment.networkConfig.port);
+	}
+
+	void Update()
+	{
+		Network.Update();
 	}
 
 	void OnDestroy()
