@@ -18,16 +18,18 @@ public static class Program
 			else if (args[i] == "--env") EnvironmentPrefs.environment = args[++i];
 			else if (args[i] == "--server") server = args[++i].Split(':');
 		}
+		bool stop = false;
+		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop = true; };
+
+		new GameObject("App").AddComponent<App>();
+		// Read once the Session is up: AppConfig's environments, created on first read, follow the
+		// shared game config only when a Session exists (without one, Config gives a headless handle).
 		if (server != null)
 		{
 			var networkConfig = AppConfig.Selected().networkConfig;
 			networkConfig.host = server[0];
 			networkConfig.port = int.Parse(server[1]);
 		}
-		bool stop = false;
-		Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop = true; };
-
-		new GameObject("App").AddComponent<App>();
 		const float frameTime = 1f / 60f;
 		int frame = 0;
 		for (; !stop && (frames < 0 || frame < frames); frame++)

@@ -1,6 +1,8 @@
 using UnityEngine;
 using com.torvinex.apelink;
 using com.torvinex.profiler;
+using com.torvinex.wolf.commands;
+using comms;
 
 /// <summary>
 /// The program's start: the first scene holds a GameObject with App. Its Awake runs the start-up
@@ -44,6 +46,29 @@ public class App : MonoBehaviour
 		Config.LangHandle.LoadBaked("config/langconfig");
 		Debug.Log("Config: baked version " + Config.Shared.version);
 		Debug.Log("App started");
+	}
+
+	/// <summary>
+	/// Asks the game server for the current game and language config; an answer carrying one
+	/// replaces the baked copy.
+	/// </summary>
+	void Start()
+	{
+		GetCMSCommand.CreateAndEnqueue(ReqGetCMS.CMSType.GameConfig, Config.Shared.version, delegate(RespGetCMS resp)
+		{
+			if (resp != null && resp.gameConfig != null)
+			{
+				Config.GameHandle.SetData(resp.gameConfig);
+			}
+			Debug.Log("Config: running on version " + Config.Shared.version);
+		});
+		GetCMSCommand.CreateAndEnqueue(ReqGetCMS.CMSType.LangConfig, Config.LangConfig.version, delegate(RespGetCMS resp)
+		{
+			if (resp != null && resp.langConfig != null)
+			{
+				Config.LangHandle.SetData(resp.langConfig);
+			}
+		});
 	}
 
 	void OnDestroy()

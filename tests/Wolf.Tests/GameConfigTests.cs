@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using TorviNex.AppConfiguration;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +14,7 @@ public class GameConfigTests
 	{
 		GameObject scene = new GameObject("App");
 		scene.AddComponent<App>();
+		EngineLoop.Frame(1f / 60f);
 		try
 		{
 			Assert.Same(Config.SharedBaked, Config.Shared);
@@ -19,8 +25,53 @@ public class GameConfigTests
 		}
 		finally
 		{
-			Object.Destroy(Session.Instance.gameObject);
-			Object.Destroy(scene);
+			UnityEngine.Object.Destroy(Session.Instance.gameObject);
+			UnityEngine.Object.Destroy(scene);
+		}
+	}
+
+	[Fact]
+	public void CmsDownloadReplacesTheBakedConfig()
+	{
+		var portFinder = new TcpListener(IPAddress.Loopback, 0);
+		portFinder.Start();
+		int port = ((IPEndPoint)portFinder.LocalEndpoint).Port;
+		portFinder.Stop();
+		var server = new GameServer();
+		server.Start(port);
+		EnvironmentPrefs.environment = "custom";
+		DeviceSettings.MockedComms = false;
+		GameObject scene = new GameObject("App");
+		scene.AddComponent<App>();
+		var networkConfig = AppConfig.Selected().networkConfig;
+		networkConfig.host = "127.0.0.1";
+		networkConfig.port = port;
+		int changes = 0;
+		Action counter = delegate { changes++; };
+		Config.GameHandle.ConfigChanged += counter;
+		try
+		{
+			Assert.Equal(3, networkConfig.retryCount);
+			for (int i = 0; i < 500 && (Config.Shared.version != "2" || Config.LangConfig.version != "2"); i++)
+			{
+				EngineLoop.Frame(1f / 60f);
+				Thread.Sleep(10);
+			}
+			Assert.Equal("2", Config.Shared.version);
+			Assert.Equal("1", Config.SharedBaked.version);
+			Assert.True(changes > 0);
+			Assert.Equal(5, networkConfig.retryCount);
+			Assert.Equal(2.5f, networkConfig.retryWaitTime);
+			Assert.Equal("Send a Gift", Lang.Tran("send-gift"));
+			Assert.Equal("Send Gift", Lang.Tran("send-gift", null, true));
+		}
+		finally
+		{
+			Config.GameHandle.ConfigChanged -= counter;
+			DeviceSettings.MockedComms = true;
+			UnityEngine.Object.Destroy(Session.Instance.gameObject);
+			UnityEngine.Object.Destroy(scene);
+			server.Stop();
 		}
 	}
 

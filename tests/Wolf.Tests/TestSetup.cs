@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+
+internal static class TestSetup
+{
+	/// <summary>
+	/// Tests run with mocked comms, so no command leaves the process unless a test starts the game
+	/// server stand-in on loopback and turns them off.
+	/// </summary>
+	[ModuleInitializer]
+	internal static void Init()
+	{
+		DeviceSettings.MockedComms = true;
+	}
+}
