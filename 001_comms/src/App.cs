@@ -23,7 +23,8 @@ public class App : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 		if (!JBConsole.instance)
 		{
-			// As WolfLogging.Init and StartConsole do; WolfLogging needs the game config to build.
+			// As WolfLogging.Init and StartConsole do; WolfLogging needs the UI (Transition, RootUI),
+			// WolfDevice and the error types (ErrorCode, ErrorIncident, App.Errors) to build.
 			Logger.Init(new Loggable[] { new JBConsoleLogger(), new ConsoleLogger(), LogstashLogger.Instance });
 			Logger.ListenForUnityLogs(null);
 			JBConsole.Start(ignoreTouch: true);
