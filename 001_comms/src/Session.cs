@@ -23,9 +23,8 @@ public class Session : MonoBehaviour
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
 		Profile = new PlayerProfile();
-		var environment = AppConfig.Selected();
-		Network = new comms.WolfServiceNetwork(environment.networkConfig);
-		Debug.Log("Session started on " + environment.networkConfig.host + ":" + environment.networkConfig.port);
+		Network = new comms.WolfServiceNetwork(AppConfig.Selected().networkConfig);
+		Debug.Log("Session started");
 	}
 
 	void Update()
