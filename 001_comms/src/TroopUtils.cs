@@ -1,0 +1,32 @@
+using com.torvinex.wolf.config;
+using com.torvinex.wolf.model;
+
+/// <summary>
+/// Lookups of troop templates in Config.Shared.
+/// </summary>
+public static class TroopUtils
+{
+	/// <summary>
+	/// The template of the player's troop; null when its id names none.
+	/// </summary>
+	public static TroopTemplate GetTemplate(TroopLevelTO troopLevel)
+	{
+		return Config.Shared.GetTroopById(troopLevel.troopId);
+	}
+
+	/// <summary>
+	/// The troop at the given level of the upgrade path; null when the path has no such level.
+	/// Where several match, the first one in array order wins.
+	/// </summary>
+	public static TroopTemplate GetTroopLevel(TroopUpgradePath path, int level)
+	{
+		foreach (TroopTemplate troop in Config.Shared.troops)
+		{
+			if (troop != null && troop.troopUpgradePath_id == path.id && troop.level == level)
+			{
+				return troop;
+			}
+		}
+		return null;
+	}
+}
