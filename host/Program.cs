@@ -37,6 +37,7 @@ public static class Program
 			EngineLoop.Frame(frameTime);
 			Thread.Sleep(TimeSpan.FromSeconds(frameTime));
 		}
+		Console.WriteLine("Squad slots: " + Session.Instance.Profile.profileExtraTo.unlockedSquadSlots);
 		Console.WriteLine("Stopped after " + frame + " frames");
 		return 0;
 	}

@@ -27,6 +27,12 @@ public class Session : MonoBehaviour
 		Debug.Log("Session started");
 	}
 
+	void Start()
+	{
+		// Asks the server which squad slots this player has unlocked.
+		RefreshSquadSlotUnlocksCommand.Enqueue(Profile.profileExtraTo.unlockedSquadSlots);
+	}
+
 	void Update()
 	{
 		Network.Update();
