@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Application: the engine log callback that Debug raises, the
-// data folder (the program's own folder) and URLs handed to the system (opened by no one here).
+// data folder (the program's own folder, with the cache folder in it) and URLs handed to the system (opened by no one here).
 // Not Unity.
 namespace UnityEngine
 {
@@ -8,6 +8,8 @@ namespace UnityEngine
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
 		public static string dataPath { get { return System.AppContext.BaseDirectory; } }
+
+		public static string temporaryCachePath { get { return System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dataPath, "cache")).FullName; } }
 
 		public static event LogCallback logMessageReceived;
 
