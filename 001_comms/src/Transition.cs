@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// The loading-screen transition: Show fades it in and keeps it up until every lock it handed out
+/// is released, then it fades out. Nothing is drawn; State follows game time.
+/// </summary>
+public static class Transition
+{
+	private const float FadeSeconds = 0.25f;
+
+	private static int locks;
+
+	private static float fadeEnd;
+
+	public class Lock
+	{
+		private bool released;
+
+		public void Release()
+		{
+			if (released) return;
+			released = true;
+			if (--locks == 0) fadeEnd = Time.time + FadeSeconds;
+		}
+	}
+
+	public static TranstionState State
+	{
+		get
+		{
+			if (locks > 0) return Time.time < fadeEnd ? TranstionState.FadingIn : TranstionState.FadedIn;
+			return Time.time < fadeEnd ? TranstionState.FadingOut : TranstionState.FadedOut;
+		}
+	}
+
+	public static Lock Show(TransitionType type)
+	{
+		if (locks++ == 0) fadeEnd = Time.time + FadeSeconds;
+		return new Lock();
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The look of the loading-screen transition.
+/// </summary>
+public enum TransitionType
+{
+	Wolf,
+	QuickLoad
+}
