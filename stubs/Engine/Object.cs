@@ -18,6 +18,12 @@ namespace UnityEngine
 			obj.destroyed = true;
 		}
 
+		public static Object Instantiate(Object original)
+		{
+			GameObject go = original as GameObject;
+			return go != null ? ObjectCopy.Copy(go, go.name + "(Clone)", null) : (Object)original.MemberwiseClone();
+		}
+
 		public static void DontDestroyOnLoad(Object target)
 		{
 		}

@@ -16,6 +16,11 @@ namespace UnityEngine
 			if (parent != null) parent.children.Add(this);
 		}
 
+		public void SetParent(Transform newParent, bool worldPositionStays)
+		{
+			SetParent(newParent);
+		}
+
 		internal void Propagate(bool nowActive)
 		{
 			gameObject.OnActivation(nowActive);
