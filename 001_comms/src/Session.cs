@@ -22,7 +22,14 @@ public class Session : MonoBehaviour
 	{
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
+		Profile = new PlayerProfile();
+		Network = new comms.WolfServiceNetwork(AppConfig.Selected().networkConfig);
 		Debug.Log("Session started");
+	}
+
+	void Update()
+	{
+		Network.Update();
 	}
 
 	void OnDestroy()
