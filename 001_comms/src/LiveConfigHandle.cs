@@ -9,4 +9,18 @@ public class LiveConfigHandle : ConfigHandle<LiveConfig>
 	public LiveConfigHandle(RakshaRoot root) : base(root)
 	{
 	}
+
+	/// <summary>
+	/// The first live points event running at the server's time; null when none is, or no live
+	/// config is loaded.
+	/// </summary>
+	public PointsEvent GetCurrentVisiblePointsEvent()
+	{
+		if (Data == null)
+		{
+			return null;
+		}
+		ulong now = (ulong)ServerTime.Instance.GetCurrentTime().DateTimeToUnixMSTimestamp();
+		return ArrayUtils.Find(Data.pointsEvents, e => e.liveStatus == LiveStatus.Live && e.startTime <= now && now < e.endTime);
+	}
 }

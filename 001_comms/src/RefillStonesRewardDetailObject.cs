@@ -12,7 +12,7 @@ class RefillStonesRewardDetailObject : RewardDetailObject
         Id = "stones-refill";
         Name = Lang.Tran("stones-refill-title");
         Description = Lang.Tran("stones-refill-description");
-        ResourceTemplate resourceTemplate = ConfigUtils.GetResourceTemplateByType(ResourceType.REFILL_STONES);
+        ResourceTemplate resourceTemplate = ConfigUtils.GetResourceTemplateByType(ResourceType.Stones);
         ScalingSprite = resourceTemplate.portrait;        
     }
 }

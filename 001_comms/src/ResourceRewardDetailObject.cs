@@ -22,7 +22,7 @@ public class ResourceRewardDetailObject : RewardDetailObject
         // Event points take their icon from the currently visible points event. The icon image is
         // preferred and the portrait is the fallback. Without a valid image, the generic resource
         // art is used.
-        if (resource.type == ResourceType.EVENT_POINTS)
+        if (resource.type == ResourceType.EventPoints)
         {
             com.torvinex.wolf.liveconfig.PointsEvent pointsEvent = Config.LiveHandle.GetCurrentVisiblePointsEvent();
             if (pointsEvent != null)
@@ -103,6 +103,6 @@ public class PlayerXPRewardDetailObject : ResourceRewardDetailObject
     {
         base.SetReward(template);
         reward = template as PlayerXPReward;
-        SetResource(ConfigUtils.CreateResource(com.torvinex.wolf.config.ResourceType.PLAYER_XP, reward.xp));
+        SetResource(ConfigUtils.CreateResource(com.torvinex.wolf.config.ResourceType.PlayerXp, reward.xp));
     }
 }

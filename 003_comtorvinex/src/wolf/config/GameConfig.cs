@@ -40,6 +40,7 @@ namespace com.torvinex.wolf.config
 		public ProjectileTemplate[] projectiles = new ProjectileTemplate[0];
 		public RequirementTemplate[] requirements = new RequirementTemplate[0];
 		public ResourceBundle[] resourceBundles = new ResourceBundle[0];
+		public ResourceTemplate[] resourceTemplates = new ResourceTemplate[0];
 		public ScalingSprite[] scalingSprites = new ScalingSprite[0];
 		public ShopCategory[] shopCategories = new ShopCategory[0];
 		public ShopChestItem[] shopChests = new ShopChestItem[0];
@@ -50,6 +51,7 @@ namespace com.torvinex.wolf.config
 		public TroopAnimationGroup[] troopAnimationGroups = new TroopAnimationGroup[0];
 		public TroopTemplate[] troops = new TroopTemplate[0];
 		public TroopClass[] troopClasses = new TroopClass[0];
+		public TroopIdentityTemplate[] troopIdentities = new TroopIdentityTemplate[0];
 		public TroopPersonalityTemplate[] troopPersonalities = new TroopPersonalityTemplate[0];
 		public TroopReactionAnimationGroup[] troopReactionAnimationGroups = new TroopReactionAnimationGroup[0];
 		public TroopReactionAnimation[] troopReactionAnimations = new TroopReactionAnimation[0];
@@ -302,6 +304,11 @@ namespace com.torvinex.wolf.config
 			return ById(troopClasses, id, delegate(TroopClass item) { return item.id; });
 		}
 
+		public TroopIdentityTemplate GetTroopIdentityById(string id)
+		{
+			return ById(troopIdentities, id, delegate(TroopIdentityTemplate item) { return item.id; });
+		}
+
 		public TroopPersonalityTemplate GetTroopPersonalityById(string id)
 		{
 			return ById(troopPersonalities, id, delegate(TroopPersonalityTemplate item) { return item.id; });
@@ -469,7 +476,7 @@ namespace com.torvinex.wolf.config
 					projectiles = (ProjectileTemplate[])_input.ReadObjects(typeof(ProjectileTemplate));
 					break;
 				case 27:
-					requirements = (RequirementTemplate[])_input.ReadObjects(typeof(RequirementTemplate));
+					requirements = (RequirementTemplate[])_input.ReadObjects(typeof(RequirementTemplate), RequirementTemplate.ReadAndCreate);
 					break;
 				case 28:
 					resourceBundles = (ResourceBundle[])_input.ReadObjects(typeof(ResourceBundle));
@@ -539,6 +546,12 @@ namespace com.torvinex.wolf.config
 					break;
 				case 50:
 					vfxNodeConfig = (VFXNodeConfig)_input.ReadObject(typeof(VFXNodeConfig));
+					break;
+				case 52:
+					troopIdentities = (TroopIdentityTemplate[])_input.ReadObjects(typeof(TroopIdentityTemplate));
+					break;
+				case 53:
+					resourceTemplates = (ResourceTemplate[])_input.ReadObjects(typeof(ResourceTemplate));
 					break;
 				default:
 					_input.Skip();
@@ -796,6 +809,16 @@ namespace com.torvinex.wolf.config
 			if (vfxNodeConfig != null)
 			{
 				_output.Write(50, vfxNodeConfig);
+			}
+
+			if (troopIdentities != null)
+			{
+				_output.Write(52, (ProtoItem[])troopIdentities);
+			}
+
+			if (resourceTemplates != null)
+			{
+				_output.Write(53, (ProtoItem[])resourceTemplates);
 			}
 		}
 	}

@@ -4,10 +4,10 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A requirement a player must meet, looked up by id. Only its id is read yet; other keys are
-	/// skipped.
+	/// A requirement a player must meet, looked up by id. Each subclass writes the id, then its own
+	/// fields in one nested block under its subtype key; ReadAndCreate picks the subclass from that key.
 	/// </summary>
-	public class RequirementTemplate : RakshaItem
+	public class RequirementTemplate : RakshaItem, DerivedRakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
@@ -18,6 +18,35 @@ namespace com.torvinex.wolf.config
 
 		public RequirementTemplate(RakshaRoot root) : base(root)
 		{
+		}
+
+		public static RequirementTemplate ReadAndCreate(ProtoInput _input)
+		{
+			ProtoInput.CheckpointItem checkpoint = _input.StartCheckPoint();
+			RequirementTemplate result = null;
+			while (result == null)
+			{
+				int key = _input.ReadFieldHeader();
+				if (key == 0)
+				{
+					break;
+				}
+				switch (key)
+				{
+					case 10: result = new RequirementCombinator(); break;
+					case 11: result = new ResourceRequirement(); break;
+					case 12: result = new TroopRequirement(); break;
+					case 14: result = new TroopStoryShouldShowRequirement(); break;
+					default: _input.Skip(); break;
+				}
+			}
+			if (result == null)
+			{
+				result = new RequirementTemplate();
+			}
+			_input.RestoreCheckpoint(checkpoint);
+			_input.ReadObject(result);
+			return result;
 		}
 
 		protected override void ReadKey(int _key, ProtoInput _input)

@@ -1,0 +1,25 @@
+using com.torvinex.wolf.config;
+
+/// <summary>
+/// Lookups and small builders over the shared game config.
+/// </summary>
+public static class ConfigUtils
+{
+	public static Resource CreateResource(ResourceType type, int amount)
+	{
+		return new Resource { type = type, amount = amount };
+	}
+
+	/// <summary>
+	/// Null when the config has no template for the type.
+	/// </summary>
+	public static ResourceTemplate GetResourceTemplateByType(ResourceType type)
+	{
+		return ArrayUtils.Find(Config.Shared.resourceTemplates, t => t.type == type);
+	}
+
+	public static TroopUpgradePath GetTroopUpgradePath(TroopUnlockReward reward)
+	{
+		return reward.troopUpgradePath;
+	}
+}
