@@ -1,15 +1,33 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// An alliance role, looked up by id. Only its id is read yet; other keys are skipped.
+	/// An alliance role, looked up by id. Other keys are skipped.
 	/// </summary>
 	public class AllianceRole : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		[DefaultValue("")]
+		public string icon_id = string.Empty;
+
+		[JsonIgnore]
+		public UnityAsset icon
+		{
+			get
+			{
+				if (_IsPropertyDirty(_icon, icon_id))
+				{
+					_icon = GetDb<GameConfig>().GetUnityAssetById(icon_id);
+				}
+				return _icon;
+			}
+		}
+		private UnityAsset _icon = null;
 
 		public AllianceRole()
 		{
@@ -26,6 +44,9 @@ namespace com.torvinex.wolf.config
 				case 1:
 					id = _input.ReadString();
 					break;
+				case 2:
+					icon_id = _input.ReadString();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -37,6 +58,10 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(id))
 			{
 				_output.Write(1, id);
+			}
+			if (!string.IsNullOrEmpty(icon_id))
+			{
+				_output.Write(2, icon_id);
 			}
 		}
 	}

@@ -1,15 +1,39 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A building, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A building, looked up by id. Other keys are skipped.
 	/// </summary>
 	public class BuildingTemplate : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		[DefaultValue("")]
+		public string name = string.Empty;
+
+		[DefaultValue("")]
+		public string description = string.Empty;
+
+		[DefaultValue("")]
+		public string uiImage_id = string.Empty;
+
+		[JsonIgnore]
+		public ScalingSprite uiImage
+		{
+			get
+			{
+				if (_IsPropertyDirty(_uiImage, uiImage_id))
+				{
+					_uiImage = GetDb<GameConfig>().GetScalingSpriteById(uiImage_id);
+				}
+				return _uiImage;
+			}
+		}
+		private ScalingSprite _uiImage = null;
 
 		public BuildingTemplate()
 		{
@@ -26,6 +50,15 @@ namespace com.torvinex.wolf.config
 				case 1:
 					id = _input.ReadString();
 					break;
+				case 2:
+					name = _input.ReadString();
+					break;
+				case 3:
+					description = _input.ReadString();
+					break;
+				case 4:
+					uiImage_id = _input.ReadString();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -37,6 +70,18 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(id))
 			{
 				_output.Write(1, id);
+			}
+			if (!string.IsNullOrEmpty(name))
+			{
+				_output.Write(2, name);
+			}
+			if (!string.IsNullOrEmpty(description))
+			{
+				_output.Write(3, description);
+			}
+			if (!string.IsNullOrEmpty(uiImage_id))
+			{
+				_output.Write(4, uiImage_id);
 			}
 		}
 	}
