@@ -18,6 +18,18 @@ public static class ConfigUtils
 		return ArrayUtils.Find(Config.Shared.resourceTemplates, t => t.type == type);
 	}
 
+	/// <summary>
+	/// The building one level up on the same upgrade path; null at the top or off any path.
+	/// </summary>
+	public static BuildingTemplate GetNextLevel(BuildingTemplate building)
+	{
+		if (string.IsNullOrEmpty(building.upgradePath))
+		{
+			return null;
+		}
+		return ArrayUtils.Find(Config.Shared.buildings, b => b.upgradePath == building.upgradePath && b.level == building.level + 1);
+	}
+
 	public static TroopUpgradePath GetTroopUpgradePath(TroopUnlockReward reward)
 	{
 		return reward.troopUpgradePath;

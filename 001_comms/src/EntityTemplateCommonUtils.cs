@@ -14,4 +14,13 @@ public static class EntityTemplateCommonUtils
     {
         return building.description;
     }
+
+    /// <summary>
+    /// The building's prefab for the faction where it has one, else its own.
+    /// </summary>
+    public static UnityAsset GetPrefab(BuildingTemplate building, FactionConfig faction)
+    {
+        FactionPrefab factionPrefab = faction == null ? null : ArrayUtils.Find(building.factionPrefabs, p => p.faction_id == faction.id);
+        return factionPrefab != null ? factionPrefab.prefab : building.prefab;
+    }
 }

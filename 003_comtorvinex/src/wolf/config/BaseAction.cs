@@ -50,6 +50,7 @@ namespace com.torvinex.wolf.config
 					case 52: result = new ShowReplayAction(); break;
 					case 54: result = new DialogueAction(); break;
 					case 56: result = new WorldDeployTroopAction(); break;
+					case 57: result = new WorldWaitAction(); break;
 					default: _input.Skip(); break;
 				}
 			}

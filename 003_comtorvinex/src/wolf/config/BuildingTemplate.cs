@@ -12,6 +12,51 @@ namespace com.torvinex.wolf.config
 		[DefaultValue("")]
 		public string id = string.Empty;
 
+		[DefaultValue(BuildingType.UndefinedBuildingType)]
+		public BuildingType type = BuildingType.UndefinedBuildingType;
+
+		[DefaultValue("")]
+		public string combatAbilities_id = string.Empty;
+
+		[JsonIgnore]
+		public EntityCombatAbilitiesTemplate combatAbilities
+		{
+			get
+			{
+				if (_IsPropertyDirty(_combatAbilities, combatAbilities_id))
+				{
+					_combatAbilities = GetDb<GameConfig>().GetEntityCombatAbilitiesTemplateById(combatAbilities_id);
+				}
+				return _combatAbilities;
+			}
+		}
+		private EntityCombatAbilitiesTemplate _combatAbilities = null;
+
+		[DefaultValue("")]
+		public string prefab_id = string.Empty;
+
+		[JsonIgnore]
+		public UnityAsset prefab
+		{
+			get
+			{
+				if (_IsPropertyDirty(_prefab, prefab_id))
+				{
+					_prefab = GetDb<GameConfig>().GetUnityAssetById(prefab_id);
+				}
+				return _prefab;
+			}
+		}
+		private UnityAsset _prefab = null;
+
+		public FactionPrefab[] factionPrefabs = new FactionPrefab[0];
+
+		[DefaultValue("")]
+		public string upgradePath = string.Empty;
+
+		[DefaultValue(0)]
+		public int level;
+
 		[DefaultValue("")]
 		public string name = string.Empty;
 
@@ -59,6 +104,24 @@ namespace com.torvinex.wolf.config
 				case 4:
 					uiImage_id = _input.ReadString();
 					break;
+				case 5:
+					type = (BuildingType)_input.ReadUint();
+					break;
+				case 6:
+					combatAbilities_id = _input.ReadString();
+					break;
+				case 7:
+					prefab_id = _input.ReadString();
+					break;
+				case 8:
+					factionPrefabs = (FactionPrefab[])_input.ReadObjects(typeof(FactionPrefab));
+					break;
+				case 9:
+					upgradePath = _input.ReadString();
+					break;
+				case 10:
+					level = _input.ReadIntZ();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -82,6 +145,30 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(uiImage_id))
 			{
 				_output.Write(4, uiImage_id);
+			}
+			if (type != BuildingType.UndefinedBuildingType)
+			{
+				_output.Write(5, (uint)type);
+			}
+			if (!string.IsNullOrEmpty(combatAbilities_id))
+			{
+				_output.Write(6, combatAbilities_id);
+			}
+			if (!string.IsNullOrEmpty(prefab_id))
+			{
+				_output.Write(7, prefab_id);
+			}
+			if (factionPrefabs != null)
+			{
+				_output.Write(8, (ProtoItem[])factionPrefabs);
+			}
+			if (!string.IsNullOrEmpty(upgradePath))
+			{
+				_output.Write(9, upgradePath);
+			}
+			if (level != 0)
+			{
+				_output.WriteZ(10, level);
 			}
 		}
 	}

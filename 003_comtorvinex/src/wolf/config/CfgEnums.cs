@@ -103,7 +103,8 @@ namespace com.torvinex.wolf.config
         /// <summary>
         /// The unused last member keeps slot 17 reserved.
         /// </summary>
-        UnusedType17
+        UnusedType17,
+        BossBuilding
     }
 
     [System.Serializable]

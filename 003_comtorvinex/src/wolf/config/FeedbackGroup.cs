@@ -4,12 +4,14 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A feedback group, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A feedback group, looked up by id. Other keys are skipped.
 	/// </summary>
 	public class FeedbackGroup : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		public FeedbackItem[] feedbacks = new FeedbackItem[0];
 
 		public FeedbackGroup()
 		{
@@ -26,6 +28,9 @@ namespace com.torvinex.wolf.config
 				case 1:
 					id = _input.ReadString();
 					break;
+				case 2:
+					feedbacks = (FeedbackItem[])_input.ReadObjects(typeof(FeedbackItem));
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -37,6 +42,10 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(id))
 			{
 				_output.Write(1, id);
+			}
+			if (feedbacks != null)
+			{
+				_output.Write(2, (ProtoItem[])feedbacks);
 			}
 		}
 	}

@@ -19,6 +19,7 @@ namespace com.torvinex.wolf.config
 		public BattleBoost[] boosts = new BattleBoost[0];
 		public BuildingTemplate[] buildings = new BuildingTemplate[0];
 		public CampaignLevel[] campaignLevels = new CampaignLevel[0];
+		public CharacterTemplate[] characters = new CharacterTemplate[0];
 		public ClientChestTemplate[] clientChests = new ClientChestTemplate[0];
 		public CombinerLevelTemplate[] combinerLevelTemplates = new CombinerLevelTemplate[0];
 		public DialogCameraConfig[] dialogCameraConfigs = new DialogCameraConfig[0];
@@ -132,6 +133,11 @@ namespace com.torvinex.wolf.config
 		public CampaignLevel GetCampaignLevelById(string id)
 		{
 			return ById(campaignLevels, id, delegate(CampaignLevel item) { return item.id; });
+		}
+
+		public CharacterTemplate[] GetCharactersList(string[] ids)
+		{
+			return ListByIds(characters, ids, delegate(CharacterTemplate item) { return item.id; });
 		}
 
 		public ClientChestTemplate GetClientChestById(string id)
@@ -553,6 +559,9 @@ namespace com.torvinex.wolf.config
 				case 53:
 					resourceTemplates = (ResourceTemplate[])_input.ReadObjects(typeof(ResourceTemplate));
 					break;
+				case 54:
+					characters = (CharacterTemplate[])_input.ReadObjects(typeof(CharacterTemplate));
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -819,6 +828,11 @@ namespace com.torvinex.wolf.config
 			if (resourceTemplates != null)
 			{
 				_output.Write(53, (ProtoItem[])resourceTemplates);
+			}
+
+			if (characters != null)
+			{
+				_output.Write(54, (ProtoItem[])characters);
 			}
 		}
 	}
