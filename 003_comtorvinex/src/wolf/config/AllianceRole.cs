@@ -5,7 +5,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// An alliance role, looked up by id. Other keys are skipped.
+	/// An alliance role, looked up by id, with its icon. Fields at their defaults are left out.
 	/// </summary>
 	public class AllianceRole : RakshaItem
 	{

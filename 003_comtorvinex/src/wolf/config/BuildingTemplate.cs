@@ -5,7 +5,8 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A building, looked up by id. Other keys are skipped.
+	/// A building, looked up by id: its name, description, images, prefabs, combat abilities and
+	/// place on its upgrade path. Fields at their defaults are left out.
 	/// </summary>
 	public class BuildingTemplate : RakshaItem
 	{

@@ -5,7 +5,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// An effect, looked up by id. Other keys are skipped.
+	/// An effect, looked up by id, with the parts it is made of. Fields at their defaults are left out.
 	/// </summary>
 	public class EffectTemplate : RakshaItem
 	{

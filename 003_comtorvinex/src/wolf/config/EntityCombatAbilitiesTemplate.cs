@@ -5,7 +5,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// An entity's combat abilities, looked up by id. Other keys are skipped.
+	/// An entity's combat abilities, looked up by id. Fields at their defaults are left out.
 	/// </summary>
 	public class EntityCombatAbilitiesTemplate : RakshaItem
 	{

@@ -5,7 +5,8 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A faction, looked up by id. Other keys are skipped.
+	/// A faction, looked up by id: its rival, the characters and sounds it preloads. Fields at their
+	/// defaults are left out.
 	/// </summary>
 	public class FactionConfig : RakshaItem
 	{

@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A feedback group, looked up by id. Other keys are skipped.
+	/// A feedback group, looked up by id, with its feedbacks. Fields at their defaults are left out.
 	/// </summary>
 	public class FeedbackGroup : RakshaItem
 	{
