@@ -15,4 +15,23 @@ public static class ArrayUtils
 		Array.Resize(ref array, length + 1);
 		array[length] = item;
 	}
+
+	/// <summary>
+	/// A null array is taken as empty.
+	/// </summary>
+	public static void ForEach<T>(T[] array, Action<T> action)
+	{
+		if (array != null)
+		{
+			Array.ForEach(array, action);
+		}
+	}
+
+	/// <summary>
+	/// The first item that matches, or the default when none does or the array is null.
+	/// </summary>
+	public static T Find<T>(T[] array, System.Predicate<T> match)
+	{
+		return array == null ? default(T) : Array.Find(array, match);
+	}
 }

@@ -19,6 +19,7 @@ namespace com.torvinex.wolf.config
 		public BattleBoost[] boosts = new BattleBoost[0];
 		public BuildingTemplate[] buildings = new BuildingTemplate[0];
 		public CampaignLevel[] campaignLevels = new CampaignLevel[0];
+		public CharacterTemplate[] characters = new CharacterTemplate[0];
 		public ClientChestTemplate[] clientChests = new ClientChestTemplate[0];
 		public CombinerIdentity[] combinerIdentities = new CombinerIdentity[0];
 		public CombinerLevelTemplate[] combinerLevelTemplates = new CombinerLevelTemplate[0];
@@ -41,6 +42,7 @@ namespace com.torvinex.wolf.config
 		public ProjectileTemplate[] projectiles = new ProjectileTemplate[0];
 		public RequirementTemplate[] requirements = new RequirementTemplate[0];
 		public ResourceBundle[] resourceBundles = new ResourceBundle[0];
+		public ResourceTemplate[] resourceTemplates = new ResourceTemplate[0];
 		public ScalingSprite[] scalingSprites = new ScalingSprite[0];
 		public ShopCategory[] shopCategories = new ShopCategory[0];
 		public ShopChestItem[] shopChests = new ShopChestItem[0];
@@ -51,6 +53,7 @@ namespace com.torvinex.wolf.config
 		public TroopAnimationGroup[] troopAnimationGroups = new TroopAnimationGroup[0];
 		public TroopTemplate[] troops = new TroopTemplate[0];
 		public TroopClass[] troopClasses = new TroopClass[0];
+		public TroopIdentityTemplate[] troopIdentities = new TroopIdentityTemplate[0];
 		public TroopPersonalityTemplate[] troopPersonalities = new TroopPersonalityTemplate[0];
 		public TroopReactionAnimationGroup[] troopReactionAnimationGroups = new TroopReactionAnimationGroup[0];
 		public TroopReactionAnimation[] troopReactionAnimations = new TroopReactionAnimation[0];
@@ -131,6 +134,11 @@ namespace com.torvinex.wolf.config
 		public CampaignLevel GetCampaignLevelById(string id)
 		{
 			return ById(campaignLevels, id, delegate(CampaignLevel item) { return item.id; });
+		}
+
+		public CharacterTemplate[] GetCharactersList(string[] ids)
+		{
+			return ListByIds(characters, ids, delegate(CharacterTemplate item) { return item.id; });
 		}
 
 		public ClientChestTemplate GetClientChestById(string id)
@@ -308,6 +316,11 @@ namespace com.torvinex.wolf.config
 			return ById(troopClasses, id, delegate(TroopClass item) { return item.id; });
 		}
 
+		public TroopIdentityTemplate GetTroopIdentityById(string id)
+		{
+			return ById(troopIdentities, id, delegate(TroopIdentityTemplate item) { return item.id; });
+		}
+
 		public TroopPersonalityTemplate GetTroopPersonalityById(string id)
 		{
 			return ById(troopPersonalities, id, delegate(TroopPersonalityTemplate item) { return item.id; });
@@ -475,7 +488,7 @@ namespace com.torvinex.wolf.config
 					projectiles = (ProjectileTemplate[])_input.ReadObjects(typeof(ProjectileTemplate));
 					break;
 				case 27:
-					requirements = (RequirementTemplate[])_input.ReadObjects(typeof(RequirementTemplate));
+					requirements = (RequirementTemplate[])_input.ReadObjects(typeof(RequirementTemplate), RequirementTemplate.ReadAndCreate);
 					break;
 				case 28:
 					resourceBundles = (ResourceBundle[])_input.ReadObjects(typeof(ResourceBundle));
@@ -548,6 +561,15 @@ namespace com.torvinex.wolf.config
 					break;
 				case 51:
 					combinerIdentities = (CombinerIdentity[])_input.ReadObjects(typeof(CombinerIdentity));
+					break;
+				case 52:
+					troopIdentities = (TroopIdentityTemplate[])_input.ReadObjects(typeof(TroopIdentityTemplate));
+					break;
+				case 53:
+					resourceTemplates = (ResourceTemplate[])_input.ReadObjects(typeof(ResourceTemplate));
+					break;
+				case 54:
+					characters = (CharacterTemplate[])_input.ReadObjects(typeof(CharacterTemplate));
 					break;
 				default:
 					_input.Skip();
@@ -810,6 +832,21 @@ namespace com.torvinex.wolf.config
 			if (combinerIdentities != null)
 			{
 				_output.Write(51, (ProtoItem[])combinerIdentities);
+			}
+
+			if (troopIdentities != null)
+			{
+				_output.Write(52, (ProtoItem[])troopIdentities);
+			}
+
+			if (resourceTemplates != null)
+			{
+				_output.Write(53, (ProtoItem[])resourceTemplates);
+			}
+
+			if (characters != null)
+			{
+				_output.Write(54, (ProtoItem[])characters);
 			}
 		}
 	}

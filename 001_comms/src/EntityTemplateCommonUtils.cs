@@ -1,0 +1,26 @@
+using com.torvinex.wolf.config;
+
+/// <summary>
+/// Lookups common to the entity templates (troops, buildings).
+/// </summary>
+public static class EntityTemplateCommonUtils
+{
+    public static string GetName(BuildingTemplate building)
+    {
+        return building.name;
+    }
+
+    public static string GetDescription(BuildingTemplate building)
+    {
+        return building.description;
+    }
+
+    /// <summary>
+    /// The building's prefab for the faction where it has one, else its own.
+    /// </summary>
+    public static UnityAsset GetPrefab(BuildingTemplate building, FactionConfig faction)
+    {
+        FactionPrefab factionPrefab = faction == null ? null : ArrayUtils.Find(building.factionPrefabs, p => p.faction_id == faction.id);
+        return factionPrefab != null ? factionPrefab.prefab : building.prefab;
+    }
+}
