@@ -62,7 +62,7 @@ public class BattleStoneUsedDialog : BaseDialog {
 	}
 
 	private int GetStones() {
-		return Session.Instance.Profile.Resources.Get(com.torvinex.wolf.config.ResourceType.STONE);
+		return Session.Instance.Profile.Resources.Get(com.torvinex.wolf.config.ResourceType.Stones);
 	}
 
 	public override void CloseFromEscKey() {

@@ -11,5 +11,10 @@ namespace UnityEngine
 		{
 			return gameObject.GetComponent<T>();
 		}
+
+		public T[] GetComponentsInChildren<T>() where T : class
+		{
+			return gameObject.GetComponentsInChildren<T>();
+		}
 	}
 }

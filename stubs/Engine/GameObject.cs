@@ -60,6 +60,33 @@ namespace UnityEngine
 			return null;
 		}
 
+		/// <summary>
+		/// The components of the type on this object and its children, active ones only, as the
+		/// engine's default.
+		/// </summary>
+		public T[] GetComponentsInChildren<T>() where T : class
+		{
+			List<T> found = new List<T>();
+			Collect(found);
+			return found.ToArray();
+		}
+
+		public T GetComponentInChildren<T>() where T : class
+		{
+			T[] found = GetComponentsInChildren<T>();
+			return found.Length > 0 ? found[0] : null;
+		}
+
+		private void Collect<T>(List<T> found) where T : class
+		{
+			if (!activeInHierarchy) return;
+			foreach (Component c in components)
+			{
+				if (c is T && !c.destroyed) found.Add(c as T);
+			}
+			foreach (Transform child in transform.children) child.gameObject.Collect(found);
+		}
+
 		public void SetActive(bool value)
 		{
 			if (value == active) return;

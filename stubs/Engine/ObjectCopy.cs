@@ -1,6 +1,9 @@
 // Not a Unity type: the copy that Object.Instantiate makes of a GameObject, as the engine makes it:
-// its components with the fields of the game's own classes, and its children, copied; Awake and
-// OnEnable run once the copy is whole.
+// its components with the fields of the game's own classes, and its children, copied; a field that
+// refers to an object inside the copied hierarchy refers to its copy, and lists and arrays are
+// copied; Awake and OnEnable run once the copy is whole.
+using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -9,29 +12,61 @@ namespace UnityEngine
 	{
 		internal static GameObject Copy(GameObject original, string name, Transform parent)
 		{
-			GameObject copy = new GameObject(name);
-			copy.SetActive(false);
-			copy.transform.SetParent(parent);
-			foreach (Component c in original.components.ToArray())
+			Dictionary<object, object> copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+			GameObject copy = Build(original, name, parent, copies);
+			foreach (KeyValuePair<object, object> pair in copies)
 			{
-				if (c is Transform || c.destroyed) continue;
-				Component added = copy.AddComponent(c.GetType());
+				Component c = pair.Key as Component;
+				if (c == null || c is Transform) continue;
 				for (System.Type t = c.GetType(); t.Assembly != typeof(Object).Assembly; t = t.BaseType)
 				{
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					{
-						f.SetValue(added, f.GetValue(c));
+						f.SetValue(pair.Value, Remap(f.GetValue(c), copies));
 					}
 				}
+			}
+			copy.SetActive(original.activeSelf);
+			return copy;
+		}
+
+		private static GameObject Build(GameObject original, string name, Transform parent, Dictionary<object, object> copies)
+		{
+			GameObject copy = new GameObject(name);
+			copy.SetActive(false);
+			copy.transform.SetParent(parent);
+			copies[original] = copy;
+			copies[original.transform] = copy.transform;
+			foreach (Component c in original.components.ToArray())
+			{
+				if (c is Transform || c.destroyed) continue;
+				Component added = copy.AddComponent(c.GetType());
+				copies[c] = added;
 				Behaviour behaviour = c as Behaviour;
 				if (behaviour != null && !behaviour.enabled) ((Behaviour)added).enabled = false;
 			}
 			foreach (Transform child in original.transform.children.ToArray())
 			{
-				Copy(child.gameObject, child.gameObject.name, copy.transform);
+				Build(child.gameObject, child.gameObject.name, copy.transform, copies).SetActive(child.gameObject.activeSelf);
 			}
-			copy.SetActive(original.activeSelf);
 			return copy;
+		}
+
+		private static object Remap(object value, Dictionary<object, object> copies)
+		{
+			object copied;
+			if (value is Object && copies.TryGetValue(value, out copied)) return copied;
+			IList list = value as IList;
+			if (list == null) return value;
+			IList copiedList = value is System.Array
+				? System.Array.CreateInstance(value.GetType().GetElementType(), list.Count)
+				: (IList)System.Activator.CreateInstance(value.GetType());
+			for (int i = 0; i < list.Count; i++)
+			{
+				if (value is System.Array) copiedList[i] = Remap(list[i], copies);
+				else copiedList.Add(Remap(list[i], copies));
+			}
+			return copiedList;
 		}
 	}
 }

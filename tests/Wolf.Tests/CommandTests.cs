@@ -200,7 +200,7 @@ public class CommandTests : IDisposable
 	/// Runs frames that move no game time (so no periodic flush comes of them) until the condition
 	/// holds, for at most ten seconds.
 	/// </summary>
-	private static void RunUntil(Func<bool> done)
+	internal static void RunUntil(Func<bool> done)
 	{
 		for (int i = 0; i < 1000 && !done(); i++)
 		{
@@ -210,7 +210,7 @@ public class CommandTests : IDisposable
 		Assert.True(done());
 	}
 
-	private static int FreePort()
+	internal static int FreePort()
 	{
 		var listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();

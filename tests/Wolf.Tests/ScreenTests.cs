@@ -1,0 +1,110 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using com.torvinex.wolf.config;
+using com.torvinex.wolf.model;
+using SAScreenRecording;
+using TorviNex.AppConfiguration;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The screens as the started game's RootUI opens them, with the game server stand-in on loopback
+/// answering the commands they send. Prefabs are built here: art is not part of the build.
+/// </summary>
+public class ScreenTests : IDisposable
+{
+	private readonly GameServer server = new GameServer();
+	private readonly GameObject scene;
+	private readonly PlayerProfile profile;
+	private readonly GameObject prefabs = new GameObject("Prefabs");
+
+	public ScreenTests()
+	{
+		prefabs.SetActive(false);
+		int port = CommandTests.FreePort();
+		server.Start(port);
+		EnvironmentPrefs.environment = "custom";
+		DeviceSettings.MockedComms = false;
+		scene = new GameObject("App");
+		scene.AddComponent<App>();
+		AppConfig.Selected().networkConfig.host = "127.0.0.1";
+		AppConfig.Selected().networkConfig.port = port;
+		CommandTests.RunUntil(() => Config.Shared != Config.SharedBaked);
+		profile = Session.Instance.Profile;
+		profile.PopulateFromTO(new PlayerTO()
+		{
+			resources = new[] { new Resource() { type = ResourceType.Stones, amount = 5 } }
+		});
+	}
+
+	public void Dispose()
+	{
+		DeviceSettings.MockedComms = true;
+		ScreenRecording.CanRecordScreen = false;
+		UnityEngine.Object.Destroy(Session.Instance.gameObject);
+		UnityEngine.Object.Destroy(scene);
+		UnityEngine.Object.Destroy(prefabs);
+		Config.GameHandle.SetData(Config.SharedBaked);
+		server.Stop();
+	}
+
+	[Fact]
+	public void RecordingPromptAnsweredYesOrAtOnceNoWithoutARecorder()
+	{
+		bool? answer = null;
+		ScreenRecordingUI.Show(a => answer = a);
+		Assert.False(answer);
+		Assert.Null(RootUI.Instance.GetCurrentDialog());
+
+		ScreenRecording.CanRecordScreen = true;
+		answer = null;
+		ScreenRecordingUI.Show(a => answer = a);
+		var dialog = (BasicDialog)RootUI.Instance.GetCurrentDialog();
+		Assert.Null(answer);
+		Assert.Equal(new[] { "No", "Yes" }, dialog.GetComponentsInChildren<ButtonSymbol>().Select(b => b.Text));
+		dialog.GetComponentsInChildren<ButtonSymbol>()[1].OnClick();
+		Assert.True(answer);
+		Assert.Null(RootUI.Instance.GetCurrentDialog());
+	}
+
+	[Fact]
+	public void StoneDialogShowsTheStonesThenOneSpent()
+	{
+		var prefab = Child<Transform>(prefabs).gameObject;
+		Wire(prefab.AddComponent<BattleStoneUsedDialog>(), "stonesLabel", Child<UILabel>(prefab));
+		var dialog = RootUI.AddDialogPrefab<BattleStoneUsedDialog>(prefab);
+		var label = dialog.GetComponentsInChildren<UILabel>().Single();
+		int finished = 0;
+		dialog.Finished += () => finished++;
+		EngineLoop.Frame(0f);
+		Assert.Equal("x5", label.text);
+
+		dialog.OnAnimationEvent("spend");
+		Assert.Equal("x4", label.text);
+		Assert.Equal(5, profile.Resources.Get(ResourceType.Stones));
+		dialog.OnAnimationEvent("ended");
+		dialog.OnAnimationEvent("ended");
+		Assert.Equal(1, finished);
+		Assert.True(dialog.HasFinished);
+	}
+
+	/// <summary>
+	/// Sets a serialized field of a prefab's component, as the editor does.
+	/// </summary>
+	private static void Wire(Component component, string field, object value)
+	{
+		component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
+	}
+
+	/// <summary>
+	/// A new child object with the component (under the inactive "Prefabs", a prefab: it does not
+	/// run).
+	/// </summary>
+	private static T Child<T>(GameObject parent) where T : Component, new()
+	{
+		var child = new GameObject(typeof(T).Name);
+		child.transform.SetParent(parent.transform);
+		return child.GetComponent<T>() ?? child.AddComponent<T>();
+	}
+}
