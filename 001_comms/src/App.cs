@@ -41,8 +41,6 @@ public class App : MonoBehaviour
 			ApeLink.RegisterModule(new ApeLinkProfilerModule());
 			ApeLink.RegisterModule(new ApeLinkJBConsoleModule());
 		}
-		// The UI root of the first scene, under App: the dialogs open on it.
-		new GameObject("RootUI").AddComponent<RootUI>().transform.SetParent(transform);
 		new GameObject("Session").AddComponent<Session>();
 		// The copies baked into the build; with the Session up, these are the shared handles.
 		Config.GameHandle.LoadBaked("config/gameconfig");

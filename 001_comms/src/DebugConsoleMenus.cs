@@ -6,5 +6,6 @@ public class DebugConsoleMenus
 	public DebugConsoleMenus()
 	{
 		JBConsole.AddMenu("Debug Tools/Crash App", SACrashTester.CrashApp);
+		JBConsole.AddMenu("Debug Tools/Performance Monitor", () => PerformanceMonitor.Toggle());
 	}
 }

@@ -13,4 +13,13 @@ public static class DeviceSettings
 		get { return PlayerPrefs.GetInt("MockedComms") == 1; }
 		set { PlayerPrefs.SetInt("MockedComms", value ? 1 : 0); }
 	}
+
+	/// <summary>
+	/// The performance monitor draws its overlay; on unless turned off.
+	/// </summary>
+	public static bool ShowPerformance
+	{
+		get { return PlayerPrefs.GetInt("ShowPerformance", 1) == 1; }
+		set { PlayerPrefs.SetInt("ShowPerformance", value ? 1 : 0); }
+	}
 }

@@ -1,5 +1,6 @@
 using System.Text;
 using UnityEngine;
+using Performance;
 
 public class PerformanceMonitor : MonoBehaviour
 {

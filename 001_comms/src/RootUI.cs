@@ -2,34 +2,33 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The root of the game's UI, made by App: it holds the dialogs, the last one opened on top.
+/// The root of the user interface, made on first use: it holds the dialogs, the last one opened on
+/// top.
 /// </summary>
 public class RootUI : MonoBehaviour
 {
-	public static RootUI Instance { get; private set; }
+	private static RootUI instance;
 
-	public static bool Exists { get { return Instance != null; } }
+	public static RootUI Instance
+	{
+		get
+		{
+			if (instance == null)
+			{
+				instance = AppUtils.GetOrCreateStaticGameObject<RootUI>("RootUI");
+			}
+			return instance;
+		}
+	}
+
+	public static bool Exists { get { return instance != null; } }
 
 	private readonly List<SABaseDialog> dialogs = new List<SABaseDialog>();
 
 	/// <summary>
 	/// Whether touches reach the game under the UI.
 	/// </summary>
-	public bool TouchControlsEnabled { get; set; }
-
-	void Awake()
-	{
-		Instance = this;
-		TouchControlsEnabled = true;
-	}
-
-	void OnDestroy()
-	{
-		if (Instance == this)
-		{
-			Instance = null;
-		}
-	}
+	public bool TouchControlsEnabled { get; set; } = true;
 
 	/// <summary>
 	/// The dialog on top; null when none is open.
@@ -46,8 +45,8 @@ public class RootUI : MonoBehaviour
 	/// </summary>
 	public static T AddDialogPrefab<T>(Object prefab) where T : SABaseDialog, new()
 	{
-		GameObject instance = prefab is GameObject ? (GameObject)Instantiate(prefab) : null;
-		return instance == null ? null : Instance.Add(instance.AddMissingComponent<T>());
+		GameObject original = prefab as GameObject;
+		return original == null ? null : Instance.Add(((GameObject)Instantiate(original)).AddMissingComponent<T>());
 	}
 
 	/// <summary>
@@ -66,7 +65,7 @@ public class RootUI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Loads the fonts ahead of the first text; nothing is drawn here, so there are none to load.
+	/// Nothing is drawn, so there are no fonts to load ahead.
 	/// </summary>
 	public void PreloadFonts()
 	{

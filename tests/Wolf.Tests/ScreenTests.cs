@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using com.torvinex.wolf.config;
 using com.torvinex.wolf.model;
 using SAScreenRecording;
@@ -31,9 +32,14 @@ public class ScreenTests : IDisposable
 		AppConfig.Selected().networkConfig.host = "127.0.0.1";
 		AppConfig.Selected().networkConfig.port = port;
 		CommandTests.RunUntil(() => Config.Shared != Config.SharedBaked);
+		Config.GameHandle.SetData(new GameConfig()
+		{
+			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } }
+		});
 		profile = Session.Instance.Profile;
 		profile.PopulateFromTO(new PlayerTO()
 		{
+			factionId = "autobot",
 			resources = new[] { new Resource() { type = ResourceType.Stones, amount = 5 } }
 		});
 	}
@@ -45,6 +51,7 @@ public class ScreenTests : IDisposable
 		UnityEngine.Object.Destroy(Session.Instance.gameObject);
 		UnityEngine.Object.Destroy(scene);
 		UnityEngine.Object.Destroy(prefabs);
+		UnityEngine.Object.Destroy(RootUI.Instance.gameObject);
 		Config.GameHandle.SetData(Config.SharedBaked);
 		server.Stop();
 	}
@@ -87,6 +94,47 @@ public class ScreenTests : IDisposable
 		dialog.OnAnimationEvent("ended");
 		Assert.Equal(1, finished);
 		Assert.True(dialog.HasFinished);
+	}
+
+	[Fact]
+	public void FactionTabsNameThePlayersFactionAndTheOtherOrHide()
+	{
+		var prefab = Child<LabelSymbol>(prefabs).gameObject;
+		prefab.AddComponent<TroopSelectorFactionTab>();
+		var own = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		Wire(prefab.GetComponent<TroopSelectorFactionTab>(), "FactionForTab", TroopSelectorFactionTab.eFactionType.AlternateFaction);
+		var other = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		EngineLoop.Frame(0f);
+		Assert.Equal("Autobots", own.GetComponent<LabelSymbol>().Text);
+		Assert.Equal("Decepticons", other.GetComponent<LabelSymbol>().Text);
+
+		profile.PopulateFromTO(new PlayerTO() { factionId = "decepticon" });
+		other = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		EngineLoop.Frame(0f);
+		profile.PopulateFromTO(new PlayerTO());
+		Wire(prefab.GetComponent<TroopSelectorFactionTab>(), "FactionForTab", TroopSelectorFactionTab.eFactionType.PlayerFaction);
+		var none = (GameObject)UnityEngine.Object.Instantiate(prefab);
+		EngineLoop.Frame(0f);
+		Assert.Equal("Autobots", other.GetComponent<LabelSymbol>().Text);
+		Assert.False(none.activeSelf);
+	}
+
+	[Fact]
+	public void PerformanceMonitorSamplesMemoryWithEachFpsFigureUntilToggledOff()
+	{
+		Assert.True(PerformanceMonitor.Toggle());
+		var monitor = GameObject.Find("MemoryMonitor").GetComponent<PerformanceMonitor>();
+		EngineLoop.Frame(0f);
+		EngineLoop.Frame(0f);
+		Assert.All(monitor.memoryRecorders, r => Assert.Equal(0f, r.Max));
+		Thread.Sleep(1100);
+		EngineLoop.Frame(0f);
+		monitor.OnGUI();
+		Assert.All(monitor.memoryRecorders, r => Assert.True(r.Current > 0f && r.Max >= r.Current));
+
+		Assert.False(PerformanceMonitor.Toggle());
+		Assert.Null(GameObject.Find("MemoryMonitor").GetComponent<PerformanceMonitor>());
+		UnityEngine.Object.Destroy(GameObject.Find("MemoryMonitor"));
 	}
 
 	/// <summary>

@@ -1,7 +1,7 @@
-// Stand-in for NGUI's UILabel: the text a label shows and its font size; nothing is drawn.
+// Stand-in for NGUI's UILabel: a text widget. Nothing is drawn. Not NGUI.
 public class UILabel : UIWidget
 {
-	public string text;
+	public string text { get; set; }
 
-	public int fontSize;
+	public int fontSize { get; set; }
 }

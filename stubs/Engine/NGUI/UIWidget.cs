@@ -1,8 +1,7 @@
-// Stand-in for NGUI's UIWidget (the UI library the game draws with; no registry serves it): a
-// widget's size in pixels; nothing is drawn.
+// Stand-in for NGUI's UIWidget, the base of its drawn widgets: its size. Nothing is drawn. Not NGUI.
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	public int height;
+	public int height { get; set; }
 }

@@ -1,0 +1,10 @@
+/// <summary>
+/// Detail levels as text.
+/// </summary>
+public static class LODUtils
+{
+	public static string ToString(ELODLevel level)
+	{
+		return level.ToString();
+	}
+}
