@@ -34,7 +34,10 @@ public class ScreenTests : IDisposable
 		CommandTests.RunUntil(() => Config.Shared != Config.SharedBaked);
 		Config.GameHandle.SetData(new GameConfig()
 		{
-			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } }
+			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
+			combinerIdentities = new[] { new CombinerIdentity() { id = "c1", nearClippingPlane = 2f, nearClippingPlaneAlt = 5f,
+				starLevels = new[] { new CombinerStarLevelTemplate() { stars = 3 } } } },
+			combinerLevelTemplates = new[] { new CombinerLevelTemplate() { id = "c1-3-1", combiner_id = "c1", stars = 3, level = 1 } }
 		});
 		profile = Session.Instance.Profile;
 		profile.PopulateFromTO(new PlayerTO()
@@ -137,12 +140,48 @@ public class ScreenTests : IDisposable
 		UnityEngine.Object.Destroy(GameObject.Find("MemoryMonitor"));
 	}
 
+	[Fact]
+	public void CombinerLabCombinesAndSeparatesAFrameAfterTheCombinerTurnsReadyOrNot()
+	{
+		var combiner = new Combiner(profile, Config.Shared.GetCombinerIdentityById("c1"), null);
+		var lab = new GameObject("CombinerLab").AddComponent<CombinerLabView>();
+		var camera = Child<Camera>(lab.gameObject);
+		Wire(lab, "troopContainer", Child<TroopContainer>(lab.gameObject));
+		Wire(lab, "backgroundCamera", camera);
+		lab.SetCombiner(combiner, true);
+		Assert.False(lab.Combined);
+		Assert.Equal(2f, camera.nearClipPlane);
+
+		combiner.CompleteUnlock(0);
+		Assert.False(lab.Combined);
+		EngineLoop.Frame(0f);
+		Assert.True(lab.Combined && lab.IsTransforming);
+		lab.TryToggleCombineDecombine();
+		Assert.True(lab.Combined);
+		EngineLoop.Frame(0f);
+
+		combiner.StartLevelUp(1000);
+		EngineLoop.Frame(0f);
+		Assert.False(lab.Combined);
+		Assert.Equal(2f, camera.nearClipPlane);
+		EngineLoop.Frame(0f);
+		Assert.Equal(5f, camera.nearClipPlane);
+
+		// A view taken down before the next frame drops the combine.
+		combiner.CompleteLevelUp(0);
+		UnityEngine.Object.Destroy(lab.gameObject);
+		EngineLoop.Frame(0f);
+		Assert.False(lab.Combined);
+	}
+
 	/// <summary>
 	/// Sets a serialized field of a prefab's component, as the editor does.
 	/// </summary>
 	private static void Wire(Component component, string field, object value)
 	{
-		component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
+		Type type = component.GetType();
+		while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) type = type.BaseType;
+		type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
 	}
 
 	/// <summary>

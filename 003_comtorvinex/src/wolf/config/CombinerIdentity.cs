@@ -1,12 +1,13 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
 	/// A combiner, looked up by id: what unlocking it costs and takes, its star levels, the troop
-	/// identities it is made of and the resource its sparks are counted in. Fields at their defaults
-	/// are left out.
+	/// identities it is made of, the resource its sparks are counted in, its faction and the camera's
+	/// near clip plane in the lab, joined and separated. Fields at their defaults are left out.
 	/// </summary>
 	public class CombinerIdentity : RakshaItem
 	{
@@ -24,6 +25,29 @@ namespace com.torvinex.wolf.config
 
 		[DefaultValue(ResourceType.NA)]
 		public ResourceType sparkCurrency = ResourceType.NA;
+
+		[DefaultValue(0f)]
+		public float nearClippingPlane;
+
+		[DefaultValue(0f)]
+		public float nearClippingPlaneAlt;
+
+		[DefaultValue("")]
+		public string faction_id = string.Empty;
+
+		[JsonIgnore]
+		public FactionConfig faction
+		{
+			get
+			{
+				if (_IsPropertyDirty(_faction, faction_id))
+				{
+					_faction = GetDb<GameConfig>().GetFactionConfigById(faction_id);
+				}
+				return _faction;
+			}
+		}
+		private FactionConfig _faction = null;
 
 		public CombinerIdentity()
 		{
@@ -54,6 +78,15 @@ namespace com.torvinex.wolf.config
 					break;
 				case 6:
 					sparkCurrency = (ResourceType)_input.ReadUint();
+					break;
+				case 7:
+					nearClippingPlane = _input.ReadFloat();
+					break;
+				case 8:
+					nearClippingPlaneAlt = _input.ReadFloat();
+					break;
+				case 9:
+					faction_id = _input.ReadString();
 					break;
 				default:
 					_input.Skip();
@@ -86,6 +119,18 @@ namespace com.torvinex.wolf.config
 			if (sparkCurrency != ResourceType.NA)
 			{
 				_output.Write(6, (uint)sparkCurrency);
+			}
+			if (nearClippingPlane != 0f)
+			{
+				_output.Write(7, nearClippingPlane);
+			}
+			if (nearClippingPlaneAlt != 0f)
+			{
+				_output.Write(8, nearClippingPlaneAlt);
+			}
+			if (!string.IsNullOrEmpty(faction_id))
+			{
+				_output.Write(9, faction_id);
 			}
 		}
 	}
