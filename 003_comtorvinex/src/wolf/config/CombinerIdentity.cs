@@ -6,34 +6,22 @@ namespace com.torvinex.wolf.config
 {
 	/// <summary>
 	/// A combiner, looked up by id: what unlocking it costs and takes, its star levels, the troop
-	/// identities it is made of, the resource its sparks are counted in, its faction and the camera's
-	/// near clip plane in the lab, joined and separated. Fields at their defaults are left out.
+	/// identities it is made of, the resource its sparks are counted in, its portrait and faction.
+	/// Fields at their defaults are left out.
 	/// </summary>
 	public class CombinerIdentity : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
 
-		public Resource[] unlockCosts = new Resource[0];
-
-		[DefaultValue(0)]
-		public int unlockTimeInSeconds;
-
-		public CombinerStarLevelTemplate[] starLevels = new CombinerStarLevelTemplate[0];
-
-		public string[] requiredTroopIdentities_id = new string[0];
-
-		[DefaultValue(ResourceType.NA)]
-		public ResourceType sparkCurrency = ResourceType.NA;
-
+		/// <summary>
+		/// The lab camera's near clip plane for the combiner joined, and separated.
+		/// </summary>
 		[DefaultValue(0f)]
 		public float nearClippingPlane;
 
 		[DefaultValue(0f)]
 		public float nearClippingPlaneAlt;
-
-		[DefaultValue("")]
-		public string faction_id = string.Empty;
 
 		[JsonIgnore]
 		public FactionConfig faction
@@ -49,6 +37,24 @@ namespace com.torvinex.wolf.config
 		}
 		private FactionConfig _faction = null;
 
+		public Resource[] unlockCosts = new Resource[0];
+
+		[DefaultValue(0)]
+		public int unlockTimeInSeconds;
+
+		public CombinerStarLevelTemplate[] starLevels = new CombinerStarLevelTemplate[0];
+
+		public string[] requiredTroopIdentities_id = new string[0];
+
+		[DefaultValue(ResourceType.NA)]
+		public ResourceType sparkCurrency = ResourceType.NA;
+
+		[DefaultValue("")]
+		public string portraitSprite_id = string.Empty;
+
+		[DefaultValue("")]
+		public string faction_id = string.Empty;
+
 		public CombinerIdentity()
 		{
 		}
@@ -57,12 +63,33 @@ namespace com.torvinex.wolf.config
 		{
 		}
 
+
+		[JsonIgnore]
+		public UnityAsset portraitSprite
+		{
+			get
+			{
+				if (_IsPropertyDirty(_portraitSprite, portraitSprite_id))
+				{
+					_portraitSprite = GetDb<GameConfig>().GetUnityAssetById(portraitSprite_id);
+				}
+				return _portraitSprite;
+			}
+		}
+		private UnityAsset _portraitSprite = null;
+
 		protected override void ReadKey(int _key, ProtoInput _input)
 		{
 			switch (_key)
 			{
 				case 1:
 					id = _input.ReadString();
+					break;
+				case 9:
+					nearClippingPlane = _input.ReadFloat();
+					break;
+				case 10:
+					nearClippingPlaneAlt = _input.ReadFloat();
 					break;
 				case 2:
 					unlockCosts = (Resource[])_input.ReadObjects(typeof(Resource));
@@ -80,12 +107,9 @@ namespace com.torvinex.wolf.config
 					sparkCurrency = (ResourceType)_input.ReadUint();
 					break;
 				case 7:
-					nearClippingPlane = _input.ReadFloat();
+					portraitSprite_id = _input.ReadString();
 					break;
 				case 8:
-					nearClippingPlaneAlt = _input.ReadFloat();
-					break;
-				case 9:
 					faction_id = _input.ReadString();
 					break;
 				default:
@@ -99,6 +123,14 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(id))
 			{
 				_output.Write(1, id);
+			}
+			if (nearClippingPlane != 0f)
+			{
+				_output.Write(9, nearClippingPlane);
+			}
+			if (nearClippingPlaneAlt != 0f)
+			{
+				_output.Write(10, nearClippingPlaneAlt);
 			}
 			if (unlockCosts != null)
 			{
@@ -120,17 +152,13 @@ namespace com.torvinex.wolf.config
 			{
 				_output.Write(6, (uint)sparkCurrency);
 			}
-			if (nearClippingPlane != 0f)
+			if (!string.IsNullOrEmpty(portraitSprite_id))
 			{
-				_output.Write(7, nearClippingPlane);
-			}
-			if (nearClippingPlaneAlt != 0f)
-			{
-				_output.Write(8, nearClippingPlaneAlt);
+				_output.Write(7, portraitSprite_id);
 			}
 			if (!string.IsNullOrEmpty(faction_id))
 			{
-				_output.Write(9, faction_id);
+				_output.Write(8, faction_id);
 			}
 		}
 	}

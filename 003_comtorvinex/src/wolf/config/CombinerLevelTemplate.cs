@@ -33,6 +33,7 @@ namespace com.torvinex.wolf.config
 		{
 		}
 
+
 		[JsonIgnore]
 		public CombinerIdentity combiner
 		{
