@@ -16,7 +16,7 @@ public class InfoComponent : IPlayerComponent
 	/// </summary>
 	public event Action SwitchesChanged;
 
-	public PersonalFlag Flag { get; private set; }
+	public PersonalFlag Flag { get; set; }
 
 	public bool HasSwitch(string switchId)
 	{

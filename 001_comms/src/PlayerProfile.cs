@@ -19,6 +19,11 @@ public class PlayerProfile
 
 	public ProfileExtraTO profileExtraTo = new ProfileExtraTO();
 
+	/// <summary>
+	/// The alliance the player is in; null when in none.
+	/// </summary>
+	public Alliance Alliance { get; set; }
+
 	private readonly IPlayerComponent[] components;
 
 	public PlayerProfile()

@@ -23,6 +23,13 @@ public class GameServer
 	public readonly Dictionary<string, int> troopXp = new Dictionary<string, int>();
 	public readonly Dictionary<string, int> techniqueLevels = new Dictionary<string, int>();
 	public readonly Dictionary<string, long> combinerUnlockStarts = new Dictionary<string, long>();
+	/// <summary>
+	/// The player's balance of each currency; chests are paid from it.
+	/// </summary>
+	public readonly Dictionary<ResourceType, int> balance = new Dictionary<ResourceType, int>();
+	public readonly List<string> chestsBought = new List<string>();
+	public readonly List<ReqGiftChest> giftsSent = new List<ReqGiftChest>();
+	public PersonalFlag flag;
 	public string attribution;
 	public int batches;
 
@@ -117,6 +124,21 @@ public class GameServer
 			case ReqRepType.UnlockCombiner:
 				combinerUnlockStarts[req.unlockCombiner.combinerId] = req.unlockCombiner.startTime;
 				break;
+			case ReqRepType.BuyChest:
+				if (Pay(req.buyChest.costs))
+				{
+					chestsBought.Add(req.buyChest.shopChestId);
+				}
+				break;
+			case ReqRepType.GiftChest:
+				if (Pay(req.giftChest.costs))
+				{
+					giftsSent.Add(req.giftChest);
+				}
+				break;
+			case ReqRepType.SetPersonalFlag:
+				flag = req.setPersonalFlag.flag;
+				break;
 			case ReqRepType.UpdateKochavaAttribution:
 				attribution = req.updateKochavaAttribution.trackingId.id + " " + req.updateKochavaAttribution.jsonPayload;
 				break;
@@ -141,5 +163,22 @@ public class GameServer
 				break;
 		}
 		return resp;
+	}
+
+	/// <summary>
+	/// Takes the costs from the balance when it holds them all; a short balance pays nothing.
+	/// </summary>
+	private bool Pay(Resource[] costs)
+	{
+		foreach (var cost in costs)
+		{
+			int held;
+			if (!balance.TryGetValue(cost.type, out held) || held < cost.amount) return false;
+		}
+		foreach (var cost in costs)
+		{
+			balance[cost.type] -= cost.amount;
+		}
+		return true;
 	}
 }

@@ -35,6 +35,15 @@ namespace com.torvinex.wolf.commands
 		[DefaultValue(null)]
 		public ReqUnlockCombiner unlockCombiner;
 
+		[DefaultValue(null)]
+		public ReqBuyChest buyChest;
+
+		[DefaultValue(null)]
+		public ReqGiftChest giftChest;
+
+		[DefaultValue(null)]
+		public ReqSetPersonalFlag setPersonalFlag;
+
 		public WolfServiceReq() : base()
 		{
 		}
@@ -69,6 +78,15 @@ namespace com.torvinex.wolf.commands
 					break;
 				case 9:
 					unlockCombiner = (ReqUnlockCombiner) _input.ReadObject(typeof(ReqUnlockCombiner));
+					break;
+				case 10:
+					buyChest = (ReqBuyChest) _input.ReadObject(typeof(ReqBuyChest));
+					break;
+				case 11:
+					giftChest = (ReqGiftChest) _input.ReadObject(typeof(ReqGiftChest));
+					break;
+				case 12:
+					setPersonalFlag = (ReqSetPersonalFlag) _input.ReadObject(typeof(ReqSetPersonalFlag));
 					break;
 				default:
 					_input.Skip();
@@ -110,6 +128,18 @@ namespace com.torvinex.wolf.commands
 			if (unlockCombiner != null)
 			{
 				_output.Write(9, unlockCombiner);
+			}
+			if (buyChest != null)
+			{
+				_output.Write(10, buyChest);
+			}
+			if (giftChest != null)
+			{
+				_output.Write(11, giftChest);
+			}
+			if (setPersonalFlag != null)
+			{
+				_output.Write(12, setPersonalFlag);
 			}
 		}
 	}
