@@ -167,11 +167,11 @@ public class DialoguePromptCameraManager : MonoBehaviour
 			// no setup the result is null, which skips the canvas type filter.
 			if(TileWorld.Primary.Setup.IsUserHomeworld || TileWorld.Primary.Setup.IsPeaceful)
 			{
-				return DialogCameraCanvasType.STANDARD;
+				return DialogCameraCanvasType.Canvas;
 			}
 			else
 			{
-				return DialogCameraCanvasType.BATTLEFIELD;
+				return DialogCameraCanvasType.Battle;
 			}
 		}
 

@@ -13,4 +13,17 @@ public static class GameObjectUtils
 			if (obj != null) obj.SetActive(active);
 		}
 	}
+
+	/// <summary>
+	/// A missing object is skipped.
+	/// </summary>
+	public static void SetActiveIfExists(GameObject obj, bool active)
+	{
+		if (obj != null) obj.SetActive(active);
+	}
+
+	public static void SetActiveIfExists(Component component, bool active)
+	{
+		if (component != null) component.gameObject.SetActive(active);
+	}
 }

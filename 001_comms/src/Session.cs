@@ -16,6 +16,8 @@ public class Session : MonoBehaviour
 
 	public PlayerProfile Profile { get; private set; }
 
+	public ClientContextManager Context { get; private set; }
+
 	public comms.WolfServiceNetwork Network { get; private set; }
 
 	void Awake()
@@ -23,6 +25,7 @@ public class Session : MonoBehaviour
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
 		Profile = new PlayerProfile();
+		Context = new ClientContextManager();
 		Network = new comms.WolfServiceNetwork(AppConfig.Selected().networkConfig);
 		Debug.Log("Session started");
 	}

@@ -81,6 +81,14 @@ namespace UnityEngine
 			return found.ToArray();
 		}
 
+		/// <summary>
+		/// The live objects with no parent.
+		/// </summary>
+		internal static GameObject[] Roots()
+		{
+			return live.FindAll(go => go.transform.parent == null).ToArray();
+		}
+
 		public T GetComponentInChildren<T>() where T : class
 		{
 			T[] found = GetComponentsInChildren<T>();

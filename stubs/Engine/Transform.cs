@@ -24,6 +24,13 @@ namespace UnityEngine
 			SetParent(newParent);
 		}
 
+		/// <summary>
+		/// Where it is in the world and how it is turned; nothing is drawn, so nothing moves by them.
+		/// </summary>
+		public Vector3 position { get; set; }
+
+		public Vector3 eulerAngles { get; set; }
+
 		internal void Propagate(bool nowActive)
 		{
 			gameObject.OnActivation(nowActive);

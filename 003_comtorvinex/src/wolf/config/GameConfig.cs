@@ -23,7 +23,7 @@ namespace com.torvinex.wolf.config
 		public ClientChestTemplate[] clientChests = new ClientChestTemplate[0];
 		public CombinerIdentity[] combinerIdentities = new CombinerIdentity[0];
 		public CombinerLevelTemplate[] combinerLevelTemplates = new CombinerLevelTemplate[0];
-		public DialogCameraConfig[] dialogCameraConfigs = new DialogCameraConfig[0];
+		public DialogCameraConfig[] dialogCameraConfig = new DialogCameraConfig[0];
 		public DialogueActionType[] dialogueActionTypes = new DialogueActionType[0];
 		public TroopIdentityRewardSet[] duplicateTroopIdentitySpecialRewards = new TroopIdentityRewardSet[0];
 		public StarLevelRewardSet[] duplicateTroopRewardSets = new StarLevelRewardSet[0];
@@ -158,7 +158,7 @@ namespace com.torvinex.wolf.config
 
 		public DialogCameraConfig GetDialogCameraConfigById(string id)
 		{
-			return ById(dialogCameraConfigs, id, delegate(DialogCameraConfig item) { return item.id; });
+			return ById(dialogCameraConfig, id, delegate(DialogCameraConfig item) { return item.id; });
 		}
 
 		public DialogueActionType GetDialogueActionTypeById(string id)
@@ -437,7 +437,7 @@ namespace com.torvinex.wolf.config
 					combinerLevelTemplates = (CombinerLevelTemplate[])_input.ReadObjects(typeof(CombinerLevelTemplate));
 					break;
 				case 10:
-					dialogCameraConfigs = (DialogCameraConfig[])_input.ReadObjects(typeof(DialogCameraConfig));
+					dialogCameraConfig = (DialogCameraConfig[])_input.ReadObjects(typeof(DialogCameraConfig));
 					break;
 				case 11:
 					dialogueActionTypes = (DialogueActionType[])_input.ReadObjects(typeof(DialogueActionType));
@@ -624,9 +624,9 @@ namespace com.torvinex.wolf.config
 				_output.Write(9, (ProtoItem[])combinerLevelTemplates);
 			}
 
-			if (dialogCameraConfigs != null)
+			if (dialogCameraConfig != null)
 			{
-				_output.Write(10, (ProtoItem[])dialogCameraConfigs);
+				_output.Write(10, (ProtoItem[])dialogCameraConfig);
 			}
 
 			if (dialogueActionTypes != null)

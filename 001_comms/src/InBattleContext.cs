@@ -1,0 +1,6 @@
+/// <summary>
+/// The player is in a battle.
+/// </summary>
+public class InBattleContext : ClientContext
+{
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The player is on their own canvas (base).
+/// </summary>
+public class MyCanvasContext : ClientContext
+{
+}
