@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using com.torvinex.wolf.config;
 using UnityEngine;
 
@@ -32,9 +33,75 @@ public class ResourceLoader
 		return loaded;
 	}
 
+	/// <summary>
+	/// A managed asset is the link at "Managed/" and its id, unpacked; another, the resource at its
+	/// id.
+	/// </summary>
 	public UnityEngine.Object Load(UnityAsset asset)
 	{
-		return asset == null ? null : Load(asset.id);
+		if (asset == null) return null;
+		ResourceLink link = Resources.Load("Managed/" + asset.id) as ResourceLink;
+		return link != null ? UnpackResourceLink(link, asset.id) : Load(asset.id);
+	}
+
+	/// <summary>
+	/// What a link points at: for an atlas sprite the link itself (the caller cuts link.SpriteName
+	/// out of the atlas), for image bytes their texture, for a scene the link; otherwise the linked
+	/// asset. Null when the link holds none of these.
+	/// </summary>
+	public UnityEngine.Object UnpackResourceLink(ResourceLink link, string id)
+	{
+		if (!string.IsNullOrEmpty(link.SpriteName)) return link.Resource != null ? link : null;
+		if (link.HasJpegData())
+		{
+			Texture2D texture = new Texture2D(2, 2) { name = id, wrapMode = link.JpegWrapMode };
+			texture.LoadImage(link.JpegData);
+			return texture;
+		}
+		if (!string.IsNullOrEmpty(link.SceneName)) return link;
+		return link.Resource;
+	}
+
+	/// <summary>
+	/// Where the resource of an id is looked for.
+	/// </summary>
+	public static string TryGetResPath(string id)
+	{
+		return "Resources/Managed/" + id;
+	}
+
+	/// <summary>
+	/// A resource by its path alone, not through a link.
+	/// </summary>
+	public static UnityEngine.Object LoadUnmanaged(string path)
+	{
+		return Resources.Load(path);
+	}
+
+	/// <summary>
+	/// This build has no asset bundles (BundleLoader): no asset is in one, there are no bundle
+	/// states to set up and none to unload.
+	/// </summary>
+	public bool IsInAssetBundle(string id)
+	{
+		return false;
+	}
+
+	public void InitializeBundleStates()
+	{
+	}
+
+	public void UnloadAllAssetBundles()
+	{
+	}
+
+	/// <summary>
+	/// Loads the link of an id over a frame and hands it on.
+	/// </summary>
+	public IEnumerator LoadAsyncTask(string id, Action<UnityEngine.Object> onLoaded)
+	{
+		yield return null;
+		onLoaded(Resources.Load("Managed/" + id));
 	}
 
 	/// <summary>

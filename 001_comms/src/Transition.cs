@@ -12,6 +12,8 @@ public static class Transition
 
 	private static float fadeEnd;
 
+	private static float progress;
+
 	public class Lock
 	{
 		private bool released;
@@ -31,6 +33,14 @@ public static class Transition
 			if (locks > 0) return Time.time < fadeEnd ? TranstionState.FadingIn : TranstionState.FadedIn;
 			return Time.time < fadeEnd ? TranstionState.FadingOut : TranstionState.FadedOut;
 		}
+	}
+
+	/// <summary>
+	/// The loading bar's fill, from 0 to 1.
+	/// </summary>
+	public static void SetProgress(float value)
+	{
+		progress = value;
 	}
 
 	public static Lock Show(TransitionType type)

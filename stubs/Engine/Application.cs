@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Application: the engine log callback that Debug raises, the
-// data folder (the program's own folder, with the cache folder in it) and URLs handed to the system (opened by no one here).
-// Not Unity.
+// data folder (the program's own folder, with the cache and persistent folders in it), levels (no
+// scene files: a level loads at once and changes nothing) and URLs handed to the system (opened by
+// no one here). Not Unity.
 namespace UnityEngine
 {
 	public static class Application
@@ -10,6 +11,13 @@ namespace UnityEngine
 		public static string dataPath { get { return System.AppContext.BaseDirectory; } }
 
 		public static string temporaryCachePath { get { return System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dataPath, "cache")).FullName; } }
+
+		public static string persistentDataPath { get { return System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dataPath, "persistent")).FullName; } }
+
+		public static AsyncOperation LoadLevelAsync(string levelName)
+		{
+			return new AsyncOperation { isDone = true };
+		}
 
 		public static event LogCallback logMessageReceived;
 

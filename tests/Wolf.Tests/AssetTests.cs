@@ -1,3 +1,5 @@
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class AssetTests
@@ -12,5 +14,35 @@ public class AssetTests
 		Assert.True(AssetBundleCache.HasCachedBundle("test_ui"));
 		Assert.Equal(7, AssetBundleCache.GetCachedBundleVersion("test_ui"));
 		Assert.Equal(4294967295u, AssetBundleCache.GetCachedBundleCRC("test_ui"));
+	}
+
+	[Fact]
+	public void ConsistencyCheckReportsMissingAssetsAndResumes()
+	{
+		string errors = Path.Combine(Application.persistentDataPath, "consistencyerrors.txt");
+		File.Delete(errors);
+		PlayerPrefs.SetInt("Consistency_LastAssetIndex", 0);
+		GameObject session = new GameObject("Session");
+		session.AddComponent<Session>();
+		try
+		{
+			Config.GameHandle.LoadBaked("test/gameconfig");
+			ResourceConsistencyChecker.RunCheck();
+			for (int i = 0; i < 60; i++) EngineLoop.Frame(1f / 60f);
+			string missing1 = "\nResource link 'test/missing1' contains no data at Resources/Managed/test/missing1";
+			string missing2 = "\nResource link 'test/missing2' contains no data at Resources/Managed/test/missing2";
+			Assert.Equal(missing1 + missing2, File.ReadAllText(errors));
+			Assert.Equal(2, PlayerPrefs.GetInt("Consistency_LastAssetIndex"));
+
+			// A new run resumes at the last asset checked.
+			ResourceConsistencyChecker.RunCheck();
+			for (int i = 0; i < 60; i++) EngineLoop.Frame(1f / 60f);
+			Assert.Equal(missing1 + missing2 + missing2, File.ReadAllText(errors));
+		}
+		finally
+		{
+			Config.GameHandle.LoadBaked("config/gameconfig");
+			Object.Destroy(session);
+		}
 	}
 }
