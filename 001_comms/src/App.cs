@@ -46,6 +46,8 @@ public class App : MonoBehaviour
 		Config.GameHandle.LoadBaked("config/gameconfig");
 		Config.LangHandle.LoadBaked("config/langconfig");
 		Debug.Log("Config: baked version " + Config.Shared.version);
+		// Start-up step: the assets the config lists are preloaded.
+		Session.Instance.gameObject.AddComponent<AssetPreloadTask>().StartLoad();
 		Debug.Log("App started");
 	}
 

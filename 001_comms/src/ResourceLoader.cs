@@ -23,6 +23,11 @@ public class ResourceLoader
 		}
 	}
 
+	/// <summary>
+	/// The assets kept loaded.
+	/// </summary>
+	public readonly ResourcePool Pool = new ResourcePool();
+
 	public UnityEngine.Object Load(string path)
 	{
 		UnityEngine.Object loaded = Resources.Load(path);

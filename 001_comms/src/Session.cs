@@ -18,6 +18,11 @@ public class Session : MonoBehaviour
 
 	public comms.WolfServiceNetwork Network { get; private set; }
 
+	/// <summary>
+	/// Set once the start-up asset preload (AssetPreloadTask) is done.
+	/// </summary>
+	public bool AssetLoginFinished { get; set; }
+
 	void Awake()
 	{
 		Instance = this;

@@ -1,11 +1,12 @@
 // Stand-in for the Unity engine's GameObject: holds components, runs their Awake/OnEnable on
-// AddComponent and OnEnable/OnDisable on SetActive. Not Unity.
+// AddComponent and OnEnable/OnDisable on SetActive; Find looks through the live ones. Not Unity.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public sealed class GameObject : Object
 	{
+		private static readonly List<GameObject> live = new List<GameObject>();
 		internal readonly List<Component> components = new List<Component>();
 		private bool active = true;
 
@@ -16,6 +17,15 @@ namespace UnityEngine
 			this.name = name;
 			transform = new Transform();
 			Attach(transform);
+			live.Add(this);
+		}
+
+		/// <summary>
+		/// The first active object with the name, or null.
+		/// </summary>
+		public static GameObject Find(string name)
+		{
+			return live.Find(go => go.name == name && go.activeInHierarchy);
 		}
 
 		public Transform transform { get; private set; }
@@ -116,6 +126,7 @@ namespace UnityEngine
 			}
 			transform.SetParent(null);
 			destroyed = true;
+			live.Remove(this);
 		}
 	}
 }

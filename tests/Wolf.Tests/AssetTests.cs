@@ -45,4 +45,25 @@ public class AssetTests
 			Object.Destroy(session);
 		}
 	}
+
+	[Fact]
+	public void PreloadKeepsTheConfiguredAssets()
+	{
+		GameObject session = new GameObject("Session");
+		Session running = session.AddComponent<Session>();
+		try
+		{
+			Config.GameHandle.LoadBaked("test/preloadconfig");
+			session.AddComponent<AssetPreloadTask>().StartLoad();
+			for (int i = 0; i < 100 && !running.AssetLoginFinished; i++) EngineLoop.Frame(1f / 60f);
+			Assert.True(running.AssetLoginFinished);
+			Assert.Equal("a text asset\n", ((TextAsset)ResourceLoader.Instance.Pool.Get("preload_test/present")).text);
+			Assert.Equal("a text asset\n", ((TextAsset)ResourceLoader.Instance.Pool.Get("preload_test/text")).text);
+		}
+		finally
+		{
+			Config.GameHandle.LoadBaked("config/gameconfig");
+			Object.Destroy(session);
+		}
+	}
 }

@@ -127,6 +127,11 @@ namespace com.torvinex.wolf.config
 			return ById(buildings, id, delegate(BuildingTemplate item) { return item.id; });
 		}
 
+		public BuildingTemplate[] GetBuildingsList(string[] ids)
+		{
+			return ListByIds(buildings, ids, delegate(BuildingTemplate item) { return item.id; });
+		}
+
 		public CampaignLevel GetCampaignLevelById(string id)
 		{
 			return ById(campaignLevels, id, delegate(CampaignLevel item) { return item.id; });
@@ -330,6 +335,11 @@ namespace com.torvinex.wolf.config
 		public UnityAsset GetUnityAssetById(string id)
 		{
 			return ById(unityAssets, id, delegate(UnityAsset item) { return item.id; });
+		}
+
+		public UnityAsset[] GetUnityAssetsList(string[] ids)
+		{
+			return ListByIds(unityAssets, ids, delegate(UnityAsset item) { return item.id; });
 		}
 
 		/// <summary>

@@ -1,11 +1,13 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// Settings for the whole game: the network's retries and the tutorial group the starting
-	/// village is named after. Other keys are skipped.
+	/// Settings for the whole game: the network's retries, the tutorial group the starting village is
+	/// named after, the Android permissions asked for at start and the assets and buildings
+	/// preloaded at start. Other keys are skipped.
 	/// </summary>
 	public class Globals : RakshaItem
 	{
@@ -21,12 +23,46 @@ namespace com.torvinex.wolf.config
 		[DefaultValue(0)]
 		public int abTestTrackerTutorialGroup = 0;
 
+		public string[] androidPermissions = new string[0];
+
+		public string[] preloadAssets_id = new string[0];
+		UnityAsset[] _preloadAssets = null;
+
+		public string[] preloadBuildings_id = new string[0];
+		BuildingTemplate[] _preloadBuildings = null;
+
 		public Globals()
 		{
 		}
 
 		public Globals(RakshaRoot root) : base(root)
 		{
+		}
+
+		[JsonIgnore]
+		public UnityAsset[] preloadAssets
+		{
+			get
+			{
+				if (_preloadAssets == null)
+				{
+					_preloadAssets = GetDb<GameConfig>().GetUnityAssetsList(preloadAssets_id);
+				}
+				return _preloadAssets;
+			}
+		}
+
+		[JsonIgnore]
+		public BuildingTemplate[] preloadBuildings
+		{
+			get
+			{
+				if (_preloadBuildings == null)
+				{
+					_preloadBuildings = GetDb<GameConfig>().GetBuildingsList(preloadBuildings_id);
+				}
+				return _preloadBuildings;
+			}
 		}
 
 		protected override void ReadKey(int _key, ProtoInput _input)
@@ -41,6 +77,15 @@ namespace com.torvinex.wolf.config
 					break;
 				case 3:
 					abTestTrackerTutorialGroup = _input.ReadIntZ();
+					break;
+				case 4:
+					androidPermissions = _input.ReadStrings();
+					break;
+				case 5:
+					preloadAssets_id = _input.ReadStrings();
+					break;
+				case 6:
+					preloadBuildings_id = _input.ReadStrings();
 					break;
 				default:
 					_input.Skip();
@@ -62,6 +107,9 @@ namespace com.torvinex.wolf.config
 			{
 				_output.WriteZ(3, abTestTrackerTutorialGroup);
 			}
+			_output.Write(4, androidPermissions);
+			_output.Write(5, preloadAssets_id);
+			_output.Write(6, preloadBuildings_id);
 		}
 	}
 }
