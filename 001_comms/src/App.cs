@@ -46,8 +46,12 @@ public class App : MonoBehaviour
 		Config.GameHandle.LoadBaked("config/gameconfig");
 		Config.LangHandle.LoadBaked("config/langconfig");
 		Debug.Log("Config: baked version " + Config.Shared.version);
-		// Start-up step: the assets the config lists are preloaded.
-		Session.Instance.gameObject.AddComponent<AssetPreloadTask>().StartLoad();
+		// Start-up steps: the device's storage permission, then the preload of the assets the config
+		// lists.
+		AndroidPermissionsChecker.Instance.CheckForPermissions(delegate
+		{
+			Session.Instance.gameObject.AddComponent<AssetPreloadTask>().StartLoad();
+		});
 		Debug.Log("App started");
 	}
 

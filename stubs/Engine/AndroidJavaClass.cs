@@ -2,18 +2,20 @@
 // device. There is no Java here: AndroidDevice answers each call as the device would. Not Unity.
 namespace UnityEngine
 {
-	public class AndroidJavaClass
+	public class AndroidJavaClass : AndroidJavaObject
 	{
-		private readonly string className;
-
-		public AndroidJavaClass(string className)
+		public AndroidJavaClass(string className) : base(className)
 		{
-			this.className = className;
 		}
 
 		public T CallStatic<T>(string methodName, params object[] args)
 		{
 			return (T)AndroidDevice.CallStatic(className, methodName, args);
+		}
+
+		public T GetStatic<T>(string fieldName)
+		{
+			return (T)AndroidDevice.GetStatic(className, fieldName);
 		}
 	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Transform: only the parent/child hierarchy. Not Unity.
+// Stand-in for the Unity engine's Transform: the parent/child hierarchy and the local position
+// (nothing is drawn, so nothing is placed by it). Not Unity.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,6 +9,8 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public Transform parent { get; private set; }
+
+		public Vector3 localPosition { get; set; }
 
 		public void SetParent(Transform newParent)
 		{

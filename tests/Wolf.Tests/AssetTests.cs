@@ -66,4 +66,23 @@ public class AssetTests
 			Object.Destroy(session);
 		}
 	}
+
+	[Fact]
+	public void PermissionLoopAsksAgainUntilGranted()
+	{
+		Config.GameHandle.LoadBaked("config/gameconfig");
+		AndroidDevice.SetPermissionResult(false);
+		bool complete = false;
+		AndroidPermissionsChecker.Instance.CheckForPermissions(() => complete = true);
+		EngineLoop.Frame(1f / 60f);
+		BasicDialog refusal = GameObject.Find("BasicDialog").GetComponent<BasicDialog>();
+		Assert.False(complete);
+
+		AndroidDevice.SetPermissionResult(true);
+		refusal.Close();
+		Assert.False(complete);
+		EngineLoop.Frame(1f / 60f);
+		Assert.True(complete);
+		Assert.Null(GameObject.Find("BasicDialog"));
+	}
 }
