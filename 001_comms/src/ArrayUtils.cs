@@ -1,27 +1,37 @@
 using System;
 
+/// <summary>
+/// Helpers over plain arrays.
+/// </summary>
 public static class ArrayUtils
 {
+	/// <summary>
+	/// Appends the item, replacing the array with one a slot longer; a null array becomes one that
+	/// holds only the item.
+	/// </summary>
+	public static void AddToArray<T>(ref T[] array, T item)
+	{
+		int length = array == null ? 0 : array.Length;
+		Array.Resize(ref array, length + 1);
+		array[length] = item;
+	}
+
+	/// <summary>
+	/// A null array is taken as empty.
+	/// </summary>
 	public static void ForEach<T>(T[] array, Action<T> action)
 	{
-		foreach (T item in array)
+		if (array != null)
 		{
-			action(item);
+			Array.ForEach(array, action);
 		}
 	}
 
 	/// <summary>
-	/// The first item that matches, or the type's default when none does or the array is null.
+	/// The first item that matches, or the default when none does or the array is null.
 	/// </summary>
-	public static T Find<T>(T[] array, Func<T, bool> match)
+	public static T Find<T>(T[] array, System.Predicate<T> match)
 	{
-		if (array != null)
-		{
-			foreach (T item in array)
-			{
-				if (match(item)) return item;
-			}
-		}
-		return default(T);
+		return array == null ? default(T) : Array.Find(array, match);
 	}
 }

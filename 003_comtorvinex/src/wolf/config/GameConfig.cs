@@ -19,7 +19,9 @@ namespace com.torvinex.wolf.config
 		public BattleBoost[] boosts = new BattleBoost[0];
 		public BuildingTemplate[] buildings = new BuildingTemplate[0];
 		public CampaignLevel[] campaignLevels = new CampaignLevel[0];
+		public CharacterTemplate[] characters = new CharacterTemplate[0];
 		public ClientChestTemplate[] clientChests = new ClientChestTemplate[0];
+		public CombinerIdentity[] combinerIdentities = new CombinerIdentity[0];
 		public CombinerLevelTemplate[] combinerLevelTemplates = new CombinerLevelTemplate[0];
 		public DialogCameraConfig[] dialogCameraConfigs = new DialogCameraConfig[0];
 		public DialogueActionType[] dialogueActionTypes = new DialogueActionType[0];
@@ -40,6 +42,7 @@ namespace com.torvinex.wolf.config
 		public ProjectileTemplate[] projectiles = new ProjectileTemplate[0];
 		public RequirementTemplate[] requirements = new RequirementTemplate[0];
 		public ResourceBundle[] resourceBundles = new ResourceBundle[0];
+		public ResourceTemplate[] resourceTemplates = new ResourceTemplate[0];
 		public ScalingSprite[] scalingSprites = new ScalingSprite[0];
 		public ShopCategory[] shopCategories = new ShopCategory[0];
 		public ShopChestItem[] shopChests = new ShopChestItem[0];
@@ -50,6 +53,7 @@ namespace com.torvinex.wolf.config
 		public TroopAnimationGroup[] troopAnimationGroups = new TroopAnimationGroup[0];
 		public TroopTemplate[] troops = new TroopTemplate[0];
 		public TroopClass[] troopClasses = new TroopClass[0];
+		public TroopIdentityTemplate[] troopIdentities = new TroopIdentityTemplate[0];
 		public TroopPersonalityTemplate[] troopPersonalities = new TroopPersonalityTemplate[0];
 		public TroopReactionAnimationGroup[] troopReactionAnimationGroups = new TroopReactionAnimationGroup[0];
 		public TroopReactionAnimation[] troopReactionAnimations = new TroopReactionAnimation[0];
@@ -137,9 +141,19 @@ namespace com.torvinex.wolf.config
 			return ById(campaignLevels, id, delegate(CampaignLevel item) { return item.id; });
 		}
 
+		public CharacterTemplate[] GetCharactersList(string[] ids)
+		{
+			return ListByIds(characters, ids, delegate(CharacterTemplate item) { return item.id; });
+		}
+
 		public ClientChestTemplate GetClientChestById(string id)
 		{
 			return ById(clientChests, id, delegate(ClientChestTemplate item) { return item.id; });
+		}
+
+		public CombinerIdentity GetCombinerIdentityById(string id)
+		{
+			return ById(combinerIdentities, id, delegate(CombinerIdentity item) { return item.id; });
 		}
 
 		public CombinerLevelTemplate GetCombinerLevelTemplateById(string id)
@@ -305,6 +319,11 @@ namespace com.torvinex.wolf.config
 		public TroopClass GetTroopClasseById(string id)
 		{
 			return ById(troopClasses, id, delegate(TroopClass item) { return item.id; });
+		}
+
+		public TroopIdentityTemplate GetTroopIdentityById(string id)
+		{
+			return ById(troopIdentities, id, delegate(TroopIdentityTemplate item) { return item.id; });
 		}
 
 		public TroopPersonalityTemplate GetTroopPersonalityById(string id)
@@ -479,7 +498,7 @@ namespace com.torvinex.wolf.config
 					projectiles = (ProjectileTemplate[])_input.ReadObjects(typeof(ProjectileTemplate));
 					break;
 				case 27:
-					requirements = (RequirementTemplate[])_input.ReadObjects(typeof(RequirementTemplate));
+					requirements = (RequirementTemplate[])_input.ReadObjects(typeof(RequirementTemplate), RequirementTemplate.ReadAndCreate);
 					break;
 				case 28:
 					resourceBundles = (ResourceBundle[])_input.ReadObjects(typeof(ResourceBundle));
@@ -549,6 +568,18 @@ namespace com.torvinex.wolf.config
 					break;
 				case 50:
 					vfxNodeConfig = (VFXNodeConfig)_input.ReadObject(typeof(VFXNodeConfig));
+					break;
+				case 51:
+					combinerIdentities = (CombinerIdentity[])_input.ReadObjects(typeof(CombinerIdentity));
+					break;
+				case 52:
+					troopIdentities = (TroopIdentityTemplate[])_input.ReadObjects(typeof(TroopIdentityTemplate));
+					break;
+				case 53:
+					resourceTemplates = (ResourceTemplate[])_input.ReadObjects(typeof(ResourceTemplate));
+					break;
+				case 54:
+					characters = (CharacterTemplate[])_input.ReadObjects(typeof(CharacterTemplate));
 					break;
 				default:
 					_input.Skip();
@@ -806,6 +837,26 @@ namespace com.torvinex.wolf.config
 			if (vfxNodeConfig != null)
 			{
 				_output.Write(50, vfxNodeConfig);
+			}
+
+			if (combinerIdentities != null)
+			{
+				_output.Write(51, (ProtoItem[])combinerIdentities);
+			}
+
+			if (troopIdentities != null)
+			{
+				_output.Write(52, (ProtoItem[])troopIdentities);
+			}
+
+			if (resourceTemplates != null)
+			{
+				_output.Write(53, (ProtoItem[])resourceTemplates);
+			}
+
+			if (characters != null)
+			{
+				_output.Write(54, (ProtoItem[])characters);
 			}
 		}
 	}
