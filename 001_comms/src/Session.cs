@@ -23,6 +23,23 @@ public class Session : MonoBehaviour
 	/// </summary>
 	public bool AssetLoginFinished { get; set; }
 
+	/// <summary>
+	/// The portraits cut out of the atlases, made on first use (once the config is loaded).
+	/// </summary>
+	public Portraits Portraits
+	{
+		get
+		{
+			if (portraits == null)
+			{
+				portraits = new Portraits();
+			}
+			return portraits;
+		}
+	}
+
+	private Portraits portraits;
+
 	void Awake()
 	{
 		Instance = this;

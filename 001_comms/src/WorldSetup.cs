@@ -1,10 +1,17 @@
 using com.torvinex.wolf.config;
 
 /// <summary>
-/// What a battle starts from. Holds only the part the profile fills: the combiner the attacker
-/// brings.
+/// What a battle starts from. Holds only the part the profile fills, the combiner the attacker
+/// brings, and the troops in the battle.
 /// </summary>
 public class WorldSetup
 {
 	public CombinerLevelTemplate Combiner { get; set; }
+
+	public TroopTemplate[] Troops = new TroopTemplate[0];
+
+	public TroopTemplate[] GetTroops()
+	{
+		return Troops;
+	}
 }

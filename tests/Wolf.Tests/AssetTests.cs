@@ -85,4 +85,36 @@ public class AssetTests
 		Assert.True(complete);
 		Assert.Null(GameObject.Find("BasicDialog"));
 	}
+
+	[Fact]
+	public void PortraitIsCutCachedAndCleared()
+	{
+		GameObject session = new GameObject("Session");
+		Session running = session.AddComponent<Session>();
+		try
+		{
+			Config.GameHandle.LoadBaked("test/portraitconfig");
+			AvatarPortraitTextureFromAtlas avatars = running.Portraits.Avatar;
+			avatars.EnsureAvatar("bot");
+			Texture2D portrait = avatars.GetNewTexture("bot");
+			avatars.EnsureAvatar("bot");
+			Assert.Same(portrait, avatars.GetNewTexture("bot"));
+
+			// The sprite (x 3, 2 rows down from the atlas's top, 6 by 34) less its bottom 30 rows; the
+			// test atlas's pixel is (x * 17, row from the top * 6, 128, 255).
+			Assert.Equal(6, portrait.width);
+			Assert.Equal(4, portrait.height);
+			Assert.Equal(new Color(3 * 17 / 255f, 2 * 6 / 255f, 128 / 255f, 1f), portrait.GetPixels(0, 3, 1, 1)[0]);
+			Assert.Equal(new Color(8 * 17 / 255f, 5 * 6 / 255f, 128 / 255f, 1f), portrait.GetPixels(5, 0, 1, 1)[0]);
+
+			avatars.ClearTextures(null);
+			Assert.False(avatars.HasAvatar("bot"));
+			Assert.Null(avatars.GetNewTexture("bot"));
+		}
+		finally
+		{
+			Config.GameHandle.LoadBaked("config/gameconfig");
+			Object.Destroy(session);
+		}
+	}
 }

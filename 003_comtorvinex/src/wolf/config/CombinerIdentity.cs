@@ -1,12 +1,13 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
 	/// A combiner, looked up by id: what unlocking it costs and takes, its star levels, the troop
-	/// identities it is made of and the resource its sparks are counted in. Fields at their defaults
-	/// are left out.
+	/// identities it is made of, the resource its sparks are counted in, its portrait and faction.
+	/// Fields at their defaults are left out.
 	/// </summary>
 	public class CombinerIdentity : RakshaItem
 	{
@@ -25,6 +26,12 @@ namespace com.torvinex.wolf.config
 		[DefaultValue(ResourceType.NA)]
 		public ResourceType sparkCurrency = ResourceType.NA;
 
+		[DefaultValue("")]
+		public string portraitSprite_id = string.Empty;
+
+		[DefaultValue("")]
+		public string faction_id = string.Empty;
+
 		public CombinerIdentity()
 		{
 		}
@@ -32,6 +39,21 @@ namespace com.torvinex.wolf.config
 		public CombinerIdentity(RakshaRoot root) : base(root)
 		{
 		}
+
+
+		[JsonIgnore]
+		public UnityAsset portraitSprite
+		{
+			get
+			{
+				if (_IsPropertyDirty(_portraitSprite, portraitSprite_id))
+				{
+					_portraitSprite = GetDb<GameConfig>().GetUnityAssetById(portraitSprite_id);
+				}
+				return _portraitSprite;
+			}
+		}
+		private UnityAsset _portraitSprite = null;
 
 		protected override void ReadKey(int _key, ProtoInput _input)
 		{
@@ -54,6 +76,12 @@ namespace com.torvinex.wolf.config
 					break;
 				case 6:
 					sparkCurrency = (ResourceType)_input.ReadUint();
+					break;
+				case 7:
+					portraitSprite_id = _input.ReadString();
+					break;
+				case 8:
+					faction_id = _input.ReadString();
 					break;
 				default:
 					_input.Skip();
@@ -86,6 +114,14 @@ namespace com.torvinex.wolf.config
 			if (sparkCurrency != ResourceType.NA)
 			{
 				_output.Write(6, (uint)sparkCurrency);
+			}
+			if (!string.IsNullOrEmpty(portraitSprite_id))
+			{
+				_output.Write(7, portraitSprite_id);
+			}
+			if (!string.IsNullOrEmpty(faction_id))
+			{
+				_output.Write(8, faction_id);
 			}
 		}
 	}

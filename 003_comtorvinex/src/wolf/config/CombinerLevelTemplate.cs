@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
@@ -31,6 +32,21 @@ namespace com.torvinex.wolf.config
 		public CombinerLevelTemplate(RakshaRoot root) : base(root)
 		{
 		}
+
+
+		[JsonIgnore]
+		public CombinerIdentity combiner
+		{
+			get
+			{
+				if (_IsPropertyDirty(_combiner, combiner_id))
+				{
+					_combiner = GetDb<GameConfig>().GetCombinerIdentityById(combiner_id);
+				}
+				return _combiner;
+			}
+		}
+		private CombinerIdentity _combiner = null;
 
 		protected override void ReadKey(int _key, ProtoInput _input)
 		{

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using JsonFx.Json;
 using raksha;
 
 namespace com.torvinex.wolf.config
@@ -25,6 +26,21 @@ namespace com.torvinex.wolf.config
 		public TroopUpgradePath(RakshaRoot root) : base(root)
 		{
 		}
+
+
+		[JsonIgnore]
+		public TroopIdentityTemplate troopIdentity
+		{
+			get
+			{
+				if (_IsPropertyDirty(_troopIdentity, troopIdentity_id))
+				{
+					_troopIdentity = GetDb<GameConfig>().GetTroopIdentityById(troopIdentity_id);
+				}
+				return _troopIdentity;
+			}
+		}
+		private TroopIdentityTemplate _troopIdentity = null;
 
 		protected override void ReadKey(int _key, ProtoInput _input)
 		{

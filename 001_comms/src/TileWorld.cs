@@ -1,0 +1,10 @@
+/// <summary>
+/// The tile world of a base or a battle. Only what it starts from and the attacker's side are in
+/// this code; the simulation is not.
+/// </summary>
+public class TileWorld
+{
+	public WorldSetup Setup { get; set; }
+
+	public BattlePlayerState AttackerState { get; set; }
+}
