@@ -18,7 +18,7 @@ public static class EntityTemplateCommonUtils
     /// <summary>
     /// The building's prefab for the faction where it has one, else its own.
     /// </summary>
-    public static UnityAsset GetPrefab(BuildingTemplate building, FactionConfig faction)
+    public static UnityAsset GetPrefab(BuildingTemplate building, FactionConfig faction = null)
     {
         FactionPrefab factionPrefab = faction == null ? null : ArrayUtils.Find(building.factionPrefabs, p => p.faction_id == faction.id);
         return factionPrefab != null ? factionPrefab.prefab : building.prefab;

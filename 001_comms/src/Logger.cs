@@ -11,9 +11,13 @@ public static class Logger
 
 	/// <summary>
 	/// Loggers that write to the engine log turn this off while they do, so their lines do not come
-	/// back in.
+	/// back in. It is kept per thread: a logger writing on another thread neither drops this
+	/// thread's engine lines nor, switching back, leaves the flag off.
 	/// </summary>
-	public static bool UnityLogsToLogger = true;
+	public static bool UnityLogsToLogger { get { return !unityLogsOff; } set { unityLogsOff = !value; } }
+
+	[ThreadStatic]
+	private static bool unityLogsOff;
 
 	private static Loggable[] loggers = new Loggable[0];
 

@@ -17,4 +17,12 @@ public class PortraitPanelSymbol : MonoBehaviour
         }
         return text + (spaced ? " x" : "x") + quantity;
     }
+
+    /// <summary>
+    /// Keeps the three-dimensional portraits' material loaded.
+    /// </summary>
+    public static void PreloadThreeDimensionalMaterials()
+    {
+        ResourceLoader.Instance.Pool.Retain("preload_portrait3d", ResourceLoader.Instance.Load("Materials/Portrait3D"), retainAlways: true);
+    }
 }

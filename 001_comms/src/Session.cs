@@ -20,6 +20,28 @@ public class Session : MonoBehaviour
 
 	public comms.WolfServiceNetwork Network { get; private set; }
 
+	/// <summary>
+	/// Set once the start-up asset preload (AssetPreloadTask) is done.
+	/// </summary>
+	public bool AssetLoginFinished { get; set; }
+
+	/// <summary>
+	/// The portraits cut out of the atlases, made on first use (once the config is loaded).
+	/// </summary>
+	public Portraits Portraits
+	{
+		get
+		{
+			if (portraits == null)
+			{
+				portraits = new Portraits();
+			}
+			return portraits;
+		}
+	}
+
+	private Portraits portraits;
+
 	void Awake()
 	{
 		Instance = this;

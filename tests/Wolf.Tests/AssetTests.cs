@@ -1,3 +1,5 @@
+using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class AssetTests
@@ -12,5 +14,107 @@ public class AssetTests
 		Assert.True(AssetBundleCache.HasCachedBundle("test_ui"));
 		Assert.Equal(7, AssetBundleCache.GetCachedBundleVersion("test_ui"));
 		Assert.Equal(4294967295u, AssetBundleCache.GetCachedBundleCRC("test_ui"));
+	}
+
+	[Fact]
+	public void ConsistencyCheckReportsMissingAssetsAndResumes()
+	{
+		string errors = Path.Combine(Application.persistentDataPath, "consistencyerrors.txt");
+		File.Delete(errors);
+		PlayerPrefs.SetInt("Consistency_LastAssetIndex", 0);
+		GameObject session = new GameObject("Session");
+		session.AddComponent<Session>();
+		try
+		{
+			Config.GameHandle.LoadBaked("test/gameconfig");
+			ResourceConsistencyChecker.RunCheck();
+			for (int i = 0; i < 60; i++) EngineLoop.Frame(1f / 60f);
+			string missing1 = "\nResource link 'test/missing1' contains no data at Resources/Managed/test/missing1";
+			string missing2 = "\nResource link 'test/missing2' contains no data at Resources/Managed/test/missing2";
+			Assert.Equal(missing1 + missing2, File.ReadAllText(errors));
+			Assert.Equal(2, PlayerPrefs.GetInt("Consistency_LastAssetIndex"));
+
+			// A new run resumes at the last asset checked.
+			ResourceConsistencyChecker.RunCheck();
+			for (int i = 0; i < 60; i++) EngineLoop.Frame(1f / 60f);
+			Assert.Equal(missing1 + missing2 + missing2, File.ReadAllText(errors));
+		}
+		finally
+		{
+			Config.GameHandle.LoadBaked("config/gameconfig");
+			Object.Destroy(session);
+		}
+	}
+
+	[Fact]
+	public void PreloadKeepsTheConfiguredAssets()
+	{
+		GameObject session = new GameObject("Session");
+		Session running = session.AddComponent<Session>();
+		try
+		{
+			Config.GameHandle.LoadBaked("test/preloadconfig");
+			session.AddComponent<AssetPreloadTask>().StartLoad();
+			for (int i = 0; i < 100 && !running.AssetLoginFinished; i++) EngineLoop.Frame(1f / 60f);
+			Assert.True(running.AssetLoginFinished);
+			Assert.Equal("a text asset\n", ((TextAsset)ResourceLoader.Instance.Pool.Get("preload_test/present")).text);
+			Assert.Equal("a text asset\n", ((TextAsset)ResourceLoader.Instance.Pool.Get("preload_test/text")).text);
+		}
+		finally
+		{
+			Config.GameHandle.LoadBaked("config/gameconfig");
+			Object.Destroy(session);
+		}
+	}
+
+	[Fact]
+	public void PermissionLoopAsksAgainUntilGranted()
+	{
+		Config.GameHandle.LoadBaked("config/gameconfig");
+		AndroidDevice.SetPermissionResult(false);
+		bool complete = false;
+		AndroidPermissionsChecker.Instance.CheckForPermissions(() => complete = true);
+		EngineLoop.Frame(1f / 60f);
+		BasicDialog refusal = GameObject.Find("BasicDialog").GetComponent<BasicDialog>();
+		Assert.False(complete);
+
+		AndroidDevice.SetPermissionResult(true);
+		refusal.Close();
+		Assert.False(complete);
+		EngineLoop.Frame(1f / 60f);
+		Assert.True(complete);
+		Assert.Null(GameObject.Find("BasicDialog"));
+	}
+
+	[Fact]
+	public void PortraitIsCutCachedAndCleared()
+	{
+		GameObject session = new GameObject("Session");
+		Session running = session.AddComponent<Session>();
+		try
+		{
+			Config.GameHandle.LoadBaked("test/portraitconfig");
+			AvatarPortraitTextureFromAtlas avatars = running.Portraits.Avatar;
+			avatars.EnsureAvatar("bot");
+			Texture2D portrait = avatars.GetNewTexture("bot");
+			avatars.EnsureAvatar("bot");
+			Assert.Same(portrait, avatars.GetNewTexture("bot"));
+
+			// The sprite (x 3, 2 rows down from the atlas's top, 6 by 34) less its bottom 30 rows; the
+			// test atlas's pixel is (x * 17, row from the top * 6, 128, 255).
+			Assert.Equal(6, portrait.width);
+			Assert.Equal(4, portrait.height);
+			Assert.Equal(new Color(3 * 17 / 255f, 2 * 6 / 255f, 128 / 255f, 1f), portrait.GetPixels(0, 3, 1, 1)[0]);
+			Assert.Equal(new Color(8 * 17 / 255f, 5 * 6 / 255f, 128 / 255f, 1f), portrait.GetPixels(5, 0, 1, 1)[0]);
+
+			avatars.ClearTextures(null);
+			Assert.False(avatars.HasAvatar("bot"));
+			Assert.Null(avatars.GetNewTexture("bot"));
+		}
+		finally
+		{
+			Config.GameHandle.LoadBaked("config/gameconfig");
+			Object.Destroy(session);
+		}
 	}
 }
