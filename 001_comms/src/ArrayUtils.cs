@@ -34,4 +34,12 @@ public static class ArrayUtils
 	{
 		return array == null ? default(T) : Array.Find(array, match);
 	}
+
+	/// <summary>
+	/// A null array holds nothing.
+	/// </summary>
+	public static bool Contains<T>(T[] array, T item)
+	{
+		return array != null && Array.IndexOf(array, item) >= 0;
+	}
 }

@@ -4,6 +4,11 @@
 /// </summary>
 public class TileWorld
 {
+	/// <summary>
+	/// The world on screen; null when there is none.
+	/// </summary>
+	public static TileWorld Primary { get; set; }
+
 	public WorldSetup Setup { get; set; }
 
 	public BattlePlayerState AttackerState { get; set; }

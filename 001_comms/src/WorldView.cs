@@ -9,6 +9,14 @@ public class WorldView : MonoBehaviour
 {
 	public static WorldView Current { get; private set; }
 
+	[SerializeField]
+	private IsoCamera isoCamera;
+
+	/// <summary>
+	/// The camera rig the world is seen through.
+	/// </summary>
+	public IsoCamera Camera { get { return isoCamera; } }
+
 	void Awake()
 	{
 		Current = this;

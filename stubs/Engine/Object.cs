@@ -18,6 +18,14 @@ namespace UnityEngine
 			obj.destroyed = true;
 		}
 
+		/// <summary>
+		/// Destroy, which already takes the object down at once here.
+		/// </summary>
+		public static void DestroyImmediate(Object obj)
+		{
+			Destroy(obj);
+		}
+
 		public static Object Instantiate(Object original)
 		{
 			GameObject go = original as GameObject;

@@ -37,7 +37,12 @@ public class ScreenTests : IDisposable
 			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
 			combinerIdentities = new[] { new CombinerIdentity() { id = "c1", nearClippingPlane = 2f, nearClippingPlaneAlt = 5f,
 				starLevels = new[] { new CombinerStarLevelTemplate() { stars = 3 } } } },
-			combinerLevelTemplates = new[] { new CombinerLevelTemplate() { id = "c1-3-1", combiner_id = "c1", stars = 3, level = 1 } }
+			combinerLevelTemplates = new[] { new CombinerLevelTemplate() { id = "c1-3-1", combiner_id = "c1", stars = 3, level = 1 } },
+			dialogCameraConfig = new[] {
+				new DialogCameraConfig() { id = "rival", tags = new[] { "intro" }, requiredFactions_id = new[] { "decepticon" } },
+				new DialogCameraConfig() { id = "base", tags = new[] { "intro" }, worldPositionY = 7f, fov = 40f,
+					requiredCanvasTypes = new[] { DialogCameraCanvasType.Canvas }, requiredGraphicsQuality = new[] { WolfDevice.QualityLevel } },
+				new DialogCameraConfig() { id = "battle", tags = new[] { "intro" }, requiredCanvasTypes = new[] { DialogCameraCanvasType.Battle } } }
 		});
 		profile = Session.Instance.Profile;
 		profile.PopulateFromTO(new PlayerTO()
@@ -172,6 +177,36 @@ public class ScreenTests : IDisposable
 		UnityEngine.Object.Destroy(lab.gameObject);
 		EngineLoop.Frame(0f);
 		Assert.False(lab.Combined);
+	}
+
+	[Fact]
+	public void DialogueCameraTakesTheTaggedCameraForThisCanvasThenGivesTheViewBackOnTheSameOne()
+	{
+		TileWorld.Primary = new TileWorld() { Setup = new WorldSetup() { Defender = profile, IsUserHomeworld = true } };
+		Session.Instance.Context.Context = new MyCanvasContext();
+		var world = new GameObject("World").AddComponent<WorldView>();
+		var worldCamera = Child<IsoCamera>(world.gameObject);
+		worldCamera.theCamera = worldCamera.gameObject.AddComponent<Camera>();
+		Wire(world, "isoCamera", worldCamera);
+		var manager = new GameObject("Prompts").AddComponent<DialoguePromptCameraManager>();
+		var sequence = new ActionSequence(new BaseAction[] {
+			new DialogCameraAction() { tagToMatch = "intro" }, new DialogCameraAction() { cameraToMatch_id = "base" } });
+
+		manager.ApplyCamera(sequence);
+		Assert.True(manager.DialogCamera.enabled);
+		Assert.False(worldCamera.theCamera.enabled);
+		Assert.Equal(7f, manager.GetCameraPosition().Value.y);
+		Assert.Equal(40f, manager.DialogCamera.fieldOfView);
+		manager.ApplyCamera(sequence);
+		Assert.False(manager.DialogCamera.enabled);
+		Assert.True(worldCamera.theCamera.enabled);
+		Assert.Null(sequence.Current);
+
+		DialogueCameraTester.Instance.SetCameraConfig(Config.Shared.GetDialogCameraConfigById("base"));
+		Assert.Equal(7f, DialogueCameraTester.Instance.GetCameraPosition().Value.y);
+		DialogueCameraTester.Cleanup();
+		TileWorld.Primary = null;
+		UnityEngine.Object.Destroy(world.gameObject);
 	}
 
 	/// <summary>
