@@ -14,6 +14,11 @@ namespace com.torvinex.wolf.config
 		[DefaultValue("")]
 		public string id = string.Empty;
 
+		public Resource[] unlockCosts = new Resource[0];
+
+		[DefaultValue(0)]
+		public int unlockTimeInSeconds;
+
 		/// <summary>
 		/// The lab camera's near clip plane for the combiner joined, and separated.
 		/// </summary>
@@ -22,25 +27,6 @@ namespace com.torvinex.wolf.config
 
 		[DefaultValue(0f)]
 		public float nearClippingPlaneAlt;
-
-		[JsonIgnore]
-		public FactionConfig faction
-		{
-			get
-			{
-				if (_IsPropertyDirty(_faction, faction_id))
-				{
-					_faction = GetDb<GameConfig>().GetFactionConfigById(faction_id);
-				}
-				return _faction;
-			}
-		}
-		private FactionConfig _faction = null;
-
-		public Resource[] unlockCosts = new Resource[0];
-
-		[DefaultValue(0)]
-		public int unlockTimeInSeconds;
 
 		public CombinerStarLevelTemplate[] starLevels = new CombinerStarLevelTemplate[0];
 
@@ -85,10 +71,10 @@ namespace com.torvinex.wolf.config
 				case 1:
 					id = _input.ReadString();
 					break;
-				case 9:
+				case 12:
 					nearClippingPlane = _input.ReadFloat();
 					break;
-				case 10:
+				case 13:
 					nearClippingPlaneAlt = _input.ReadFloat();
 					break;
 				case 2:
@@ -126,11 +112,11 @@ namespace com.torvinex.wolf.config
 			}
 			if (nearClippingPlane != 0f)
 			{
-				_output.Write(9, nearClippingPlane);
+				_output.Write(12, nearClippingPlane);
 			}
 			if (nearClippingPlaneAlt != 0f)
 			{
-				_output.Write(10, nearClippingPlaneAlt);
+				_output.Write(13, nearClippingPlaneAlt);
 			}
 			if (unlockCosts != null)
 			{
