@@ -8,7 +8,8 @@ public static class ClientFeatureFlags
 {
 	public enum ClientFeatureType
 	{
-		TextureTroopPortraits
+		TextureTroopPortraits,
+		ClickableReplayButtons
 	}
 
 	public static bool IsFeatureEnabled(ClientFeatureType feature)

@@ -1,3 +1,5 @@
+using com.torvinex.wolf.config;
+using raksha;
 using UnityEngine;
 
 /// <summary>
@@ -9,7 +11,7 @@ public class PortraitPanelSymbol : MonoBehaviour
     /// Appends the quantity as "x3" ("Chest x3" when spaced); a quantity of 1 is left off when
     /// omitSingle is set.
     /// </summary>
-    public static string AddXQuantityToString(string text, int quantity, bool omitSingle, bool spaced)
+    public static string AddXQuantityToString(string text, int quantity, bool omitSingle = true, bool spaced = true)
     {
         if (omitSingle && quantity == 1)
         {
@@ -24,5 +26,21 @@ public class PortraitPanelSymbol : MonoBehaviour
     public static void PreloadThreeDimensionalMaterials()
     {
         ResourceLoader.Instance.Pool.Retain("preload_portrait3d", ResourceLoader.Instance.Load("Materials/Portrait3D"), retainAlways: true);
+    }
+
+    /// <summary>
+    /// The troop or combiner level shown. Nothing is drawn, so locked, the technique level and the
+    /// joined form change nothing.
+    /// </summary>
+    public RakshaItem Template { get; private set; }
+
+    public void SetTemplate(TroopTemplate troop, bool locked, int techniqueLevel)
+    {
+        Template = troop;
+    }
+
+    public void SetTemplate(CombinerLevelTemplate combinerLevel, bool locked, bool combined)
+    {
+        Template = combinerLevel;
     }
 }

@@ -122,4 +122,12 @@ public class ResourceLoader
 		}
 		return loaded;
 	}
+
+	/// <summary>
+	/// Shows the sprite's image (by its id) in the widget; missing art leaves it without one.
+	/// </summary>
+	public void LoadInto(UIScalingSprite widget, ScalingSprite sprite)
+	{
+		widget.SetSprite(sprite, sprite == null ? null : Load(sprite.id));
+	}
 }

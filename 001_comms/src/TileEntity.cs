@@ -16,6 +16,21 @@ public class TileEntity
 		this.components = new List<object>(components);
 	}
 
+	/// <summary>
+	/// Taken out of the world (dead or gone).
+	/// </summary>
+	public bool IsRemoved { get; set; }
+
+	/// <summary>
+	/// Out of sight (stealthed or carried), so the camera cannot follow it.
+	/// </summary>
+	public bool IsHidden { get; set; }
+
+	public bool CanCameraFollow()
+	{
+		return !IsHidden;
+	}
+
 	public TroopTemplate TemplateAsTroop { get { return template as TroopTemplate; } }
 
 	public BuildingTemplate TemplateAsBuilding { get { return template as BuildingTemplate; } }

@@ -15,6 +15,15 @@ public static class TroopUtils
 	}
 
 	/// <summary>
+	/// The faction of the troop's identity; null when it has none.
+	/// </summary>
+	public static FactionConfig GetTroopFaction(TroopTemplate troop)
+	{
+		TroopUpgradePath path = troop.troopUpgradePath;
+		return path == null || path.troopIdentity == null ? null : path.troopIdentity.faction;
+	}
+
+	/// <summary>
 	/// The troop at the given level of the upgrade path; null when the path has no such level.
 	/// Where several match, the first one in array order wins.
 	/// </summary>

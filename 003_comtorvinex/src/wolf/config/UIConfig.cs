@@ -6,7 +6,8 @@ namespace com.torvinex.wolf.config
 {
 	/// <summary>
 	/// The user interface's settings: the avatar backgrounds of each faction, and the masks and the
-	/// material that bake the in-game troop portraits. Other keys are skipped.
+	/// material that bake the in-game troop portraits, and the crystal gift dialog's prefab. Other
+	/// keys are skipped.
 	/// </summary>
 	public class UIConfig : RakshaItem
 	{
@@ -24,6 +25,9 @@ namespace com.torvinex.wolf.config
 
 		[DefaultValue("")]
 		public string overlayTroopTextureMask_id = string.Empty;
+
+		[DefaultValue("")]
+		public string crystalGiftOptionDialog_id = string.Empty;
 
 		public UIConfig()
 		{
@@ -103,6 +107,20 @@ namespace com.torvinex.wolf.config
 		}
 		private UnityAsset _overlayTroopTextureMask = null;
 
+		[JsonIgnore]
+		public UnityAsset crystalGiftOptionDialog
+		{
+			get
+			{
+				if (_IsPropertyDirty(_crystalGiftOptionDialog, crystalGiftOptionDialog_id))
+				{
+					_crystalGiftOptionDialog = GetDb<GameConfig>().GetUnityAssetById(crystalGiftOptionDialog_id);
+				}
+				return _crystalGiftOptionDialog;
+			}
+		}
+		private UnityAsset _crystalGiftOptionDialog = null;
+
 		protected override void ReadKey(int _key, ProtoInput _input)
 		{
 			switch (_key)
@@ -121,6 +139,9 @@ namespace com.torvinex.wolf.config
 					break;
 				case 5:
 					overlayTroopTextureMask_id = _input.ReadString();
+					break;
+				case 6:
+					crystalGiftOptionDialog_id = _input.ReadString();
 					break;
 				default:
 					_input.Skip();
@@ -149,6 +170,10 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(overlayTroopTextureMask_id))
 			{
 				_output.Write(5, overlayTroopTextureMask_id);
+			}
+			if (!string.IsNullOrEmpty(crystalGiftOptionDialog_id))
+			{
+				_output.Write(6, crystalGiftOptionDialog_id);
 			}
 		}
 	}
