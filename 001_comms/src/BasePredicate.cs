@@ -14,6 +14,10 @@ public abstract class BasePredicate : IPredicate, IRequirementFailure
     public static BasePredicate Create(RequirementTemplate requirement)
     {
         if (requirement is RequirementCombinator) { return new PredicateCombinator((RequirementCombinator)requirement); }
+        if (requirement is ResourceRequirement) { return new ResourcePredicate((ResourceRequirement)requirement); }
+        if (requirement is TroopRequirement) { return new TroopPredicate((TroopRequirement)requirement); }
+        if (requirement is CombinerRequirement) { return new CombinerPredicate((CombinerRequirement)requirement); }
+        if (requirement is TroopStoryShouldShowRequirement) { return new TroopStoryShouldShowPredicate((TroopStoryShouldShowRequirement)requirement); }
         if (requirement != null) { Logger.WarnCh("config", "No predicate for requirement " + requirement.id); }
         return null;
     }

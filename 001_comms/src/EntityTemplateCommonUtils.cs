@@ -1,3 +1,5 @@
+using System;
+
 using com.torvinex.wolf.config;
 
 /// <summary>
@@ -22,5 +24,18 @@ public static class EntityTemplateCommonUtils
     {
         FactionPrefab factionPrefab = faction == null ? null : ArrayUtils.Find(building.factionPrefabs, p => p.faction_id == faction.id);
         return factionPrefab != null ? factionPrefab.prefab : building.prefab;
+    }
+
+    /// <summary>
+    /// The asset the pick finds in the current config, else in the one baked into the build.
+    /// </summary>
+    public static UnityAsset GetUnityAssetWithFallback(Func<GameConfig, UnityAsset> pick)
+    {
+        UnityAsset asset = Config.Shared == null ? null : pick(Config.Shared);
+        if (asset == null && Config.SharedBaked != null)
+        {
+            asset = pick(Config.SharedBaked);
+        }
+        return asset;
     }
 }

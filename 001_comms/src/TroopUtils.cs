@@ -29,4 +29,12 @@ public static class TroopUtils
 		}
 		return null;
 	}
+
+	/// <summary>
+	/// The first sound of the list; null when it is empty.
+	/// </summary>
+	public static UnityAsset GetSFXAsset(StringKeyUnityAssetValuePair[] sfx)
+	{
+		return sfx.Length > 0 ? sfx[0].value : null;
+	}
 }

@@ -424,7 +424,8 @@ namespace com.torvinex.wolf.config
         EventPoints,
 		Ore13,
 		CombinerSpark1,
-        CombinerSpark2
+        CombinerSpark2,
+        Init
 	}
 
 	[System.Serializable]

@@ -14,6 +14,28 @@ namespace com.torvinex.wolf.config
 		[DefaultValue("")]
 		public string id = string.Empty;
 
+		[DefaultValue(0)]
+		public int botMinStars;
+
+		[DefaultValue("")]
+		public string rivalCombinerIdentity_id = string.Empty;
+
+		[JsonIgnore]
+		public CombinerIdentity rivalCombinerIdentity
+		{
+			get
+			{
+				if (_IsPropertyDirty(_rivalCombinerIdentity, rivalCombinerIdentity_id))
+				{
+					_rivalCombinerIdentity = GetDb<GameConfig>().GetCombinerIdentityById(rivalCombinerIdentity_id);
+				}
+				return _rivalCombinerIdentity;
+			}
+		}
+		private CombinerIdentity _rivalCombinerIdentity = null;
+
+		public StringKeyUnityAssetValuePair[] deploySFX = new StringKeyUnityAssetValuePair[0];
+
 		public Resource[] unlockCosts = new Resource[0];
 
 		[DefaultValue(0)]
@@ -55,6 +77,26 @@ namespace com.torvinex.wolf.config
 		}
 		private UnityAsset _portraitSprite = null;
 
+		[JsonIgnore]
+		public FactionConfig faction
+		{
+			get
+			{
+				if (_IsPropertyDirty(_faction, faction_id))
+				{
+					_faction = GetDb<GameConfig>().GetFactionConfigById(faction_id);
+				}
+				return _faction;
+			}
+		}
+		private FactionConfig _faction = null;
+
+		[JsonIgnore]
+		public TroopIdentityTemplate[] requiredTroopIdentities
+		{
+			get { return GetDb<GameConfig>().GetTroopIdentitiesList(requiredTroopIdentities_id); }
+		}
+
 		protected override void ReadKey(int _key, ProtoInput _input)
 		{
 			switch (_key)
@@ -82,6 +124,15 @@ namespace com.torvinex.wolf.config
 					break;
 				case 8:
 					faction_id = _input.ReadString();
+					break;
+				case 9:
+					botMinStars = _input.ReadIntZ();
+					break;
+				case 10:
+					rivalCombinerIdentity_id = _input.ReadString();
+					break;
+				case 11:
+					deploySFX = (StringKeyUnityAssetValuePair[])_input.ReadObjects(typeof(StringKeyUnityAssetValuePair));
 					break;
 				default:
 					_input.Skip();
@@ -122,6 +173,18 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(faction_id))
 			{
 				_output.Write(8, faction_id);
+			}
+			if (botMinStars != 0)
+			{
+				_output.WriteZ(9, botMinStars);
+			}
+			if (!string.IsNullOrEmpty(rivalCombinerIdentity_id))
+			{
+				_output.Write(10, rivalCombinerIdentity_id);
+			}
+			if (deploySFX != null)
+			{
+				_output.Write(11, (ProtoItem[])deploySFX);
 			}
 		}
 	}

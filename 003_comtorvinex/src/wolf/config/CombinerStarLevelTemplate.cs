@@ -9,6 +9,8 @@ namespace com.torvinex.wolf.config
 	/// </summary>
 	public class CombinerStarLevelTemplate : RakshaItem
 	{
+		public Resource[] costs = new Resource[0];
+
 		[DefaultValue(0)]
 		public int stars;
 
@@ -33,6 +35,9 @@ namespace com.torvinex.wolf.config
 				case 2:
 					rankUpTimeInSeconds = _input.ReadInt();
 					break;
+				case 3:
+					costs = (Resource[])_input.ReadObjects(typeof(Resource));
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -48,6 +53,10 @@ namespace com.torvinex.wolf.config
 			if (rankUpTimeInSeconds != 0)
 			{
 				_output.Write(2, rankUpTimeInSeconds);
+			}
+			if (costs != null)
+			{
+				_output.Write(3, (ProtoItem[])costs);
 			}
 		}
 	}

@@ -326,6 +326,11 @@ namespace com.torvinex.wolf.config
 			return ById(troopIdentities, id, delegate(TroopIdentityTemplate item) { return item.id; });
 		}
 
+		public TroopIdentityTemplate[] GetTroopIdentitiesList(string[] ids)
+		{
+			return ListByIds(troopIdentities, ids, delegate(TroopIdentityTemplate item) { return item.id; });
+		}
+
 		public TroopPersonalityTemplate GetTroopPersonalityById(string id)
 		{
 			return ById(troopPersonalities, id, delegate(TroopPersonalityTemplate item) { return item.id; });

@@ -36,6 +36,7 @@ namespace com.torvinex.wolf.config
 					case 10: result = new RequirementCombinator(); break;
 					case 11: result = new ResourceRequirement(); break;
 					case 12: result = new TroopRequirement(); break;
+					case 13: result = new CombinerRequirement(); break;
 					case 14: result = new TroopStoryShouldShowRequirement(); break;
 					default: _input.Skip(); break;
 				}
