@@ -12,4 +12,22 @@ public static class EntityConfigUtils
 	{
 		return boost.boostLevels.Length > 0 ? boost.boostLevels[0] : null;
 	}
+
+	/// <summary>
+	/// The troop itself when it is of the faction (or no faction is given), else the troop at the
+	/// same level of its path's rival; null when there is none.
+	/// </summary>
+	public static TroopTemplate GetEquivalentTroopForFaction(TroopTemplate troop, FactionConfig faction)
+	{
+		if (troop == null || faction == null || troop.troopUpgradePath == null)
+		{
+			return troop;
+		}
+		TroopUpgradePath path = troop.troopUpgradePath;
+		if (path.troopIdentity != null && path.troopIdentity.faction_id == faction.id)
+		{
+			return troop;
+		}
+		return path.rivalUpgradePath == null ? null : TroopUtils.GetTroopLevel(path.rivalUpgradePath, troop.level);
+	}
 }

@@ -19,6 +19,19 @@ public class PlayerProfile
 
 	public ProfileExtraTO profileExtraTo = new ProfileExtraTO();
 
+	/// <summary>
+	/// The player's alliance; null while the player is in none.
+	/// </summary>
+	public Alliance Alliance { get; set; }
+
+	/// <summary>
+	/// True when the player's avatar is a female one.
+	/// </summary>
+	public bool IsFemale
+	{
+		get { return Info.Flag != null && Info.Flag.avatar != null && Info.Flag.avatar.female; }
+	}
+
 	private readonly IPlayerComponent[] components;
 
 	public PlayerProfile()

@@ -84,12 +84,17 @@ public class ResourceLoader
 	}
 
 	/// <summary>
-	/// This build has no asset bundles (BundleLoader): no asset is in one, there are no bundle
-	/// states to set up and none to unload.
+	/// This build has no asset bundles (BundleLoader): no asset is in one (so none is the best match
+	/// for an asset), there are no bundle states to set up and none to unload.
 	/// </summary>
 	public bool IsInAssetBundle(string id)
 	{
 		return false;
+	}
+
+	public string GetBestMatchAssetBundleName(string id)
+	{
+		return null;
 	}
 
 	public void InitializeBundleStates()

@@ -1,10 +1,12 @@
 /// <summary>
-/// The tile world of a base or a battle. Only what it starts from and the attacker's side are in
-/// this code; the simulation is not.
+/// The tile world of a base or a battle. Only what it starts from, the attacker's side and its
+/// entities are in this code; the simulation is not.
 /// </summary>
 public class TileWorld
 {
 	public WorldSetup Setup { get; set; }
 
 	public BattlePlayerState AttackerState { get; set; }
+
+	public readonly TileWorldEntities Entities = new TileWorldEntities();
 }

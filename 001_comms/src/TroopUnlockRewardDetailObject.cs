@@ -14,13 +14,13 @@ class TroopUnlockRewardDetailObject : RewardDetailObject
         // throwing.
         if (path == null)
         {
-            Logger.Error(Logger.Category.GAME_LOGIC, "Missing upgrade path " + rw.troopUpgradePath_id);
+            Logger.Error(ErrorCodes.Troop, "Missing upgrade path " + rw.troopUpgradePath_id);
             return;
         }
         TroopTemplate troopLevel1 = TroopUtils.GetTroopLevel(path, 1);
         if (troopLevel1 == null)
         {
-            Logger.Error(Logger.Category.GAME_LOGIC, "Missing level 1 troop for upgrade path" + rw.troopUpgradePath_id);
+            Logger.Error(ErrorCodes.Troop, "Missing level 1 troop for upgrade path" + rw.troopUpgradePath_id);
             return;
         }
         Id = path.id;

@@ -37,4 +37,17 @@ public static class TroopUtils
 	{
 		return sfx.Length > 0 ? sfx[0].value : null;
 	}
+
+	/// <summary>
+	/// The bundle of a troop identity's assets: "troop_&lt;id&gt;.assetbundle".
+	/// </summary>
+	public static string GetAssetBundleName(TroopIdentityTemplate identity)
+	{
+		return "troop_" + identity.id + ".assetbundle";
+	}
+
+	public static string GetPrefabId(CharacterTemplate character)
+	{
+		return character.prefab_id;
+	}
 }

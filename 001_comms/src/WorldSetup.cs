@@ -14,4 +14,13 @@ public class WorldSetup
 	{
 		return Troops;
 	}
+
+	/// <summary>
+	/// Has the visitor collect the bundles of the combiner and the troops.
+	/// </summary>
+	public void GetRequiredAssetBundles(GetBundlesVisitor visitor)
+	{
+		visitor.Visit(Combiner);
+		visitor.VisitList(Troops);
+	}
 }

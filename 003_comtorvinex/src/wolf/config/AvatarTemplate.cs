@@ -4,12 +4,16 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// An avatar, looked up by id. Only its id is read yet; other keys are skipped.
+	/// An avatar, looked up by id, and whether it is a female one. Fields at their defaults are left
+	/// out.
 	/// </summary>
 	public class AvatarTemplate : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		[DefaultValue(false)]
+		public bool female;
 
 		public AvatarTemplate()
 		{
@@ -26,6 +30,9 @@ namespace com.torvinex.wolf.config
 				case 1:
 					id = _input.ReadString();
 					break;
+				case 2:
+					female = _input.ReadBool();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -37,6 +44,10 @@ namespace com.torvinex.wolf.config
 			if (!string.IsNullOrEmpty(id))
 			{
 				_output.Write(1, id);
+			}
+			if (female)
+			{
+				_output.Write(2, female);
 			}
 		}
 	}

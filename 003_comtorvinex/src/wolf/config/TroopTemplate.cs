@@ -5,13 +5,30 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A troop at one level of its upgrade path, looked up by id. Fields at their defaults are left
-	/// out.
+	/// A troop at one level of its upgrade path, looked up by id, with the ability it casts after
+	/// its entrance. Fields at their defaults are left out.
 	/// </summary>
 	public class TroopTemplate : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		[DefaultValue("")]
+		public string abilityAfterEntrance_id = string.Empty;
+
+		[JsonIgnore]
+		public AbilityTemplate abilityAfterEntrance
+		{
+			get
+			{
+				if (_IsPropertyDirty(_abilityAfterEntrance, abilityAfterEntrance_id))
+				{
+					_abilityAfterEntrance = GetDb<GameConfig>().GetAbilityById(abilityAfterEntrance_id);
+				}
+				return _abilityAfterEntrance;
+			}
+		}
+		private AbilityTemplate _abilityAfterEntrance = null;
 
 		[DefaultValue("")]
 		public string troopUpgradePath_id = string.Empty;
@@ -54,6 +71,9 @@ namespace com.torvinex.wolf.config
 				case 3:
 					level = _input.ReadInt();
 					break;
+				case 4:
+					abilityAfterEntrance_id = _input.ReadString();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -73,6 +93,10 @@ namespace com.torvinex.wolf.config
 			if (level != 0)
 			{
 				_output.Write(3, level);
+			}
+			if (!string.IsNullOrEmpty(abilityAfterEntrance_id))
+			{
+				_output.Write(4, abilityAfterEntrance_id);
 			}
 		}
 	}

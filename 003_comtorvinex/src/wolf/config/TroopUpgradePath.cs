@@ -5,13 +5,76 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A troop upgrade path, looked up by id: the troop identity it upgrades and its stars. Fields
-	/// at their defaults are left out.
+	/// A troop upgrade path, looked up by id: the troop identity it upgrades, its stars, portrait,
+	/// abilities, technique and the rival faction's path that matches it. Fields at their defaults
+	/// are left out.
 	/// </summary>
 	public class TroopUpgradePath : RakshaItem
 	{
 		[DefaultValue("")]
 		public string id = string.Empty;
+
+		[DefaultValue("")]
+		public string combatAbilities_id = string.Empty;
+
+		[JsonIgnore]
+		public EntityCombatAbilitiesTemplate combatAbilities
+		{
+			get
+			{
+				if (_IsPropertyDirty(_combatAbilities, combatAbilities_id))
+				{
+					_combatAbilities = GetDb<GameConfig>().GetEntityCombatAbilitiesTemplateById(combatAbilities_id);
+				}
+				return _combatAbilities;
+			}
+		}
+		private EntityCombatAbilitiesTemplate _combatAbilities = null;
+
+		public string[] abilitiesVsEnemyTroops_id = new string[0];
+
+		[JsonIgnore]
+		public AbilityTemplate[] abilitiesVsEnemyTroops
+		{
+			get { return GetDb<GameConfig>().GetAbilitiesList(abilitiesVsEnemyTroops_id); }
+		}
+
+		[DefaultValue(null)]
+		public TechniqueTemplate technique;
+
+		[DefaultValue("")]
+		public string rivalUpgradePath_id = string.Empty;
+
+		[JsonIgnore]
+		public TroopUpgradePath rivalUpgradePath
+		{
+			get
+			{
+				if (_IsPropertyDirty(_rivalUpgradePath, rivalUpgradePath_id))
+				{
+					_rivalUpgradePath = GetDb<GameConfig>().GetTroopUpgradePathById(rivalUpgradePath_id);
+				}
+				return _rivalUpgradePath;
+			}
+		}
+		private TroopUpgradePath _rivalUpgradePath = null;
+
+		[DefaultValue("")]
+		public string portrait_id = string.Empty;
+
+		[JsonIgnore]
+		public ScalingSprite portrait
+		{
+			get
+			{
+				if (_IsPropertyDirty(_portrait, portrait_id))
+				{
+					_portrait = GetDb<GameConfig>().GetScalingSpriteById(portrait_id);
+				}
+				return _portrait;
+			}
+		}
+		private ScalingSprite _portrait = null;
 
 		[DefaultValue("")]
 		public string troopIdentity_id = string.Empty;
@@ -55,6 +118,21 @@ namespace com.torvinex.wolf.config
 				case 3:
 					stars = _input.ReadInt();
 					break;
+				case 4:
+					portrait_id = _input.ReadString();
+					break;
+				case 5:
+					combatAbilities_id = _input.ReadString();
+					break;
+				case 6:
+					abilitiesVsEnemyTroops_id = _input.ReadStrings();
+					break;
+				case 7:
+					technique = (TechniqueTemplate)_input.ReadObject(typeof(TechniqueTemplate));
+					break;
+				case 8:
+					rivalUpgradePath_id = _input.ReadString();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -74,6 +152,26 @@ namespace com.torvinex.wolf.config
 			if (stars != 0)
 			{
 				_output.Write(3, stars);
+			}
+			if (!string.IsNullOrEmpty(portrait_id))
+			{
+				_output.Write(4, portrait_id);
+			}
+			if (!string.IsNullOrEmpty(combatAbilities_id))
+			{
+				_output.Write(5, combatAbilities_id);
+			}
+			if (abilitiesVsEnemyTroops_id != null)
+			{
+				_output.Write(6, abilitiesVsEnemyTroops_id);
+			}
+			if (technique != null)
+			{
+				_output.Write(7, technique);
+			}
+			if (!string.IsNullOrEmpty(rivalUpgradePath_id))
+			{
+				_output.Write(8, rivalUpgradePath_id);
 			}
 		}
 	}
