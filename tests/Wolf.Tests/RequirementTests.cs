@@ -9,7 +9,8 @@ using Xunit;
 
 /// <summary>
 /// Requirements, combiner predicates, reward details, gift notices and bundle lists against a small
-/// config and an autobot player with 150 gold, no stones and the troop t1 (identity bot, 3 stars).
+/// config read back from its bytes, and an autobot player with 150 gold, no stones and the troop t1
+/// (identity bot, 3 stars).
 /// </summary>
 public class RequirementTests : IDisposable
 {
@@ -20,7 +21,7 @@ public class RequirementTests : IDisposable
 	{
 		session.AddComponent<Session>();
 		Config.LangHandle.LoadBaked("config/langconfig");
-		Config.GameHandle.SetData(new GameConfig()
+		GameConfig config = new GameConfig()
 		{
 			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
 			troopIdentities = new[] { Identity("bot", "autobot"), Identity("con", "decepticon"), Identity("bot2", "autobot") },
@@ -49,7 +50,9 @@ public class RequirementTests : IDisposable
 			boosts = new[] { new BattleBoost() { id = "b", name = "Boost", description = "Hits [Value] harder", boostLevels = new[] { new BoostLevelTemplate() { value = 7 } } } },
 			buildings = new[] { new BuildingTemplate() { id = "hq", name = "hq-name" } },
 			allianceRoleConfigs = new[] { new AllianceRole() { id = "leader", icon_id = "icon" } }
-		});
+		};
+		// Through the wire, as the server sends it: requirements come back as their subclasses.
+		Config.GameHandle.SetData(raksha.ProtoItem.FromBytes<GameConfig>(config.ToBytes(), Config.Root));
 		profile = Session.Instance.Profile;
 		Populate();
 	}
