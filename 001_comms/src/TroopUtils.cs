@@ -38,4 +38,25 @@ public static class TroopUtils
 		}
 		return null;
 	}
+
+	/// <summary>
+	/// The first sound of the list; null when it is empty.
+	/// </summary>
+	public static UnityAsset GetSFXAsset(StringKeyUnityAssetValuePair[] sfx)
+	{
+		return sfx.Length > 0 ? sfx[0].value : null;
+	}
+
+	/// <summary>
+	/// The bundle of a troop identity's assets: "troop_&lt;id&gt;.assetbundle".
+	/// </summary>
+	public static string GetAssetBundleName(TroopIdentityTemplate identity)
+	{
+		return "troop_" + identity.id + ".assetbundle";
+	}
+
+	public static string GetPrefabId(CharacterTemplate character)
+	{
+		return character.prefab_id;
+	}
 }
