@@ -30,4 +30,20 @@ public static class EntityConfigUtils
 		}
 		return path.rivalUpgradePath == null ? null : TroopUtils.GetTroopLevel(path.rivalUpgradePath, troop.level);
 	}
+
+	/// <summary>
+	/// A troop has the one technique of its upgrade path, or none.
+	/// </summary>
+	public static int GetNumTechiques(TroopTemplate troop)
+	{
+		return GetTechnique(troop, 0) == null ? 0 : 1;
+	}
+
+	/// <summary>
+	/// The troop's technique at the index; null past its techniques.
+	/// </summary>
+	public static TechniqueTemplate GetTechnique(TroopTemplate troop, int index)
+	{
+		return index == 0 && troop.troopUpgradePath != null ? troop.troopUpgradePath.technique : null;
+	}
 }

@@ -37,6 +37,14 @@ public class ScreenTests : IDisposable
 			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
 			combinerIdentities = new[] { new CombinerIdentity() { id = "c1", nearClippingPlane = 2f, nearClippingPlaneAlt = 5f,
 				starLevels = new[] { new CombinerStarLevelTemplate() { stars = 3 } } } },
+			troopUpgradePaths = new[] {
+				new TroopUpgradePath() { id = "p1", technique = new TechniqueTemplate() },
+				new TroopUpgradePath() { id = "p2", technique = new TechniqueTemplate() },
+				new TroopUpgradePath() { id = "p3" } },
+			troops = new[] {
+				new TroopTemplate() { id = "t1", troopUpgradePath_id = "p1" },
+				new TroopTemplate() { id = "t2", troopUpgradePath_id = "p2" },
+				new TroopTemplate() { id = "t3", troopUpgradePath_id = "p3" } },
 			combinerLevelTemplates = new[] { new CombinerLevelTemplate() { id = "c1-3-1", combiner_id = "c1", stars = 3, level = 1 } },
 			dialogCameraConfig = new[] {
 				new DialogCameraConfig() { id = "rival", tags = new[] { "intro" }, requiredFactions_id = new[] { "decepticon" } },
@@ -207,6 +215,36 @@ public class ScreenTests : IDisposable
 		DialogueCameraTester.Cleanup();
 		TileWorld.Primary = null;
 		UnityEngine.Object.Destroy(world.gameObject);
+	}
+
+	[Fact]
+	public void TechniqueButtonsBuiltForTheTroopsWithATechniqueAndWiredToTheHud()
+	{
+		var holder = Child<TechniqueButtonHolder>(prefabs);
+		holder.techniqueButtons.Add(Child<DeployTechniqueButton>(holder.gameObject));
+		var hud = new GameObject("Hud").AddComponent<TroopTechniqueButtonController>();
+		Wire(hud, "techniqueHolder_1Technique", holder);
+		Wire(hud, "techniqueButtonTable", Child<SAPooledUITable>(hud.gameObject));
+		BattleDeployButton clicked = null;
+		string pressed = null;
+		hud.OnTechniqueButtonClick = b => clicked = b;
+		hud.UpdateSelectedTroopTechnique = (entity, technique) => pressed = technique;
+		var troops = new[] { "t1", "t3", "t2" }.Select(id => new BattleDeployer.TroopGiven() { troopTemplate = Config.Shared.GetTroopById(id) }).ToList();
+
+		hud.Setup(troops);
+		var buttons = hud.DeployTechniqueButtons.ToList();
+		Assert.Equal(new[] { "t1", "t2" }, buttons.Select(b => b.Troop.id));
+		Assert.Equal(new[] { "Spells/Troop1", "Spells/Troop3" }, buttons.Select(b => b.HighlightId));
+		Assert.Same(Config.Shared.GetTroopById("t2").troopUpgradePath.technique, buttons[1].Technique);
+		buttons[1].OnClick(buttons[1]);
+		buttons[1].TechniquePressChanged(null, "t2-technique");
+		Assert.Same(buttons[1], clicked);
+		Assert.Equal("t2-technique", pressed);
+
+		// Set up again, the first cell is the same pooled one.
+		hud.Setup(troops.Take(1).ToList());
+		Assert.Same(buttons[0], hud.DeployTechniqueButtons.Single());
+		UnityEngine.Object.Destroy(hud.gameObject);
 	}
 
 	/// <summary>
