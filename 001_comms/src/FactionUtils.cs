@@ -1,10 +1,48 @@
 using com.torvinex.wolf.config;
 
 /// <summary>
-/// Faction-dependent views of config: a chest as a player of a faction sees it.
+/// Faction-dependent views of config: a chest as a player of a faction sees it, and the faction a
+/// screen is styled for.
 /// </summary>
 public static class FactionUtils
 {
+	/// <summary>
+	/// The styles of the screens: one per faction, and neutral when the faction is unknown.
+	/// </summary>
+	public enum Factions
+	{
+		Neutral,
+		Autobot,
+		Decepticon
+	}
+
+	public static Factions ResolveFaction(FactionConfig faction)
+	{
+		if (faction == null)
+		{
+			return Factions.Neutral;
+		}
+		return faction.id == "decepticon" ? Factions.Decepticon : Factions.Autobot;
+	}
+
+	public static Factions ResolveFaction(PlayerProfile profile)
+	{
+		return ResolveFaction(profile.GetFactionConfig());
+	}
+
+	/// <summary>
+	/// The alternate image when the faction shown to is known and not the chest's own, and there is
+	/// one; the chest's image otherwise.
+	/// </summary>
+	public static ScalingSprite GetUIImage(ChestFactionOverrides chest, FactionConfig faction)
+	{
+		if (faction != null && chest.chestFaction != null && faction.id != chest.chestFaction.id && chest.uiImageIfAltFaction != null)
+		{
+			return chest.uiImageIfAltFaction;
+		}
+		return chest.uiImage;
+	}
+
 	/// <summary>
 	/// For the player's own faction (unknown without a profile).
 	/// </summary>

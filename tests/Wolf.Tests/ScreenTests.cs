@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Threading;
 using com.torvinex.wolf.config;
 using com.torvinex.wolf.model;
+using ImageSymbolsRendering;
 using SAScreenRecording;
 using TorviNex.AppConfiguration;
 using UnityEngine;
@@ -245,6 +246,37 @@ public class ScreenTests : IDisposable
 		hud.Setup(troops.Take(1).ToList());
 		Assert.Same(buttons[0], hud.DeployTechniqueButtons.Single());
 		UnityEngine.Object.Destroy(hud.gameObject);
+	}
+
+	[Fact]
+	public void AvatarChosenIsSelectedAndSentToTheServerWhileALockedOneIsNot()
+	{
+		var item = Child<AvatarSelectionItem>(prefabs);
+		var section = Child<AvatarSelectorGridSection>(prefabs);
+		Wire(section, "table", Child<SAPooledUITable>(section.gameObject));
+		Wire(section, "itemPrefab", item);
+		var header = Child<TroopSelectorGridSection>(prefabs);
+		Wire(header, "countLabel", Child<UILabel>(header.gameObject));
+		var picker = new GameObject("Avatars").AddComponent<AvatarSelectorGrid>();
+		Wire(picker, "grid", Child<SAPooledUITable>(picker.gameObject));
+		Wire(picker, "sectionPrefab", section);
+		Wire(picker, "headerPrefab", header);
+		profile.Info.Flag = new PersonalFlag() { avatar_id = "a1" };
+
+		picker.Populate(new[] { "a1", "a2", "a3" }.Select(id => new AvatarItem(id, null, null, null, id != "a3")).ToList(), 2);
+		var avatars = picker.GetComponentsInChildren<AvatarSelectionItem>();
+		Assert.Equal("2/3", picker.GetComponentsInChildren<UILabel>().Single().text);
+		Assert.Equal(new[] { true, false, false }, avatars.Select(a => a.IsSelected));
+		avatars[2].OnClick();
+		Assert.Equal(new[] { true, false, false }, avatars.Select(a => a.IsSelected));
+		avatars[1].OnClick();
+		Assert.Equal(new[] { false, true, false }, avatars.Select(a => a.IsSelected));
+
+		Session.Instance.Network.FlushASAP();
+		CommandTests.RunUntil(() => server.flag != null);
+		Assert.Equal("a2", server.flag.avatar_id);
+		Assert.Equal("a2", profile.Info.Flag.avatar_id);
+		UnityEngine.Object.Destroy(picker.gameObject);
 	}
 
 	/// <summary>
