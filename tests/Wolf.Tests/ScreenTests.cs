@@ -36,10 +36,13 @@ public class ScreenTests : IDisposable
 		Config.GameHandle.SetData(new GameConfig()
 		{
 			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
+			unityAssets = new[] { new UnityAsset() { id = "bot-portrait" }, new UnityAsset() { id = "c1-portrait" } },
+			troopIdentities = new[] { new TroopIdentityTemplate() { id = "bot", faction_id = "decepticon", portraitSprite_id = "bot-portrait" } },
 			combinerIdentities = new[] { new CombinerIdentity() { id = "c1", nearClippingPlane = 2f, nearClippingPlaneAlt = 5f,
+				faction_id = "autobot", portraitSprite_id = "c1-portrait",
 				starLevels = new[] { new CombinerStarLevelTemplate() { stars = 3 } } } },
 			troopUpgradePaths = new[] {
-				new TroopUpgradePath() { id = "p1", technique = new TechniqueTemplate() },
+				new TroopUpgradePath() { id = "p1", troopIdentity_id = "bot", technique = new TechniqueTemplate() },
 				new TroopUpgradePath() { id = "p2", technique = new TechniqueTemplate() },
 				new TroopUpgradePath() { id = "p3" } },
 			troops = new[] {
@@ -279,14 +282,58 @@ public class ScreenTests : IDisposable
 		UnityEngine.Object.Destroy(picker.gameObject);
 	}
 
+	[Fact]
+	public void ReplayEntryShowsItsTroopOrCombinerInItsFactionClickableWhileTheCameraCanFollowIt()
+	{
+		var prefab = Child<TroopDeployed>(prefabs);
+		var portrait = Child<PortraitPanelSymbol>(prefab.gameObject);
+		portrait.gameObject.AddComponent<UITexture>();
+		Wire(prefab, "portrait", portrait);
+		Wire(prefab, "clickedButton", Child<ButtonSymbol>(prefab.gameObject));
+		Wire(prefab, "selectedRoot", Child<Transform>(prefab.gameObject).gameObject);
+		Wire(prefab, "cannotClickRoot", Child<Transform>(prefab.gameObject).gameObject);
+		Child<FactionSpecificComponent>(prefab.gameObject);
+		var troop = ((GameObject)UnityEngine.Object.Instantiate(prefab.gameObject)).GetComponent<TroopDeployed>();
+		var combiner = ((GameObject)UnityEngine.Object.Instantiate(prefab.gameObject)).GetComponent<TroopDeployed>();
+		TroopDeployed clicked = null;
+
+		troop.Setup(new TroopsDeployed.TroopDeployData() { id = "t1", techniqueLevel = 2 }, entry => clicked = entry);
+		combiner.Setup(new TroopsDeployed.TroopDeployData() { id = "c1-3-1" }, null);
+		Assert.True(troop.IsTroop && combiner.IsCombiner);
+		Assert.Same(troop.TroopTemplate, troop.GetComponentsInChildren<PortraitPanelSymbol>()[0].Template);
+		Assert.Equal(FactionUtils.Factions.Decepticon, troop.GetComponentsInChildren<FactionSpecificComponent>()[0].Faction);
+		Assert.Equal(FactionUtils.Factions.Autobot, combiner.GetComponentsInChildren<FactionSpecificComponent>()[0].Faction);
+		troop.GetComponentsInChildren<ButtonSymbol>()[0].OnClick();
+		Assert.Same(troop, clicked);
+
+		var entity = new TileEntity(troop.TroopTemplate);
+		troop.TileEntityForTroop = entity;
+		Func<bool> cannotClick = () => ((GameObject)Field(troop, "cannotClickRoot").GetValue(troop)).activeSelf;
+		Assert.False(cannotClick());
+		entity.IsHidden = true;
+		EngineLoop.Frame(0f);
+		Assert.True(cannotClick());
+		entity.IsHidden = false;
+		entity.IsRemoved = true;
+		EngineLoop.Frame(0f);
+		Assert.True(cannotClick());
+		Assert.Null(troop.TileEntityForTroop);
+	}
+
 	/// <summary>
 	/// Sets a serialized field of a prefab's component, as the editor does.
 	/// </summary>
 	private static void Wire(Component component, string field, object value)
 	{
+		Field(component, field).SetValue(component, value);
+	}
+
+	private static FieldInfo Field(Component component, string field)
+	{
+		const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 		Type type = component.GetType();
-		while (type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null) type = type.BaseType;
-		type.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
+		while (type.GetField(field, flags) == null) type = type.BaseType;
+		return type.GetField(field, flags);
 	}
 
 	/// <summary>
