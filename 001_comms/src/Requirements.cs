@@ -1,3 +1,5 @@
+using System.Linq;
+
 using com.torvinex.wolf.config;
 
 /// <summary>
@@ -12,5 +14,34 @@ public static class Requirements
     {
         BasePredicate predicate = BasePredicate.Create(requirement);
         return predicate == null || predicate.Evaluate(new RequirementContext(Session.Instance.Profile));
+    }
+
+    /// <summary>
+    /// Whether an evaluation passed.
+    /// </summary>
+    public class EvalResult
+    {
+        public bool Passed { get; private set; }
+
+        public EvalResult(bool passed)
+        {
+            Passed = passed;
+        }
+    }
+
+    /// <summary>
+    /// A null predicate holds.
+    /// </summary>
+    public static EvalResult Eval(BasePredicate predicate, RequirementContext context)
+    {
+        return new EvalResult(predicate == null || predicate.Evaluate(context));
+    }
+
+    /// <summary>
+    /// Every requirement and the cost, as one predicate.
+    /// </summary>
+    public static BasePredicate GetCombinedPredicate(RequirementTemplate[] requirements, Resource cost)
+    {
+        return PredicateCombinator.CreateAnd(requirements.Select(BasePredicate.Create).Concat(new[] { ResourcePredicate.Create(cost) }));
     }
 }

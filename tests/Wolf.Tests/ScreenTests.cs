@@ -36,7 +36,14 @@ public class ScreenTests : IDisposable
 		Config.GameHandle.SetData(new GameConfig()
 		{
 			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
-			unityAssets = new[] { new UnityAsset() { id = "bot-portrait" }, new UnityAsset() { id = "c1-portrait" } },
+			// The crystal gift dialog's prefab has no art: a blank object (Resources/ui of the tests).
+			uiConfig = new UIConfig() { crystalGiftOptionDialog_id = "ui/CrystalGiftOptionDialog" },
+			unityAssets = new[] { new UnityAsset() { id = "ui/CrystalGiftOptionDialog" }, new UnityAsset() { id = "bot-portrait" }, new UnityAsset() { id = "c1-portrait" } },
+			requirements = new RequirementTemplate[] { new ResourceRequirement() { id = "rich", resource = new Resource() { type = ResourceType.Gold, amount = 1000 } } },
+			clientChests = new[] { new ClientChestTemplate() { id = "cc", name = "crystal-chest" } },
+			shopChests = new[] {
+				new ShopChestItem() { id = "vip", clientChest_id = "cc", purchaseRequirements_id = new[] { "rich" }, cost = new Resource() { type = ResourceType.Premium, amount = 30 } },
+				new ShopChestItem() { id = "crystal", clientChest_id = "cc", cost = new Resource() { type = ResourceType.Premium, amount = 30 } } },
 			troopIdentities = new[] { new TroopIdentityTemplate() { id = "bot", faction_id = "decepticon", portraitSprite_id = "bot-portrait" } },
 			combinerIdentities = new[] { new CombinerIdentity() { id = "c1", nearClippingPlane = 2f, nearClippingPlaneAlt = 5f,
 				faction_id = "autobot", portraitSprite_id = "c1-portrait",
@@ -60,7 +67,7 @@ public class ScreenTests : IDisposable
 		profile.PopulateFromTO(new PlayerTO()
 		{
 			factionId = "autobot",
-			resources = new[] { new Resource() { type = ResourceType.Stones, amount = 5 } }
+			resources = new[] { new Resource() { type = ResourceType.Stones, amount = 5 }, new Resource() { type = ResourceType.Premium, amount = 100 } }
 		});
 	}
 
@@ -318,6 +325,39 @@ public class ScreenTests : IDisposable
 		EngineLoop.Frame(0f);
 		Assert.True(cannotClick());
 		Assert.Null(troop.TileEntityForTroop);
+	}
+
+	[Fact]
+	public void CrystalChestBoughtOnlyWhenItsRequirementHoldsAndGiftedWithAMessage()
+	{
+		server.balance[ResourceType.Premium] = 100;
+		var vip = CrystalGiftOptionDialog.Show(Config.Shared.GetShopChestById("vip"), null);
+		Assert.Same(vip, RootUI.Instance.GetCurrentDialog());
+		Assert.Null(CrystalGiftOptionDialog.Show(Config.Shared.GetShopChestById("vip"), null));
+		vip.BuyForMyself(null);
+		Assert.Same(vip, RootUI.Instance.GetCurrentDialog());
+		vip.Close();
+
+		CrystalGiftOptionDialog.Show(Config.Shared.GetShopChestById("crystal"), null).BuyForMyself(null);
+		Assert.Null(RootUI.Instance.GetCurrentDialog());
+		CommandTests.RunUntil(() => server.chestsBought.Count == 1);
+		Assert.Equal("crystal", server.chestsBought.Single());
+
+		profile.Alliance = new Alliance();
+		profile.Alliance.Members.Add(new AllianceMember(new AllianceMemberTO() { clide = "p2", name = "Ann" }));
+		var crystal = CrystalGiftOptionDialog.Show(Config.Shared.GetShopChestById("crystal"), null);
+		crystal.BuyAsGift(null);
+		RootUI.Instance.GetCurrentDialog().GetComponentsInChildren<ButtonSymbol>().Single(b => b.Text == "Ann").OnClick();
+		var message = (MessageEntryDialog)RootUI.Instance.GetCurrentDialog();
+		Assert.Equal("Add a message for Ann", message.Title);
+		message.InputValue = "For you";
+		Assert.Equal("Send a Gift", message.GetComponentsInChildren<ButtonSymbol>().Single().Text);
+		message.GetComponentsInChildren<ButtonSymbol>().Single().OnClick();
+		CommandTests.RunUntil(() => RootUI.Instance.GetCurrentDialog() is CrystalGiftDialog);
+		Assert.Equal(new[] { "p2 For you crystal" }, server.giftsSent.Select(g => g.recipientClide + " " + g.message + " " + g.shopChestId));
+		Assert.Equal(40, server.balance[ResourceType.Premium]);
+		Assert.Equal(40, profile.Resources.Get(ResourceType.Premium));
+		Assert.True(crystal == null);
 	}
 
 	/// <summary>
