@@ -346,6 +346,11 @@ public class ScreenTests : IDisposable
 		profile.Alliance = new Alliance();
 		profile.Alliance.Members.Add(new AllianceMember(new AllianceMemberTO() { clide = "p2", name = "Ann" }));
 		var crystal = CrystalGiftOptionDialog.Show(Config.Shared.GetShopChestById("crystal"), null);
+		// A message dialog closed without sending gifts nothing.
+		crystal.BuyAsGift(null);
+		RootUI.Instance.GetCurrentDialog().GetComponentsInChildren<ButtonSymbol>().Single(b => b.Text == "Ann").OnClick();
+		RootUI.Instance.GetCurrentDialog().Close();
+		Assert.Same(crystal, RootUI.Instance.GetCurrentDialog());
 		crystal.BuyAsGift(null);
 		RootUI.Instance.GetCurrentDialog().GetComponentsInChildren<ButtonSymbol>().Single(b => b.Text == "Ann").OnClick();
 		var message = (MessageEntryDialog)RootUI.Instance.GetCurrentDialog();
