@@ -7,7 +7,7 @@ using com.torvinex.wolf.config;
 public interface IPresentation : IDisposable
 {
     Session UserSession { get; set; }
-    UserProfile UserProfile { get; set; }
+    PlayerProfile UserProfile { get; set; }
     ResourceLoader ResourceLoader { get; set; }
     UnityAsset GetDialogAssetFromConfig(GameConfig config);
     /// <summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using TorviNex.Utils.Json;
 using com.torvinex.wolf.config;
-using com.torvinex.utils;
 using SwrveUnity;
 using TorviNex.AppConfiguration;
 

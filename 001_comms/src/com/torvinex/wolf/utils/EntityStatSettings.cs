@@ -1,5 +1,3 @@
-using com.torvinex.wolf.board;
-using com.torvinex.wolf.cellular;
 using com.torvinex.wolf.utils;
 using com.torvinex.wolf.config;
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using com.torvinex.wolf.config;
 using com.torvinex.wolf.utils;
-using com.torvinex.wolf.board;
-using com.torvinex.wolf.cellular;
-using com.torvinex.wolf.cellular.levels;
 
 namespace com.torvinex.wolf.utils
 {

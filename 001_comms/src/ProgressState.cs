@@ -1,0 +1,6 @@
+/// <summary>
+/// Where the progress an overlay shows stands.
+/// </summary>
+public enum ProgressState
+{
+}

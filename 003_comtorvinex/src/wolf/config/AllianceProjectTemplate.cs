@@ -1,0 +1,19 @@
+using raksha;
+
+namespace com.torvinex.wolf.config
+{
+	/// <summary>
+	/// A project the alliance members donate to. The files in the build read none of its fields
+	/// yet, so every key is skipped.
+	/// </summary>
+	public class AllianceProjectTemplate : RakshaItem
+	{
+		public AllianceProjectTemplate()
+		{
+		}
+
+		public AllianceProjectTemplate(RakshaRoot root) : base(root)
+		{
+		}
+	}
+}
