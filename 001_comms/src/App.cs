@@ -17,20 +17,19 @@ public class App : MonoBehaviour
 	/// </summary>
 	public static IApeLink ApeLink { get; private set; }
 
+	/// <summary>
+	/// The errors raised while the app runs.
+	/// </summary>
+	public readonly AppErrors Errors = new AppErrors();
+
 	void Awake()
 	{
 		Instance = this;
 		DontDestroyOnLoad(gameObject);
 		if (!JBConsole.instance)
 		{
-			// As WolfLogging.Init and StartConsole do; WolfLogging needs the UI (Transition, RootUI),
-			// WolfDevice and the error types (ErrorCode, ErrorIncident, App.Errors) to build.
-			Logger.Init(new Loggable[] { new JBConsoleLogger(), new ConsoleLogger(), LogstashLogger.Instance });
-			Logger.ListenForUnityLogs(null);
-			JBConsole.Start(ignoreTouch: true);
-			JBConsole.instance.Visible = false;
-			new DebugConsoleMenus();
-			new DebugKeyBindings();
+			WolfLogging.Init();
+			WolfLogging.StartConsole();
 		}
 		if (ApeLink == null)
 		{

@@ -20,6 +20,11 @@ public class PlayerProfile
 	public ProfileExtraTO profileExtraTo = new ProfileExtraTO();
 
 	/// <summary>
+	/// The player's id on the server.
+	/// </summary>
+	public string Clide { get; private set; }
+
+	/// <summary>
 	/// The player's alliance; null while the player is in none.
 	/// </summary>
 	public Alliance Alliance { get; set; }
@@ -63,6 +68,7 @@ public class PlayerProfile
 			component.PopulateFromTO(to);
 		}
 		profileExtraTo = to.profileExtra ?? new ProfileExtraTO();
+		Clide = to.clide;
 		foreach (IPlayerComponent component in components)
 		{
 			component.FinishedPopulatingFromTo();

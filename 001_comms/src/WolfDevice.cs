@@ -4,6 +4,11 @@
 /// </summary>
 public static class WolfDevice
 {
+	public static string Model
+	{
+		get { return UnityEngine.SystemInfo.deviceModel; }
+	}
+
 	public static ELODLevel GeneralLOD
 	{
 		get { return ELODLevel.High; }

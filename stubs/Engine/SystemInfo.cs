@@ -5,6 +5,8 @@ namespace UnityEngine
 	{
 		public static string deviceModel { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }
 
+		public static DeviceType deviceType { get { return DeviceType.Desktop; } }
+
 		public static string deviceUniqueIdentifier { get { return System.Environment.MachineName; } }
 
 		public static string operatingSystem { get { return System.Runtime.InteropServices.RuntimeInformation.OSDescription; } }

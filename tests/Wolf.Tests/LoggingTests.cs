@@ -9,7 +9,7 @@ public class LoggingTests
 
 	public LoggingTests()
 	{
-		if (!JBConsole.instance) new GameObject("App").AddComponent<App>();
+		if (App.Instance == null) new GameObject("App").AddComponent<App>();
 	}
 
 	private void Capture(string text, string stack, LogType type)
@@ -37,10 +37,27 @@ public class LoggingTests
 		Debug.LogError("engine line");
 		Application.logMessageReceived -= Capture;
 
-		ConsoleLog last = JBLogger.instance.Logs.Last();
+		ConsoleLog last = JBLogger.instance.Logs.Last(l => l.channel == Logger.UNITY_CHANNEL);
 		Assert.Equal("Error unity engine line", last.level + " " + last.channel + " " + last.message);
-		Assert.Equal("Error\tunity\t" + ErrorCodes.UnityError + "\tengine line", LogstashLogger.Instance.Lines.Last());
-		Assert.Equal(new[] { "engine line" }, engineLog);
+		Assert.Contains("Error\tunity\t" + ErrorCodes.UnityError + "\tengine line", LogstashLogger.Instance.Lines);
+		Assert.Single(engineLog, "engine line");
+	}
+
+	[Fact]
+	public void EngineErrorsAreTriaged()
+	{
+		var incidents = App.Instance.Errors.Incidents;
+		int count = incidents.Count;
+		Debug.LogError("Stale touch detected");
+		Debug.LogError("[EGL] bad window");
+		Assert.Equal(count, incidents.Count);
+		Assert.Equal("Error\t\t" + (int)ErrorCode.LogEglError + "\tEgl Error: [EGL] bad window", LogstashLogger.Instance.Lines.Last());
+
+		Debug.LogError("IOException: disk full");
+		ErrorIncident incident = incidents.Last();
+		Assert.StartsWith("Error: IOException: disk full", incident.ErrorMessage);
+		Assert.True(incident.ReleatedToWriteProblem);
+		Assert.False(incident.LogAsError);
 	}
 
 	[Fact]

@@ -7,7 +7,8 @@ namespace com.torvinex.wolf.config
 	/// <summary>
 	/// Settings for the whole game: the network's retries, the tutorial group the starting village is
 	/// named after, the Android permissions asked for at start and the assets and buildings
-	/// preloaded at start. Other keys are skipped.
+	/// preloaded at start, and the error codes the engine-log triage lets pass or ignores. Other keys
+	/// are skipped.
 	/// </summary>
 	public class Globals : RakshaItem
 	{
@@ -24,6 +25,14 @@ namespace com.torvinex.wolf.config
 		public int abTestTrackerTutorialGroup = 0;
 
 		public string[] androidPermissions = new string[0];
+
+		/// <summary>
+		/// Engine error hashes that are logged but not raised as errors, and error codes that are
+		/// not reported at all.
+		/// </summary>
+		public int[] passableUnityErrorCodes = new int[0];
+
+		public int[] ignoredErrorCodes = new int[0];
 
 		public string[] preloadAssets_id = new string[0];
 		UnityAsset[] _preloadAssets = null;
@@ -87,6 +96,12 @@ namespace com.torvinex.wolf.config
 				case 6:
 					preloadBuildings_id = _input.ReadStrings();
 					break;
+				case 7:
+					passableUnityErrorCodes = _input.ReadIntsZ();
+					break;
+				case 8:
+					ignoredErrorCodes = _input.ReadIntsZ();
+					break;
 				default:
 					_input.Skip();
 					break;
@@ -110,6 +125,8 @@ namespace com.torvinex.wolf.config
 			_output.Write(4, androidPermissions);
 			_output.Write(5, preloadAssets_id);
 			_output.Write(6, preloadBuildings_id);
+			_output.WriteZ(7, passableUnityErrorCodes);
+			_output.WriteZ(8, ignoredErrorCodes);
 		}
 	}
 }

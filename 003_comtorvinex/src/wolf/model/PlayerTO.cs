@@ -25,6 +25,9 @@ namespace com.torvinex.wolf.model
 
 		public ProfileExtraTO profileExtra;
 
+		[DefaultValue("")]
+		public string clide = string.Empty;
+
 		public PlayerTO() : base()
 		{
 		}
@@ -53,6 +56,9 @@ namespace com.torvinex.wolf.model
 					break;
 				case 7:
 					profileExtra = (ProfileExtraTO)_input.ReadObject(typeof(ProfileExtraTO));
+					break;
+				case 8:
+					clide = _input.ReadString();
 					break;
 				default:
 					_input.Skip();
@@ -89,6 +95,10 @@ namespace com.torvinex.wolf.model
 			if (profileExtra != null)
 			{
 				_output.Write(7, profileExtra);
+			}
+			if (!string.IsNullOrEmpty(clide))
+			{
+				_output.Write(8, clide);
 			}
 		}
 	}

@@ -1,0 +1,17 @@
+/// <summary>
+/// One error raised through App.Errors: its code, its message and what kind of problem it is.
+/// </summary>
+public class ErrorIncident
+{
+	public readonly int ErrorCode;
+	public readonly string ErrorMessage;
+	public bool LogAsError = true;
+	public bool ReleatedToAppIntegrity;
+	public bool ReleatedToWriteProblem;
+
+	public ErrorIncident(int errorCode, string errorMessage = null)
+	{
+		ErrorCode = errorCode;
+		ErrorMessage = errorMessage;
+	}
+}

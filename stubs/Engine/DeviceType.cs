@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine's DeviceType. Not Unity.
+namespace UnityEngine
+{
+	public enum DeviceType
+	{
+		Desktop
+	}
+}
