@@ -11,8 +11,6 @@ public class DeployTechniqueButton : BattleDeployButton
 
 	public TroopTemplate Troop { get; private set; }
 
-	public int TechniqueIndex { get; private set; }
-
 	public TechniqueTemplate Technique { get; private set; }
 
 	public string HighlightId { get; private set; }
@@ -20,7 +18,6 @@ public class DeployTechniqueButton : BattleDeployButton
 	public void SetTroop(TroopTemplate troop, int techniqueIndex, TechniqueTemplate technique)
 	{
 		Troop = troop;
-		TechniqueIndex = techniqueIndex;
 		Technique = technique;
 	}
 

@@ -163,7 +163,7 @@ public class DialoguePromptCameraManager : MonoBehaviour
 	{
 		if(TileWorld.Primary != null && TileWorld.Primary.Setup != null)
 		{	
-			// A homeworld or peaceful setup is STANDARD and any other setup is BATTLEFIELD. With
+			// A homeworld or peaceful setup is Canvas and any other setup is Battle. With
 			// no setup the result is null, which skips the canvas type filter.
 			if(TileWorld.Primary.Setup.IsUserHomeworld || TileWorld.Primary.Setup.IsPeaceful)
 			{

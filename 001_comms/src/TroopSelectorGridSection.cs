@@ -9,8 +9,6 @@ public class TroopSelectorGridSection : MonoBehaviour
 	[SerializeField]
 	private UILabel countLabel;
 
-	public bool IsOwnedView { get; private set; }
-
 	public void SetFaction(FactionUtils.Factions faction)
 	{
 		ArrayUtils.ForEach(GetComponentsInChildren<FactionSpecificComponent>(), f => f.SetForFaction(faction));
@@ -23,6 +21,5 @@ public class TroopSelectorGridSection : MonoBehaviour
 
 	public void SetOwnedView()
 	{
-		IsOwnedView = true;
 	}
 }

@@ -16,16 +16,12 @@ namespace com.torvinex.network
     {
         private static readonly HttpClient http = new HttpClient() { Timeout = Timeout.InfiniteTimeSpan };
         private readonly NetworkConfiguration config;
-        private readonly NetworkListener networkListener;
         private readonly Queue<NetworkCall> done = new Queue<NetworkCall>();
         private NetworkState state = NetworkState.NotConnected;
 
-        public event NetworkFatalError OnFatalError;
-
-        public NetworkConnection(NetworkConfiguration config, NetworkListener networkListener)
+        public NetworkConnection(NetworkConfiguration config)
         {
             this.config = config;
-            this.networkListener = networkListener;
         }
 
         public DateTime LastSendTime { get; private set; }
@@ -69,12 +65,10 @@ namespace com.torvinex.network
                 }
                 catch (OperationCanceledException)
                 {
-                    response.errorType = NetworkErrorType.TIMEOUT;
                     Log(true, "timed out: " + url);
                 }
                 catch (HttpRequestException e)
                 {
-                    response.errorType = NetworkErrorType.DISCONNECT;
                     Log(true, e.Message);
                 }
             }
@@ -98,27 +92,14 @@ namespace com.torvinex.network
                     if (done.Count == 0) return;
                     call = done.Dequeue();
                 }
-                SetState(call.response.status == GatewayStatus.GW_NO_HTTP_RESPONSE ? NetworkState.NotConnected : NetworkState.Connected);
+                state = call.response.status == GatewayStatus.GW_NO_HTTP_RESPONSE ? NetworkState.NotConnected : NetworkState.Connected;
                 if (call.Status == NetworkCallStatus.Cancelled)
                 {
                     continue;
                 }
                 call.Status = NetworkCallStatus.Received;
-                if (call.response.status == GatewayStatus.GW_NO_HTTP_RESPONSE && OnFatalError != null)
-                {
-                    OnFatalError(call.response.errorType);
-                }
                 call.listener.OnNetworkResponse(call.response);
             }
-        }
-
-        private void SetState(NetworkState newState)
-        {
-            if (newState == state) return;
-            state = newState;
-            if (networkListener == null) return;
-            if (state == NetworkState.Connected) networkListener.OnNetworkConnected();
-            else networkListener.OnNetworkDisconnected();
         }
 
         private void Log(bool error, string message)

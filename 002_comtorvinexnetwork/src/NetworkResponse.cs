@@ -9,6 +9,5 @@ namespace com.torvinex.network
     {
         public GatewayStatus status;
         public byte[] data;
-        public NetworkErrorType errorType;
     }
 }

@@ -49,13 +49,6 @@ namespace UnityEngine
 			return coroutine;
 		}
 
-		public void StopCoroutine(Coroutine coroutine)
-		{
-			if (coroutine == null) return;
-			coroutine.done = true;
-			coroutines.Remove(coroutine);
-		}
-
 		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in coroutines) c.done = true;

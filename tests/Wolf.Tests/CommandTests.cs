@@ -29,14 +29,7 @@ public class CommandTests : IDisposable
 
 	public CommandTests()
 	{
-		int port = FreePort();
-		server.Start(port);
-		EnvironmentPrefs.environment = "custom";
-		DeviceSettings.MockedComms = false;
-		scene = new GameObject("App");
-		scene.AddComponent<App>();
-		AppConfig.Selected().networkConfig.host = "127.0.0.1";
-		AppConfig.Selected().networkConfig.port = port;
+		scene = StartGame(server);
 		RunUntil(() => Config.Shared != Config.SharedBaked);
 		AppConfig.Selected().networkConfig.retryCount = 0;
 		startBatches = server.batches;
@@ -208,6 +201,23 @@ public class CommandTests : IDisposable
 			Thread.Sleep(10);
 		}
 		Assert.True(done());
+	}
+
+	/// <summary>
+	/// Starts the server on a free loopback port and the game, unmocked, on the "custom"
+	/// environment pointed at it; no frame has run yet.
+	/// </summary>
+	internal static GameObject StartGame(GameServer server)
+	{
+		int port = FreePort();
+		server.Start(port);
+		EnvironmentPrefs.environment = "custom";
+		DeviceSettings.MockedComms = false;
+		var scene = new GameObject("App");
+		scene.AddComponent<App>();
+		AppConfig.Selected().networkConfig.host = "127.0.0.1";
+		AppConfig.Selected().networkConfig.port = port;
+		return scene;
 	}
 
 	internal static int FreePort()

@@ -1,22 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
-using TorviNex.AppConfiguration;
 using UnityEngine;
 using Xunit;
 
 public class GameConfigTests
 {
 	[Fact]
-	public void StartLoadsTheBakedConfigAsShared()
+	public void StartBringsUpAppAndSessionOnTheBakedConfig()
 	{
 		GameObject scene = new GameObject("App");
 		scene.AddComponent<App>();
 		EngineLoop.Frame(1f / 60f);
 		try
 		{
+			Assert.NotNull(App.Instance);
+			Assert.True(Session.Exists);
+			Assert.False(Session.IsHeadless);
 			Assert.Same(Config.SharedBaked, Config.Shared);
 			Assert.Equal("1", Config.Shared.version);
 			Assert.Equal(3, Config.Globals.networkRetryCount);
@@ -33,19 +33,9 @@ public class GameConfigTests
 	[Fact]
 	public void CmsDownloadReplacesTheBakedConfig()
 	{
-		var portFinder = new TcpListener(IPAddress.Loopback, 0);
-		portFinder.Start();
-		int port = ((IPEndPoint)portFinder.LocalEndpoint).Port;
-		portFinder.Stop();
 		var server = new GameServer();
-		server.Start(port);
-		EnvironmentPrefs.environment = "custom";
-		DeviceSettings.MockedComms = false;
-		GameObject scene = new GameObject("App");
-		scene.AddComponent<App>();
+		GameObject scene = CommandTests.StartGame(server);
 		var networkConfig = AppConfig.Selected().networkConfig;
-		networkConfig.host = "127.0.0.1";
-		networkConfig.port = port;
 		int changes = 0;
 		Action counter = delegate { changes++; };
 		Config.GameHandle.ConfigChanged += counter;

@@ -6,7 +6,6 @@ using com.torvinex.wolf.config;
 using com.torvinex.wolf.model;
 using ImageSymbolsRendering;
 using SAScreenRecording;
-using TorviNex.AppConfiguration;
 using UnityEngine;
 using Xunit;
 
@@ -24,14 +23,7 @@ public class ScreenTests : IDisposable
 	public ScreenTests()
 	{
 		prefabs.SetActive(false);
-		int port = CommandTests.FreePort();
-		server.Start(port);
-		EnvironmentPrefs.environment = "custom";
-		DeviceSettings.MockedComms = false;
-		scene = new GameObject("App");
-		scene.AddComponent<App>();
-		AppConfig.Selected().networkConfig.host = "127.0.0.1";
-		AppConfig.Selected().networkConfig.port = port;
+		scene = CommandTests.StartGame(server);
 		CommandTests.RunUntil(() => Config.Shared != Config.SharedBaked);
 		Config.GameHandle.SetData(new GameConfig()
 		{

@@ -1,4 +1,7 @@
 using System.Runtime.CompilerServices;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 internal static class TestSetup
 {

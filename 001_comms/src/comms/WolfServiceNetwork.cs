@@ -26,7 +26,7 @@ namespace comms
 
 		public WolfServiceNetwork(NetworkConfiguration config)
 		{
-			connection = new NetworkConnection(config, null);
+			connection = new NetworkConnection(config);
 		}
 
 		public int TimeoutMilliseconds { get { return 30000; } }

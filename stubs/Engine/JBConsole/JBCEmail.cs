@@ -1,13 +1,11 @@
 // Stand-in for the JBConsole library's e-mail plugin: a console button that mails the log. There
-// is no mail here, so it only keeps its settings. Not the library.
+// is no mail here, so it mails nothing. Not the library.
 public class JBCEmail
 {
-	public string Address;
-	public string Subject;
 	public bool Inverted;
 
 	public static JBCEmail RegisterToConsole(string address, string subject)
 	{
-		return new JBCEmail { Address = address, Subject = subject };
+		return new JBCEmail();
 	}
 }

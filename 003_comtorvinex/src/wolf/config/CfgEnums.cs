@@ -101,7 +101,7 @@ namespace com.torvinex.wolf.config
         SpaceBridge,
         CombinerLab,
         /// <summary>
-        /// The unused last member keeps slot 17 reserved.
+        /// The unused member keeps slot 17 reserved.
         /// </summary>
         UnusedType17,
         BossBuilding
