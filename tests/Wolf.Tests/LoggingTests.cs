@@ -9,7 +9,13 @@ public class LoggingTests
 
 	public LoggingTests()
 	{
-		if (App.Instance == null) new GameObject("App").AddComponent<App>();
+		if (App.Instance == null)
+		{
+			new GameObject("App").AddComponent<App>();
+			// The start runs now, while this App's Session is the running one, not in a later
+			// test's frame after that test has destroyed its Session.
+			EngineLoop.Frame(1f / 60f);
+		}
 	}
 
 	private void Capture(string text, string stack, LogType type)
@@ -63,7 +69,11 @@ public class LoggingTests
 	[Fact]
 	public void DebugToLoggerWritesOnlyToEngineLog()
 	{
-		if (!Session.Exists) new GameObject("Session").AddComponent<Session>();
+		if (!Session.Exists)
+		{
+			new GameObject("Session").AddComponent<Session>();
+			EngineLoop.Frame(1f / 60f);
+		}
 		int lines = JBLogger.instance.Logs.Count;
 		Application.logMessageReceived += Capture;
 		new DebugToLogger().DebugCh("test", "a", null, 3);

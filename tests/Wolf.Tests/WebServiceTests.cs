@@ -13,7 +13,11 @@ public class WebServiceTests
 {
 	public WebServiceTests()
 	{
-		if (App.ApeLink == null) new GameObject("App").AddComponent<App>();
+		if (App.ApeLink == null)
+		{
+			new GameObject("App").AddComponent<App>();
+			EngineLoop.Frame(1f / 60f);
+		}
 	}
 
 	// Runs frames, as the host does, until the running web service has answered.
