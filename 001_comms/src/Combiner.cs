@@ -82,14 +82,14 @@ public class Combiner : ICombiner
 
 	public CombinerLevelTemplate LevelTemplate
 	{
-		get { return GetLevelTemplate(LevelTO.starRank, LevelTO.level); }
+		get { return IdentityTemplate.GetLevelTemplate(LevelTO.starRank, LevelTO.level); }
 	}
 
 	public CombinerLevelTO LevelTO { get; private set; }
 
 	public CombinerStarLevelTemplate StarTemplate
 	{
-		get { return IdentityTemplate.starLevels.FirstOrDefault(s => s.stars == LevelTO.starRank); }
+		get { return IdentityTemplate.GetStarLevelTemplate(LevelTO.starRank); }
 	}
 
 	public int MinimumStarRating
@@ -176,7 +176,7 @@ public class Combiner : ICombiner
 
 	public CombinerLevelTemplate GetNextLevelTemplate()
 	{
-		return GetLevelTemplate(LevelTO.starRank, LevelTO.level + 1);
+		return IdentityTemplate.GetLevelTemplate(LevelTO.starRank, LevelTO.level + 1);
 	}
 
 	/// <summary>
@@ -185,14 +185,7 @@ public class Combiner : ICombiner
 	public CombinerLevelTemplate GetLevelTemplateAtNextRank()
 	{
 		CombinerStarLevelTemplate next = GetNextStarLevelTemplate();
-		if (next == null)
-		{
-			return null;
-		}
-		return Config.Shared.combinerLevelTemplates
-			.Where(t => t != null && t.combiner_id == IdentityTemplate.id && t.stars == next.stars)
-			.OrderBy(t => t.level)
-			.FirstOrDefault();
+		return next == null ? null : CombinerUtils.GetLowestLevelTemplate(IdentityTemplate, next);
 	}
 
 	/// <summary>
@@ -353,12 +346,6 @@ public class Combiner : ICombiner
 	{
 		return IdentityTemplate.unlockCosts.All(c => profile.Resources.Get(c.type) >= c.amount)
 			&& GetNumTroopsUnlocked(MinimumStarRating) == IdentityTemplate.requiredTroopIdentities_id.Length;
-	}
-
-	private CombinerLevelTemplate GetLevelTemplate(int stars, int level)
-	{
-		return Config.Shared.combinerLevelTemplates.FirstOrDefault(
-			t => t != null && t.combiner_id == IdentityTemplate.id && t.stars == stars && t.level == level);
 	}
 
 	private int TroopStars(string troopIdentityId)
