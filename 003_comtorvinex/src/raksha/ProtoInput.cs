@@ -84,10 +84,8 @@ namespace raksha
 		{
 			CheckpointItem checkpoint = new CheckpointItem();
 			checkpoint.position = _position;
-			checkpoint.limit = _limit;
 			checkpoint.wireType = _wireType;
-			int length = ReadLength();
-			_limit = _position + length;
+			checkpoint.limit = EnterBlock();
 			return checkpoint;
 		}
 
@@ -154,14 +152,7 @@ namespace raksha
 
 		public string[] ReadStrings()
 		{
-			List<string> values = new List<string>();
-			int limit = EnterBlock();
-			while (_position < _limit)
-			{
-				values.Add(ReadString());
-			}
-			_limit = limit;
-			return values.ToArray();
+			return ReadBlock(ReadString);
 		}
 
 		/// <summary>
@@ -180,37 +171,17 @@ namespace raksha
 				while (NextHeaderIs(_key, WireFormat.Varint));
 				return values.ToArray();
 			}
-			int limit = EnterBlock();
-			while (_position < _limit)
-			{
-				values.Add(ReadUint());
-			}
-			_limit = limit;
-			return values.ToArray();
+			return ReadBlock(ReadUint);
 		}
 
 		public int[] ReadIntsZ()
 		{
-			List<int> values = new List<int>();
-			int limit = EnterBlock();
-			while (_position < _limit)
-			{
-				values.Add(ReadIntZ());
-			}
-			_limit = limit;
-			return values.ToArray();
+			return ReadBlock(ReadIntZ);
 		}
 
 		public float[] ReadFloats()
 		{
-			List<float> values = new List<float>();
-			int limit = EnterBlock();
-			while (_position < _limit)
-			{
-				values.Add(ReadFloat());
-			}
-			_limit = limit;
-			return values.ToArray();
+			return ReadBlock(ReadFloat);
 		}
 
 		/// <summary>
@@ -244,18 +215,9 @@ namespace raksha
 		/// </summary>
 		public Array ReadObjects(Type type, Func<ProtoInput, ProtoItem> factory)
 		{
-			List<ProtoItem> values = new List<ProtoItem>();
-			int limit = EnterBlock();
-			while (_position < _limit)
-			{
-				values.Add(factory(this));
-			}
-			_limit = limit;
-			Array array = Array.CreateInstance(type, values.Count);
-			for (int i = 0; i < values.Count; i++)
-			{
-				array.SetValue(values[i], i);
-			}
+			ProtoItem[] values = ReadBlock(delegate { return factory(this); });
+			Array array = Array.CreateInstance(type, values.Length);
+			Array.Copy(values, array, values.Length);
 			return array;
 		}
 
@@ -285,6 +247,21 @@ namespace raksha
 			}
 			_position = start;
 			return false;
+		}
+
+		/// <summary>
+		/// Reads one length-delimited value as the elements that fill it.
+		/// </summary>
+		private T[] ReadBlock<T>(Func<T> readElement)
+		{
+			List<T> values = new List<T>();
+			int limit = EnterBlock();
+			while (_position < _limit)
+			{
+				values.Add(readElement());
+			}
+			_limit = limit;
+			return values.ToArray();
 		}
 
 		private int EnterBlock()

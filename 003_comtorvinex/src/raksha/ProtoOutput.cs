@@ -78,47 +78,17 @@ namespace raksha
 
 		public void Write(int key, string[] values)
 		{
-			if (values == null)
-			{
-				return;
-			}
-			WriteHeader(key, WireFormat.LengthDelimited);
-			MemoryStream outer = StartBlock();
-			foreach (string value in values)
-			{
-				WriteString(value);
-			}
-			EndBlock(outer);
+			WriteBlock(key, values, WriteString);
 		}
 
 		public void Write(int key, uint[] values)
 		{
-			if (values == null)
-			{
-				return;
-			}
-			WriteHeader(key, WireFormat.LengthDelimited);
-			MemoryStream outer = StartBlock();
-			foreach (uint value in values)
-			{
-				WriteVarint(value);
-			}
-			EndBlock(outer);
+			WriteBlock(key, values, delegate(uint value) { WriteVarint(value); });
 		}
 
 		public void Write(int key, float[] values)
 		{
-			if (values == null)
-			{
-				return;
-			}
-			WriteHeader(key, WireFormat.LengthDelimited);
-			MemoryStream outer = StartBlock();
-			foreach (float value in values)
-			{
-				WriteLittleEndian((uint)BitConverter.SingleToInt32Bits(value), 4);
-			}
-			EndBlock(outer);
+			WriteBlock(key, values, delegate(float value) { WriteLittleEndian((uint)BitConverter.SingleToInt32Bits(value), 4); });
 		}
 
 		/// <summary>
@@ -126,17 +96,7 @@ namespace raksha
 		/// </summary>
 		public void Write(int key, ProtoItem[] values)
 		{
-			if (values == null)
-			{
-				return;
-			}
-			WriteHeader(key, WireFormat.LengthDelimited);
-			MemoryStream outer = StartBlock();
-			foreach (ProtoItem value in values)
-			{
-				WriteItem(value);
-			}
-			EndBlock(outer);
+			WriteBlock(key, values, WriteItem);
 		}
 
 		public void WriteZ(int key, int value)
@@ -153,17 +113,7 @@ namespace raksha
 
 		public void WriteZ(int key, int[] values)
 		{
-			if (values == null)
-			{
-				return;
-			}
-			WriteHeader(key, WireFormat.LengthDelimited);
-			MemoryStream outer = StartBlock();
-			foreach (int value in values)
-			{
-				WriteVarint(WireFormat.ZigZag(value));
-			}
-			EndBlock(outer);
+			WriteBlock(key, values, delegate(int value) { WriteVarint(WireFormat.ZigZag(value)); });
 		}
 
 		public void Write(uint key, int value) { Write((int)key, value); }
@@ -176,6 +126,24 @@ namespace raksha
 		public void Write(uint key, ProtoItem value) { Write((int)key, value); }
 		public void Write(uint key, string[] values) { Write((int)key, values); }
 		public void Write(uint key, ProtoItem[] values) { Write((int)key, values); }
+
+		/// <summary>
+		/// All elements as one length-delimited value; a null array is not written.
+		/// </summary>
+		private void WriteBlock<T>(int key, T[] values, Action<T> writeElement)
+		{
+			if (values == null)
+			{
+				return;
+			}
+			WriteHeader(key, WireFormat.LengthDelimited);
+			MemoryStream outer = StartBlock();
+			foreach (T value in values)
+			{
+				writeElement(value);
+			}
+			EndBlock(outer);
+		}
 
 		private void WriteItem(ProtoItem value)
 		{
