@@ -21,6 +21,8 @@ namespace UnityEngine
 				if (type == null) return null;
 				Object asset = (Object)Activator.CreateInstance(type, true);
 				asset.name = name;
+				GameObject prefab = asset as GameObject;
+				if (prefab != null) prefab.RemoveFromScene();
 				foreach (JsonProperty property in root.EnumerateObject())
 				{
 					FieldInfo field = type.GetField(property.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

@@ -15,7 +15,6 @@ namespace UnityEngine
 				MonoBehaviour behaviour = this as MonoBehaviour;
 				if (behaviour != null && gameObject != null && gameObject.activeInHierarchy)
 				{
-					if (!value) behaviour.StopAllCoroutines();
 					behaviour.Call(value ? "OnEnable" : "OnDisable");
 				}
 			}

@@ -13,6 +13,11 @@ namespace UnityEngine
 		private Coroutine waitFor;
 		internal bool done;
 
+		/// <summary>
+		/// The frame it was started in, where StartCoroutine has already run its first step.
+		/// </summary>
+		internal readonly int startFrame = Time.frameCount;
+
 		internal Coroutine(IEnumerator routine)
 		{
 			stack.Push(routine);

@@ -1,5 +1,6 @@
 // Not a Unity type: the stand-in engine's frame loop, called by the host once a frame. Each call
-// advances Time, runs Start before a behaviour's first Update, then Update, then the coroutines.
+// advances Time, runs Start before a behaviour's first Update, then Update, then the coroutines
+// (those of a disabled behaviour too, as long as its object is active).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -15,7 +16,6 @@ namespace UnityEngine
 
 		public static void Frame(float deltaTime)
 		{
-			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
 			Time.frameCount++;
 			behaviours.RemoveAll(b => b.destroyed);
@@ -35,7 +35,7 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour b in live)
 			{
-				if (Runs(b)) b.StepCoroutines();
+				if (!b.destroyed && b.gameObject.activeInHierarchy) b.StepCoroutines();
 			}
 		}
 

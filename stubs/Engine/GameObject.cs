@@ -118,10 +118,11 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray())
 			{
 				MonoBehaviour behaviour = c as MonoBehaviour;
-				if (behaviour == null || !behaviour.enabled) continue;
+				if (behaviour == null) continue;
+				if (nowActive && !behaviour.awoken) behaviour.Call("Awake");
+				if (!behaviour.enabled) continue;
 				if (nowActive)
 				{
-					if (!behaviour.awoken) behaviour.Call("Awake");
 					behaviour.Call("OnEnable");
 				}
 				else
@@ -161,6 +162,14 @@ namespace UnityEngine
 			}
 			transform.SetParent(null);
 			destroyed = true;
+			RemoveFromScene();
+		}
+
+		/// <summary>
+		/// Takes the object out of the scene's list, as for a loaded prefab.
+		/// </summary>
+		internal void RemoveFromScene()
+		{
 			live.Remove(this);
 		}
 	}

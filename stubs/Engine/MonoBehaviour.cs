@@ -10,7 +10,7 @@ namespace UnityEngine
 {
 	public class MonoBehaviour : Behaviour
 	{
-		private static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		private static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal bool awoken;
 		internal bool started;
@@ -24,7 +24,7 @@ namespace UnityEngine
 
 		private static MethodInfo Find(Type type, string message)
 		{
-			string key = type.FullName + "." + message;
+			var key = (type, message);
 			MethodInfo method;
 			lock (methods)
 			{
@@ -59,7 +59,7 @@ namespace UnityEngine
 		{
 			foreach (Coroutine c in coroutines.ToArray())
 			{
-				if (!c.done) c.Step();
+				if (!c.done && c.startFrame != Time.frameCount) c.Step();
 				if (c.done) coroutines.Remove(c);
 			}
 		}

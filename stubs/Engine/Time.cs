@@ -7,8 +7,6 @@ namespace UnityEngine
 
 		public static float time { get; internal set; }
 
-		public static float deltaTime { get; internal set; }
-
 		public static int frameCount { get; internal set; }
 
 		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
