@@ -29,6 +29,8 @@ public static class Program
 		var networkConfig = AppConfig.Selected().networkConfig;
 		networkConfig.host = server[0];
 		networkConfig.port = int.Parse(server[1]);
+		// The stand-in server speaks plain HTTP, whichever environment is pointed at it.
+		networkConfig.useSsl = false;
 		const float frameTime = 1f / 60f;
 		int frame = 0;
 		for (; !stop && (frames < 0 || frame < frames); frame++)
