@@ -14,7 +14,6 @@ public static class AppUtils
 			go = new GameObject(name);
 			Object.DontDestroyOnLoad(go);
 		}
-		T component = go.GetComponent<T>();
-		return component != null ? component : go.AddComponent<T>();
+		return go.AddMissingComponent<T>();
 	}
 }

@@ -159,7 +159,7 @@ public class Combiner : ICombiner
 	/// </summary>
 	public void CheckIfReadyToUpdateState()
 	{
-		long now = Now();
+		long now = ServerTime.Instance.GetCurrentTimestamp();
 		if (UnlockTime != null && LevelTO.willUnlockAtTime <= now)
 		{
 			CompleteUnlock(LevelTO.willUnlockAtTime);
@@ -361,10 +361,5 @@ public class Combiner : ICombiner
 			return null;
 		}
 		return DateTimeExtensions.UnixMSTimestampToDateTime(finishTime);
-	}
-
-	private static long Now()
-	{
-		return ServerTime.Instance.GetCurrentTime().DateTimeToUnixMSTimestamp();
 	}
 }

@@ -22,7 +22,7 @@ public class CombinerEntity3DView : IEntity3DView
 
 	public FactionConfig GetFaction()
 	{
-		return levelTemplate.combiner == null ? null : Config.Shared.GetFactionConfigById(levelTemplate.combiner.faction_id);
+		return levelTemplate.combiner == null ? null : levelTemplate.combiner.faction;
 	}
 
 	/// <summary>

@@ -74,7 +74,7 @@ public class CombinersComponent : IPlayerCombiners
 	{
 		get
 		{
-			long now = ServerTime.Instance.GetCurrentTime().DateTimeToUnixMSTimestamp();
+			long now = ServerTime.Instance.GetCurrentTimestamp();
 			return Combiners.FirstOrDefault(c => c.LevelTO.activationEndTime > now);
 		}
 	}

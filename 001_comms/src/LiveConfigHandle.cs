@@ -20,7 +20,7 @@ public class LiveConfigHandle : ConfigHandle<LiveConfig>
 		{
 			return null;
 		}
-		ulong now = (ulong)ServerTime.Instance.GetCurrentTime().DateTimeToUnixMSTimestamp();
+		ulong now = (ulong)ServerTime.Instance.GetCurrentTimestamp();
 		return ArrayUtils.Find(Data.pointsEvents, e => e.liveStatus == LiveStatus.Live && e.startTime <= now && now < e.endTime);
 	}
 }

@@ -12,8 +12,7 @@ public static class Requirements
     /// </summary>
     public static bool Eval(RequirementTemplate requirement)
     {
-        BasePredicate predicate = BasePredicate.Create(requirement);
-        return predicate == null || predicate.Evaluate(new RequirementContext(Session.Instance.Profile));
+        return Eval(BasePredicate.Create(requirement), new RequirementContext(Session.Instance.Profile)).Passed;
     }
 
     /// <summary>

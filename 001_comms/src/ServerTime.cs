@@ -15,6 +15,14 @@ public class ServerTime
 		return DateTime.UtcNow + offset;
 	}
 
+	/// <summary>
+	/// The current server time as a millisecond Unix timestamp.
+	/// </summary>
+	public long GetCurrentTimestamp()
+	{
+		return GetCurrentTime().DateTimeToUnixMSTimestamp();
+	}
+
 	public void SetServerTime(long unixMSTimestamp)
 	{
 		offset = DateTimeExtensions.UnixMSTimestampToDateTime(unixMSTimestamp) - DateTime.UtcNow;

@@ -27,7 +27,7 @@ namespace comms
 			{
 				shopChestId = chest.id,
 				costs = new[] { cost },
-				buyAtTime = ServerTime.Instance.GetCurrentTime().DateTimeToUnixMSTimestamp(),
+				buyAtTime = ServerTime.Instance.GetCurrentTimestamp(),
 				itemId = itemId,
 				timeLimitedChestId = timeLimitedChestId
 			};

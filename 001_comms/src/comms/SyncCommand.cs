@@ -14,7 +14,7 @@ namespace comms
 			{
 				id = SystemInfo.deviceUniqueIdentifier,
 				idType = AdsIdType.Undefined,
-				recentUsedTime = ServerTime.Instance.GetCurrentTime().DateTimeToUnixMSTimestamp(),
+				recentUsedTime = ServerTime.Instance.GetCurrentTimestamp(),
 				deviceVersion = SystemInfo.operatingSystem
 			};
 		}

@@ -67,7 +67,7 @@ namespace comms
 			var batch = new BatchReq()
 			{
 				id = ++batchId,
-				timestamp = ServerTime.Instance.GetCurrentTime().DateTimeToUnixMSTimestamp(),
+				timestamp = ServerTime.Instance.GetCurrentTimestamp(),
 				deviceUUID = SystemInfo.deviceUniqueIdentifier,
 				requests = commands.Select(c => c.CreateRequest()).ToArray()
 			};
