@@ -32,11 +32,11 @@ public static class EntityConfigUtils
 	}
 
 	/// <summary>
-	/// A troop has the one technique of its upgrade path, or none.
+	/// A troop has the techniques of its upgrade path, or none.
 	/// </summary>
 	public static int GetNumTechiques(TroopTemplate troop)
 	{
-		return GetTechnique(troop, 0) == null ? 0 : 1;
+		return troop.troopUpgradePath == null ? 0 : troop.troopUpgradePath.techniques.Length;
 	}
 
 	/// <summary>
@@ -44,6 +44,6 @@ public static class EntityConfigUtils
 	/// </summary>
 	public static TechniqueTemplate GetTechnique(TroopTemplate troop, int index)
 	{
-		return index == 0 && troop.troopUpgradePath != null ? troop.troopUpgradePath.technique : null;
+		return index < GetNumTechiques(troop) ? troop.troopUpgradePath.techniques[index] : null;
 	}
 }

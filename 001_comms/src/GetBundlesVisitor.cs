@@ -310,7 +310,7 @@ public class GetBundlesVisitor :
 
       this.VisitList(troopUpgradePath.abilitiesVsEnemyTroops);
 
-			var technique = troopUpgradePath.technique;
+			var technique = troopUpgradePath.techniques.Length > 0 ? troopUpgradePath.techniques[0] : null;
 
 			if(technique != null)
 			{

@@ -27,7 +27,7 @@ public class RequirementTests : IDisposable
 			troopIdentities = new[] { Identity("bot", "autobot"), Identity("con", "decepticon"), Identity("bot2", "autobot") },
 			abilities = new[] { new AbilityTemplate() { id = "spawn", spawnTroops_id = new[] { "tc" } } },
 			troopUpgradePaths = new[] {
-				new TroopUpgradePath() { id = "p", troopIdentity_id = "bot", stars = 3, technique = new TechniqueTemplate() { abilityToCast_id = "spawn" } },
+				new TroopUpgradePath() { id = "p", troopIdentity_id = "bot", stars = 3, techniques = new[] { new TechniqueTemplate() { abilityToCast_id = "spawn" } } },
 				new TroopUpgradePath() { id = "pc", troopIdentity_id = "con", rivalUpgradePath_id = "p2" },
 				new TroopUpgradePath() { id = "p2", troopIdentity_id = "bot2" } },
 			troops = new[] { Troop("t1", "p"), Troop("tc", "pc"), Troop("t2", "p2") },

@@ -41,8 +41,8 @@ public class ScreenTests : IDisposable
 				faction_id = "autobot", portraitSprite_id = "c1-portrait",
 				starLevels = new[] { new CombinerStarLevelTemplate() { stars = 3 } } } },
 			troopUpgradePaths = new[] {
-				new TroopUpgradePath() { id = "p1", troopIdentity_id = "bot", technique = new TechniqueTemplate() },
-				new TroopUpgradePath() { id = "p2", technique = new TechniqueTemplate() },
+				new TroopUpgradePath() { id = "p1", troopIdentity_id = "bot", techniques = new[] { new TechniqueTemplate() } },
+				new TroopUpgradePath() { id = "p2", techniques = new[] { new TechniqueTemplate(), new TechniqueTemplate() } },
 				new TroopUpgradePath() { id = "p3" } },
 			troops = new[] {
 				new TroopTemplate() { id = "t1", troopUpgradePath_id = "p1" },
@@ -221,28 +221,27 @@ public class ScreenTests : IDisposable
 	}
 
 	[Fact]
-	public void TechniqueButtonsBuiltForTheTroopsWithATechniqueAndWiredToTheHud()
+	public void TechniqueButtonsBuiltForTheTroopsWithTechniquesAndWiredToTheHud()
 	{
 		var holder = Child<TechniqueButtonHolder>(prefabs);
 		holder.techniqueButtons.Add(Child<DeployTechniqueButton>(holder.gameObject));
+		var holder2 = Child<TechniqueButtonHolder>(prefabs);
+		holder2.techniqueButtons.Add(Child<DeployTechniqueButton>(holder2.gameObject));
+		holder2.techniqueButtons.Add(Child<DeployTechniqueButton>(holder2.gameObject));
 		var hud = new GameObject("Hud").AddComponent<TroopTechniqueButtonController>();
 		Wire(hud, "techniqueHolder_1Technique", holder);
+		Wire(hud, "techniqueHolder_2Techniques", holder2);
 		Wire(hud, "techniqueButtonTable", Child<SAPooledUITable>(hud.gameObject));
-		BattleDeployButton clicked = null;
-		string pressed = null;
-		hud.OnTechniqueButtonClick = b => clicked = b;
-		hud.UpdateSelectedTroopTechnique = (entity, technique) => pressed = technique;
 		var troops = new[] { "t1", "t3", "t2" }.Select(id => new BattleDeployer.TroopGiven() { troopTemplate = Config.Shared.GetTroopById(id) }).ToList();
 
 		hud.Setup(troops);
 		var buttons = hud.DeployTechniqueButtons.ToList();
-		Assert.Equal(new[] { "t1", "t2" }, buttons.Select(b => b.Troop.id));
-		Assert.Equal(new[] { "Spells/Troop1", "Spells/Troop3" }, buttons.Select(b => b.HighlightId));
-		Assert.Same(Config.Shared.GetTroopById("t2").troopUpgradePath.technique, buttons[1].Technique);
-		buttons[1].OnClick(buttons[1]);
-		buttons[1].TechniquePressChanged(null, "t2-technique");
-		Assert.Same(buttons[1], clicked);
-		Assert.Equal("t2-technique", pressed);
+		// t2 has two techniques: the two-button holder, a button for each.
+		Assert.Equal(new[] { "t1", "t2", "t2" }, buttons.Select(b => b.Troop.id));
+		Assert.Equal(new[] { "Spells/Troop1", "Spells/Troop3", "Spells/Troop3" }, buttons.Select(b => b.HighlightId));
+		Assert.Same(Config.Shared.GetTroopById("t2").troopUpgradePath.techniques[1], buttons[2].Technique);
+		Assert.All(buttons, b => Assert.Same(hud.OnTechniqueButtonClick, b.OnClick));
+		Assert.All(buttons, b => Assert.Same(hud.UpdateSelectedTroopTechnique, b.TechniquePressChanged));
 
 		// Set up again, the first cell is the same pooled one.
 		hud.Setup(troops.Take(1).ToList());

@@ -6,7 +6,7 @@ namespace com.torvinex.wolf.config
 {
 	/// <summary>
 	/// A troop upgrade path, looked up by id: the troop identity it upgrades, its stars, portrait,
-	/// abilities, technique and the rival faction's path that matches it. Fields at their defaults
+	/// abilities, techniques and the rival faction's path that matches it. Fields at their defaults
 	/// are left out.
 	/// </summary>
 	public class TroopUpgradePath : RakshaItem
@@ -39,8 +39,7 @@ namespace com.torvinex.wolf.config
 			get { return GetDb<GameConfig>().GetAbilitiesList(abilitiesVsEnemyTroops_id); }
 		}
 
-		[DefaultValue(null)]
-		public TechniqueTemplate technique;
+		public TechniqueTemplate[] techniques = new TechniqueTemplate[0];
 
 		[DefaultValue("")]
 		public string rivalUpgradePath_id = string.Empty;
@@ -127,11 +126,12 @@ namespace com.torvinex.wolf.config
 				case 6:
 					abilitiesVsEnemyTroops_id = _input.ReadStrings();
 					break;
-				case 7:
-					technique = (TechniqueTemplate)_input.ReadObject(typeof(TechniqueTemplate));
-					break;
 				case 8:
 					rivalUpgradePath_id = _input.ReadString();
+					break;
+				// Key 7 held the single technique that techniques replaces; it is skipped.
+				case 9:
+					techniques = (TechniqueTemplate[])_input.ReadObjects(typeof(TechniqueTemplate));
 					break;
 				default:
 					_input.Skip();
@@ -165,13 +165,13 @@ namespace com.torvinex.wolf.config
 			{
 				_output.Write(6, abilitiesVsEnemyTroops_id);
 			}
-			if (technique != null)
-			{
-				_output.Write(7, technique);
-			}
 			if (!string.IsNullOrEmpty(rivalUpgradePath_id))
 			{
 				_output.Write(8, rivalUpgradePath_id);
+			}
+			if (techniques != null)
+			{
+				_output.Write(9, techniques);
 			}
 		}
 	}
