@@ -126,12 +126,11 @@ namespace com.torvinex.wolf.config
 				case 6:
 					abilitiesVsEnemyTroops_id = _input.ReadStrings();
 					break;
+				case 7:
+					techniques = (TechniqueTemplate[])_input.ReadObjects(typeof(TechniqueTemplate));
+					break;
 				case 8:
 					rivalUpgradePath_id = _input.ReadString();
-					break;
-				// Key 7 held the single technique that techniques replaces; it is skipped.
-				case 9:
-					techniques = (TechniqueTemplate[])_input.ReadObjects(typeof(TechniqueTemplate));
 					break;
 				default:
 					_input.Skip();
@@ -165,13 +164,13 @@ namespace com.torvinex.wolf.config
 			{
 				_output.Write(6, abilitiesVsEnemyTroops_id);
 			}
+			if (techniques != null)
+			{
+				_output.Write(7, techniques);
+			}
 			if (!string.IsNullOrEmpty(rivalUpgradePath_id))
 			{
 				_output.Write(8, rivalUpgradePath_id);
-			}
-			if (techniques != null)
-			{
-				_output.Write(9, techniques);
 			}
 		}
 	}
