@@ -66,7 +66,7 @@ public class AndroidPermissionsChecker : MonoBehaviour
             };
         }
 
-        Logger.InfoCh("plugins", "App Android CheckForPermissions " + permissions.ToString());
+        Logger.InfoCh("plugins", "App Android CheckForPermissions " + string.Join(", ", permissions));
         return permissions;
     }
 

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using com.torvinex.apelink;
 using com.torvinex.profiler;
@@ -42,16 +43,25 @@ public class App : MonoBehaviour
 		}
 		new GameObject("Session").AddComponent<Session>();
 		// The copies baked into the build; with the Session up, these are the shared handles.
+		LoadTimeProfiler.StartDebugRecord("App/LoadBakedConfig");
 		Config.GameHandle.LoadBaked("config/gameconfig");
 		Config.LangHandle.LoadBaked("config/langconfig");
+		LoadTimeProfiler.EndDebugRecord("App/LoadBakedConfig");
 		Debug.Log("Config: baked version " + Config.Shared.version);
 		// Start-up steps: the device's storage permission, then the preload of the assets the config
 		// lists.
 		AndroidPermissionsChecker.Instance.CheckForPermissions(delegate
 		{
-			Session.Instance.gameObject.AddComponent<AssetPreloadTask>().StartLoad();
+			StartCoroutine(PreloadAssets());
 		});
 		Debug.Log("App started");
+	}
+
+	IEnumerator PreloadAssets()
+	{
+		LoadTimeProfiler.StartDebugRecord("App/PreloadAssets");
+		yield return Session.Instance.gameObject.AddComponent<AssetPreloadTask>().StartLoad();
+		LoadTimeProfiler.EndDebugRecord("App/PreloadAssets");
 	}
 
 	/// <summary>
@@ -60,16 +70,20 @@ public class App : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+		LoadTimeProfiler.StartDebugRecord("App/DownloadGameConfig");
 		GetCMSCommand.CreateAndEnqueue(ReqGetCMS.CMSType.GameConfig, Config.Shared.version, delegate(RespGetCMS resp)
 		{
+			LoadTimeProfiler.EndDebugRecord("App/DownloadGameConfig");
 			if (resp != null && resp.gameConfig != null)
 			{
 				Config.GameHandle.SetData(resp.gameConfig);
 			}
 			Debug.Log("Config: running on version " + Config.Shared.version);
 		});
+		LoadTimeProfiler.StartDebugRecord("App/DownloadLangConfig");
 		GetCMSCommand.CreateAndEnqueue(ReqGetCMS.CMSType.LangConfig, Config.LangConfig.version, delegate(RespGetCMS resp)
 		{
+			LoadTimeProfiler.EndDebugRecord("App/DownloadLangConfig");
 			if (resp != null && resp.langConfig != null)
 			{
 				Config.LangHandle.SetData(resp.langConfig);

@@ -5,7 +5,6 @@ public class DebugConsoleMenus
 {
 	public DebugConsoleMenus()
 	{
-		JBConsole.AddMenu("Debug Tools/Crash App", SACrashTester.CrashApp);
 		JBConsole.AddMenu("Debug Tools/Performance Monitor", () => PerformanceMonitor.Toggle());
 		JBConsole.AddMenu("Debug Tools/Resource Consistency Check", ResourceConsistencyChecker.RunCheck);
 		JBConsole.AddMenu("Debug Tools/Resource Consistency Results", ResourceConsistencyChecker.PrintConsistencyResults);

@@ -47,7 +47,8 @@ public class WebServiceTests
 
 		Assert.Equal("null", Get("JBConsole/Test/Ping"));
 		Assert.True(ran);
-		Assert.Equal("null", Get("JBConsole/Debug_Tools/Crash_App"));
+		Assert.Contains(App.ApeLink.GetViews(), v => v.id == "JBConsole/Debug_Tools/Performance_Monitor");
+		Assert.DoesNotContain(App.ApeLink.GetViews(), v => v.id == "JBConsole/Debug_Tools/Crash_App");
 	}
 
 	[Fact]
@@ -66,9 +67,34 @@ public class WebServiceTests
 		string[] cells = line.Split("\\t");
 		Assert.True(int.Parse(cells[2]) >= 40);
 		Assert.Equal("2", cells[4]);
+		Assert.Contains(" | average:" + cells[3] + " | count:2 | ", LoadTimeProfiler.GetLoadTimesReport(false));
 
 		Get("LoadTimes/ClearReport");
 		Assert.DoesNotContain("LoadConfig", Get("LoadTimes/GetReport"));
+	}
+
+	[Fact]
+	public void StartLeavesItsStepsInTheReport()
+	{
+		var server = new GameServer();
+		GameObject scene = CommandTests.StartGame(server);
+		try
+		{
+			for (int i = 0; i < 500 && !Session.Instance.AssetLoginFinished; i++) { EngineLoop.Frame(1f / 60f); Thread.Sleep(10); }
+			string[] lines = Get("LoadTimes/GetReport").Split("\\n");
+			foreach (string step in new[] { "LoadBakedConfig", "DownloadGameConfig", "DownloadLangConfig", "PreloadAssets" })
+			{
+				string[] cells = lines.Single(l => l.StartsWith(step + "\\t")).Split("\\t");
+				Assert.True(int.Parse(cells[4]) > 0, step);
+			}
+		}
+		finally
+		{
+			DeviceSettings.MockedComms = true;
+			UnityEngine.Object.Destroy(Session.Instance.gameObject);
+			UnityEngine.Object.Destroy(scene);
+			server.Stop();
+		}
 	}
 
 	[Fact]
