@@ -67,7 +67,7 @@ public class WebServiceTests
 		string[] cells = line.Split("\\t");
 		Assert.True(int.Parse(cells[2]) >= 40);
 		Assert.Equal("2", cells[4]);
-		Assert.Contains(" | average:" + cells[3] + " | count:2 | ", LoadTimeProfiler.GetLoadTimesReport(false));
+		Assert.Contains(" | " + cells[3] + " | 2 | ", LoadTimeProfiler.GetLoadTimesReport(false));
 
 		Get("LoadTimes/ClearReport");
 		Assert.DoesNotContain("LoadConfig", Get("LoadTimes/GetReport"));

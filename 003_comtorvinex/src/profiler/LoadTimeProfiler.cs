@@ -147,7 +147,7 @@ namespace com.torvinex.profiler
 				if (tabbed)
 						report.AppendLine(n + SEPARATOR + Mathf.Round(record.MaxTimeTaken) + SEPARATOR + Mathf.Round(record.TotalTimeTaken) + SEPARATOR + Mathf.Round(average) + SEPARATOR + record.Count + SEPARATOR + fmem + SEPARATOR + stack);
 				else
-					report.AppendLine(n + " -> " + Mathf.Round(record.MaxTimeTaken) + "ms  |  total:" + Mathf.Round(record.TotalTimeTaken) + " | average:" + Mathf.Round(average) + " | count:" + record.Count + " | mem:" + fmem + "MB | " + stack);
+					report.AppendLine(n + " -> " + Mathf.Round(record.MaxTimeTaken) + "ms  |  total:" + Mathf.Round(record.TotalTimeTaken) + " | " + Mathf.Round(average) + " | " + record.Count + " | mem:" + fmem + "MB | " + stack);
 				
 				totalTimer += record.TotalTimeTaken;
 				max_mem = Mathf.Max(max_mem, record.MaxMem);

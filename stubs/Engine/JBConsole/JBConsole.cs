@@ -36,7 +36,7 @@ public class JBConsole : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds a menu item; a path such as "Debug Tools/Crash App" nests it under "Debug Tools".
+	/// Adds a menu item; a path such as "Debug Tools/Performance Monitor" nests it under "Debug Tools".
 	/// </summary>
 	public static void AddMenu(string path, Action callback)
 	{
