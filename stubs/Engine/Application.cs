@@ -23,10 +23,10 @@ namespace UnityEngine
 
 		public static event LogCallback logMessageReceived;
 
-		internal static void Raise(object message, LogType type)
+		internal static void Raise(object message, LogType type, string stackTrace = null)
 		{
 			LogCallback callback = logMessageReceived;
-			if (callback != null) callback(string.Empty + message, System.Environment.StackTrace, type);
+			if (callback != null) callback(string.Empty + message, stackTrace ?? System.Environment.StackTrace, type);
 		}
 
 		public static void OpenURL(string url)

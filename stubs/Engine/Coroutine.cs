@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's Coroutine: runs an IEnumerator across frames. A yielded null
 // waits a frame, WaitForSeconds waits game time, a yielded Coroutine waits until it is done and a
-// yielded IEnumerator runs nested. Not Unity.
+// yielded IEnumerator runs nested. An exception thrown by a step is logged and ends the coroutine,
+// as in the engine. Not Unity.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -31,7 +32,17 @@ namespace UnityEngine
 			while (stack.Count > 0)
 			{
 				IEnumerator top = stack.Peek();
-				if (!top.MoveNext())
+				bool moved;
+				try
+				{
+					moved = top.MoveNext();
+				}
+				catch (System.Exception e)
+				{
+					Debug.LogException(e);
+					break;
+				}
+				if (!moved)
 				{
 					stack.Pop();
 					continue;

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Debug log: writes to the console and raises
-// Application.logMessageReceived. Not Unity.
+// Application.logMessageReceived; an exception thrown in a message or a coroutine step is logged as
+// the engine logs it ("Type: message" with the exception's stack trace). Not Unity.
 namespace UnityEngine
 {
 	public static class Debug
@@ -25,6 +26,12 @@ namespace UnityEngine
 		{
 			System.Console.Error.WriteLine("Error: " + message);
 			Application.Raise(message, LogType.Error);
+		}
+
+		internal static void LogException(System.Exception exception)
+		{
+			System.Console.Error.WriteLine("Exception: " + exception);
+			Application.Raise(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's GameObject: holds components, runs their Awake/OnEnable on
-// AddComponent and OnEnable/OnDisable on SetActive; Find looks through the live ones. Not Unity.
+// AddComponent (after adding the components their RequireComponent names, when missing) and
+// OnEnable/OnDisable on SetActive; Find looks through the live ones. Not Unity.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -46,6 +47,10 @@ namespace UnityEngine
 
 		public Component AddComponent(System.Type type)
 		{
+			foreach (RequireComponent require in type.GetCustomAttributes(typeof(RequireComponent), true))
+			{
+				if (!components.Exists(require.requiredComponent.IsInstanceOfType)) AddComponent(require.requiredComponent);
+			}
 			Component component = (Component)System.Activator.CreateInstance(type, true);
 			Attach(component);
 			MonoBehaviour behaviour = component as MonoBehaviour;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's MonoBehaviour: its message methods (Awake, OnEnable, Start,
 // Update, OnDisable, OnDestroy) are found by name and run by GameObject and EngineLoop, and its
-// coroutines are stepped once a frame. Not Unity.
+// coroutines are stepped once a frame. An exception thrown by a message is logged and ends only
+// that call, as in the engine. Not Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,7 +20,16 @@ namespace UnityEngine
 		{
 			if (message == "Awake") awoken = true;
 			MethodInfo method = Find(GetType(), message);
-			return method == null ? null : method.Invoke(this, null);
+			if (method == null) return null;
+			try
+			{
+				return method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+				return null;
+			}
 		}
 
 		private static MethodInfo Find(Type type, string message)

@@ -1,7 +1,9 @@
 // Not a Unity type: the copy that Object.Instantiate makes of a GameObject, as the engine makes it:
-// its components with the fields of the game's own classes, and its children, copied; a field that
-// refers to an object inside the copied hierarchy refers to its copy, and lists and arrays are
-// copied; Awake and OnEnable run once the copy is whole.
+// its components with their fields (every field of the game's own classes; the public fields and
+// properties of the engine's and NGUI's, set through their setters, so an Animation's clip plays from
+// the copy's making), and its children, copied; a field that refers to an object inside the copied
+// hierarchy refers to its copy, and lists and arrays are copied; Awake and OnEnable run once the
+// copy is whole.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -17,12 +19,18 @@ namespace UnityEngine
 			foreach (KeyValuePair<object, object> pair in copies)
 			{
 				Component c = pair.Key as Component;
-				if (c == null || c is Transform) continue;
-				for (System.Type t = c.GetType(); t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+				if (c == null) continue;
+				for (System.Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 				{
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					bool own = t.Assembly != typeof(Object).Assembly;
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | (own ? BindingFlags.NonPublic : 0) | BindingFlags.DeclaredOnly))
 					{
 						f.SetValue(pair.Value, Remap(f.GetValue(c), copies));
+					}
+					if (own) continue;
+					foreach (PropertyInfo p in t.GetProperties(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					{
+						if (p.GetSetMethod() != null) p.SetValue(pair.Value, Remap(p.GetValue(c), copies));
 					}
 				}
 			}

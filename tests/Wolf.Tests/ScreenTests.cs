@@ -95,31 +95,36 @@ public class ScreenTests : IDisposable
 	}
 
 	[Fact]
-	public void StoneDialogShowsTheStonesThenOneSpent()
+	public void StoneDialogShowsTheStonesThenOneSpentAndEndsAtItsEndTime()
 	{
 		var prefab = Child<Transform>(prefabs).gameObject;
-		Wire(prefab.AddComponent<BattleStoneUsedDialog>(), "stonesLabel", Child<UILabel>(prefab));
+		var stones = prefab.AddComponent<BattleStoneUsedDialog>();
+		Wire(stones, "stonesLabel", Child<UILabel>(prefab));
+		stones.Animation = prefab.AddComponent<Animation>();
+		// A clip of 2 seconds, longer than the dialog's EndTime of 1.2.
+		stones.Animation.clip = (AnimationClip)Resources.Load("test/StoneUsed");
 		var dialog = RootUI.AddDialogPrefab<BattleStoneUsedDialog>(prefab);
 		var label = dialog.GetComponentsInChildren<UILabel>().Single();
 		int finished = 0;
 		dialog.Finished += () => finished++;
 		EngineLoop.Frame(0f);
 		Assert.Equal("x5", label.text);
+		Assert.False(dialog.HasFinished);
 
 		dialog.OnAnimationEvent("spend");
 		Assert.Equal("x4", label.text);
 		Assert.Equal(5, profile.Resources.Get(ResourceType.Stones));
-		dialog.OnAnimationEvent("ended");
+		EngineLoop.Frame(1.5f);
+		Assert.True(dialog.HasFinished);
 		dialog.OnAnimationEvent("ended");
 		Assert.Equal(1, finished);
-		Assert.True(dialog.HasFinished);
 	}
 
 	[Fact]
 	public void FactionTabsNameThePlayersFactionAndTheOtherOrHide()
 	{
-		var prefab = Child<LabelSymbol>(prefabs).gameObject;
-		prefab.AddComponent<TroopSelectorFactionTab>();
+		// Added alone, the tab gets the LabelSymbol it requires.
+		var prefab = Child<TroopSelectorFactionTab>(prefabs).gameObject;
 		var own = (GameObject)UnityEngine.Object.Instantiate(prefab);
 		Wire(prefab.GetComponent<TroopSelectorFactionTab>(), "FactionForTab", TroopSelectorFactionTab.eFactionType.AlternateFaction);
 		var other = (GameObject)UnityEngine.Object.Instantiate(prefab);
@@ -131,6 +136,8 @@ public class ScreenTests : IDisposable
 		other = (GameObject)UnityEngine.Object.Instantiate(prefab);
 		EngineLoop.Frame(0f);
 		profile.PopulateFromTO(new PlayerTO());
+		// With no faction the other faction's tab throws in Start; the frame runs on to the next tab.
+		UnityEngine.Object.Instantiate(prefab);
 		Wire(prefab.GetComponent<TroopSelectorFactionTab>(), "FactionForTab", TroopSelectorFactionTab.eFactionType.PlayerFaction);
 		var none = (GameObject)UnityEngine.Object.Instantiate(prefab);
 		EngineLoop.Frame(0f);

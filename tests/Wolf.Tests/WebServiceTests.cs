@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using com.torvinex.apelink;
@@ -13,7 +14,7 @@ public class WebServiceTests
 {
 	public WebServiceTests()
 	{
-		if (App.ApeLink == null)
+		if (App.Instance == null)
 		{
 			new GameObject("App").AddComponent<App>();
 			EngineLoop.Frame(1f / 60f);
@@ -36,6 +37,27 @@ public class WebServiceTests
 	{
 		Assert.Equal("[]", Get("ListTestConfigurations"));
 		Assert.Equal("ERROR: Unknown request", Get("NoSuchCommand"));
+	}
+
+	[Fact]
+	public void QueryKeyWithoutValueEndsTheServiceLoopIntoAppErrorsWhileFramesRunOn()
+	{
+		var incidents = App.Instance.Errors.Incidents;
+		int count = incidents.Count;
+		using (HttpClient client = new HttpClient())
+		{
+			client.GetAsync("http://127.0.0.1:8080/StartPerformanceTest?Username");
+			CommandTests.RunUntil(() => incidents.Count > count);
+			Assert.StartsWith("Exception: ArgumentNullException", incidents.Last().ErrorMessage);
+			EngineLoop.Frame(1f / 60f);
+
+			// The loop has ended, as in the engine; the service's own restart brings it back for the
+			// other tests.
+			WebService service = GameObject.Find("WebService").GetComponent<WebService>();
+			typeof(WebService).GetMethod("RestartOnException", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(service, new object[] { (System.Action)(() => throw new System.Exception("restart")) });
+		}
+		Assert.Equal("[]", Get("ListTestConfigurations"));
 	}
 
 	[Fact]
