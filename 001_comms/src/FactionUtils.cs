@@ -51,11 +51,19 @@ public static class FactionUtils
 		return CreateShopChestDetailsForFaction(chest, null);
 	}
 
+	/// <summary>
+	/// A null chest (a shop chest naming none that is in the config) has no name, description or
+	/// images.
+	/// </summary>
 	public static ChestFactionOverrides CreateShopChestDetailsForFaction(ClientChestTemplate chest, FactionConfig faction)
 	{
 		if (faction == null && Session.HasProfile)
 		{
 			faction = Session.Instance.Profile.GetFactionConfig();
+		}
+		if (chest == null)
+		{
+			return new ChestFactionOverrides { faction = faction };
 		}
 		return new ChestFactionOverrides
 		{

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using com.torvinex.wolf.config;
 using UnityEngine;
 using Xunit;
 
@@ -93,19 +95,34 @@ public class AssetTests
 		Session running = session.AddComponent<Session>();
 		try
 		{
-			Config.GameHandle.LoadBaked("test/portraitconfig");
+			// The current config names the test atlas's portrait and no background or mask, so the
+			// baked config's (blank, clear, 1 by 1) are used.
+			Config.GameHandle.LoadBaked("config/gameconfig");
+			Config.GameHandle.SetData(new GameConfig()
+			{
+				uiConfig = new UIConfig(),
+				unityAssets = Config.SharedBaked.unityAssets.Append(new UnityAsset() { id = "test/portrait" }).ToArray(),
+				troopIdentities = new[] { new TroopIdentityTemplate() { id = "bot", portraitSprite_id = "test/portrait", faction_id = "autobot" } },
+				troopUpgradePaths = new[] { new TroopUpgradePath() { id = "p", troopIdentity_id = "bot" } },
+				troops = new[] { new TroopTemplate() { id = "t", troopUpgradePath_id = "p" } }
+			});
 			AvatarPortraitTextureFromAtlas avatars = running.Portraits.Avatar;
 			avatars.EnsureAvatar("bot");
 			Texture2D portrait = avatars.GetNewTexture("bot");
 			avatars.EnsureAvatar("bot");
 			Assert.Same(portrait, avatars.GetNewTexture("bot"));
 
-			// The sprite (x 3, 2 rows down from the atlas's top, 6 by 34) less its bottom 30 rows; the
-			// test atlas's pixel is (x * 17, row from the top * 6, 128, 255).
-			Assert.Equal(6, portrait.width);
-			Assert.Equal(4, portrait.height);
-			Assert.Equal(new Color(3 * 17 / 255f, 2 * 6 / 255f, 128 / 255f, 1f), portrait.GetPixels(0, 3, 1, 1)[0]);
-			Assert.Equal(new Color(8 * 17 / 255f, 5 * 6 / 255f, 128 / 255f, 1f), portrait.GetPixels(5, 0, 1, 1)[0]);
+			// The sprite (x 3, 2 rows down from the atlas's top, 6 by 34) less its bottom 30 rows,
+			// drawn on the background at its size: the cut's bottom left pixel. The test atlas's pixel
+			// is (x * 17, row from the top * 6, 128, 255).
+			Assert.Equal(1, portrait.width);
+			Assert.Equal(new Color(3 * 17 / 255f, 5 * 6 / 255f, 128 / 255f, 1f), portrait.GetPixels()[0]);
+
+			// In battle the whole sprite is cut and the mask clears it.
+			running.Portraits.InGamePortrait.GeneratePortraits(new TileWorld() { Setup = new WorldSetup() { Troops = Config.Shared.troops } });
+			Texture2D inGame = running.Portraits.InGamePortrait.GetNewTexture("test/portrait");
+			Assert.Equal(34, inGame.height);
+			Assert.Equal(new Color(8 * 17 / 255f, 35 * 6 / 255f, 128 / 255f, 0f), inGame.GetPixels(5, 0, 1, 1)[0]);
 
 			avatars.ClearTextures(null);
 			Assert.False(avatars.HasAvatar("bot"));

@@ -107,6 +107,15 @@ public class RequirementTests : IDisposable
 	}
 
 	[Fact]
+	public void RequirementsInAJsonConfigKeepTheirKindAndRule()
+	{
+		// Each names its kind by JsonFx's type hint; as plain templates all would hold, and each
+		// combiner's result holds for its operator alone.
+		Config.GameHandle.LoadBaked("test/requirementconfig");
+		Assert.Equal(new[] { true, false, false, true, false }, new[] { "gold", "stones", "and", "or", "not" }.Select(Eval));
+	}
+
+	[Fact]
 	public void StoryShowsUntilItsSwitchIsSet()
 	{
 		var story = new TroopStoryElement() { storySeenSwitch_id = "story1", troopRequirements_id = new[] { "hasbot" } };

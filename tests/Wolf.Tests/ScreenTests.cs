@@ -28,14 +28,15 @@ public class ScreenTests : IDisposable
 		Config.GameHandle.SetData(new GameConfig()
 		{
 			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
-			// The crystal gift dialog's prefab has no art: a blank object (Resources/ui of the tests).
-			uiConfig = new UIConfig() { crystalGiftOptionDialog_id = "ui/CrystalGiftOptionDialog" },
-			unityAssets = new[] { new UnityAsset() { id = "ui/CrystalGiftOptionDialog" }, new UnityAsset() { id = "bot-portrait" }, new UnityAsset() { id = "c1-portrait" } },
+			// The crystal gift dialog's prefab is the project's blank object.
+			uiConfig = new UIConfig() { crystalGiftOptionDialog_id = "UI/CrystalGiftOptionDialog" },
+			unityAssets = new[] { new UnityAsset() { id = "UI/CrystalGiftOptionDialog" }, new UnityAsset() { id = "bot-portrait" }, new UnityAsset() { id = "c1-portrait" } },
 			requirements = new RequirementTemplate[] { new ResourceRequirement() { id = "rich", resource = new Resource() { type = ResourceType.Gold, amount = 1000 } } },
 			clientChests = new[] { new ClientChestTemplate() { id = "cc", name = "crystal-chest" } },
 			shopChests = new[] {
 				new ShopChestItem() { id = "vip", clientChest_id = "cc", purchaseRequirements_id = new[] { "rich" }, cost = new Resource() { type = ResourceType.Premium, amount = 30 } },
-				new ShopChestItem() { id = "crystal", clientChest_id = "cc", cost = new Resource() { type = ResourceType.Premium, amount = 30 } } },
+				new ShopChestItem() { id = "crystal", clientChest_id = "cc", cost = new Resource() { type = ResourceType.Premium, amount = 30 } },
+				new ShopChestItem() { id = "lost", clientChest_id = "gone", cost = new Resource() { type = ResourceType.Premium, amount = 30 } } },
 			troopIdentities = new[] { new TroopIdentityTemplate() { id = "bot", faction_id = "decepticon", portraitSprite_id = "bot-portrait" } },
 			combinerIdentities = new[] { new CombinerIdentity() { id = "c1", nearClippingPlane = 2f, nearClippingPlaneAlt = 5f,
 				faction_id = "autobot", portraitSprite_id = "c1-portrait",
@@ -329,6 +330,10 @@ public class ScreenTests : IDisposable
 		vip.BuyForMyself(null);
 		Assert.Same(vip, RootUI.Instance.GetCurrentDialog());
 		vip.Close();
+		// A shop chest naming a client chest not in the config opens without one.
+		var lost = CrystalGiftOptionDialog.Show(Config.Shared.GetShopChestById("lost"), null);
+		Assert.Same(lost, RootUI.Instance.GetCurrentDialog());
+		lost.Close();
 
 		CrystalGiftOptionDialog.Show(Config.Shared.GetShopChestById("crystal"), null).BuyForMyself(null);
 		Assert.Null(RootUI.Instance.GetCurrentDialog());
