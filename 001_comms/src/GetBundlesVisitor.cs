@@ -310,9 +310,7 @@ public class GetBundlesVisitor :
 
       this.VisitList(troopUpgradePath.abilitiesVsEnemyTroops);
 
-			var technique = troopUpgradePath.techniques.Length > 0 ? troopUpgradePath.techniques[0] : null;
-
-			if(technique != null)
+			foreach(var technique in troopUpgradePath.techniques)
 			{
 				Visit(technique);
 			}

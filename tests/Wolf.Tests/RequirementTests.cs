@@ -24,13 +24,13 @@ public class RequirementTests : IDisposable
 		GameConfig config = new GameConfig()
 		{
 			factionConfigs = new[] { new FactionConfig() { id = "autobot" }, new FactionConfig() { id = "decepticon" } },
-			troopIdentities = new[] { Identity("bot", "autobot"), Identity("con", "decepticon"), Identity("bot2", "autobot") },
-			abilities = new[] { new AbilityTemplate() { id = "spawn", spawnTroops_id = new[] { "tc" } } },
+			troopIdentities = new[] { Identity("bot", "autobot"), Identity("con", "decepticon"), Identity("bot2", "autobot"), Identity("bot3", "autobot") },
+			abilities = new[] { new AbilityTemplate() { id = "spawn", spawnTroops_id = new[] { "tc" } }, new AbilityTemplate() { id = "spawn3", spawnTroops_id = new[] { "t3" } } },
 			troopUpgradePaths = new[] {
-				new TroopUpgradePath() { id = "p", troopIdentity_id = "bot", stars = 3, techniques = new[] { new TechniqueTemplate() { abilityToCast_id = "spawn" } } },
+				new TroopUpgradePath() { id = "p", troopIdentity_id = "bot", stars = 3, techniques = new[] { new TechniqueTemplate() { abilityToCast_id = "spawn" }, new TechniqueTemplate() { abilityToCast_id = "spawn3" } } },
 				new TroopUpgradePath() { id = "pc", troopIdentity_id = "con", rivalUpgradePath_id = "p2" },
-				new TroopUpgradePath() { id = "p2", troopIdentity_id = "bot2" } },
-			troops = new[] { Troop("t1", "p"), Troop("tc", "pc"), Troop("t2", "p2") },
+				new TroopUpgradePath() { id = "p2", troopIdentity_id = "bot2" }, new TroopUpgradePath() { id = "p3", troopIdentity_id = "bot3" } },
+			troops = new[] { Troop("t1", "p"), Troop("tc", "pc"), Troop("t2", "p2"), Troop("t3", "p3") },
 			requirements = new RequirementTemplate[] {
 				new ResourceRequirement() { id = "gold", resource = Res(ResourceType.Gold, 100) },
 				new ResourceRequirement() { id = "stones", resource = Res(ResourceType.Stones, 5) },
@@ -198,7 +198,7 @@ public class RequirementTests : IDisposable
 		var visitor = new GetBundlesVisitor(Config.Shared.GetFactionConfigById("autobot"), GetBundlesVisitor.Context.Battle);
 		visitor.Visit(Config.Shared.GetTroopById("t1"));
 		visitor.Visit(Config.Shared.GetCombinerLevelTemplateById("c1-1"));
-		// The decepticon troop the technique spawns is swapped for its autobot rival.
-		Assert.Equal(new[] { "troop_bot.assetbundle", "troop_bot2.assetbundle", "combiner_c1.assetbundle" }, visitor.GetAssetBundleNames());
+		// The decepticon troop the first technique spawns is swapped for its autobot rival; the second technique spawns t3.
+		Assert.Equal(new[] { "troop_bot.assetbundle", "troop_bot2.assetbundle", "troop_bot3.assetbundle", "combiner_c1.assetbundle" }, visitor.GetAssetBundleNames());
 	}
 }
