@@ -34,7 +34,7 @@ public struct AbilityDamage
     {
         // A chained projectile that is not first in its chain replaces both the configured damage
         // and the multiplier passed in.
-        var dmgInfo = ProjectileDamageInfo(castData, dmg);
+        var dmgInfo = ProjectileDamageInfo(castData, dmg, multiplier);
         dmg = dmgInfo.Damage;
         multiplier = dmgInfo.Modifier;
 
@@ -69,10 +69,8 @@ public struct AbilityDamage
         public float Modifier;
     }
 
-    private ProjectileDamage ProjectileDamageInfo(CastData castData, DamageInfo damage)
+    private ProjectileDamage ProjectileDamageInfo(CastData castData, DamageInfo damage, float modifier)
     {
-        float modifier = 1;
-
         var projectile = castData.Producer.Navigation as EntityProjectile;
         if (projectile != null)
         {

@@ -204,15 +204,15 @@ public class CombinerLabView : TroopLeftAndCentralBackgroundView
 	/// <returns>The decombine clipping.</returns>
 	private IEnumerator SetDecombineClipping()
 	{
-		// Polled once per frame with no timeout; the alternate clip plane is applied only after
-		// the separated idle is actually playing, so the camera does not clip the model while the
-		// separation animation is still running.
+		// Polled once per frame with no timeout; the clip plane is set only after the separated
+		// idle is actually playing, so the camera does not clip the model while the separation
+		// animation is still running. Locked combiners keep the joined plane.
 		while (!TroopContainer.IsAnimationPlaying(DECOMBINE_IDLE))
 		{
 			yield return null;
 		}
 
-		Camera.nearClipPlane = combiner.IdentityTemplate.nearClippingPlaneAlt;
+		SetNearClipPlane();
 	}
 
 	/// <summary>

@@ -86,7 +86,7 @@ public class DialoguePromptCameraManager : MonoBehaviour
 	/// </summary>
 	public void ApplyCamera(ActionSequence seq)
 	{				
-		DialogCameraAction action = seq.Current as DialogCameraAction;
+		DialogCameraAction action = seq != null ? seq.Current as DialogCameraAction : null;
 		if(action != null)
 		{						
 			DialogCameraConfig cameraConfig = FindSuitableCamera(action);

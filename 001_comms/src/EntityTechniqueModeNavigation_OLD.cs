@@ -42,15 +42,15 @@ public class EntityTechniqueModeNavigation_OLD : TechniqueNavigation
 	public override void StartTechnique(Vector2 targetPos, com.torvinex.wolf.config.TechniqueTemplate tech)
 	{
 		base.StartTechnique(targetPos, tech);
-		// Null when the template is not a TechniqueMode; endCountdown then stays zero, so
-		// IsComplete is true at once.
+		// Null when the template is not a TechniqueMode; no target is sought and endCountdown
+		// stays zero, so IsComplete is true at once.
 		this.technique = (tech as com.torvinex.wolf.config.TechniqueMode);
 		this._vehicleSubNavigation = new VehicleSubNavigationPathed();
 		this._vehicleSubNavigation.Init(this.Entity);
 		this._vehicleSubNavigation.SetTechnique(tech);
-		this.FindSpecialAttackTarget(targetPos);
 		if (this.technique != null)
 		{
+			this.FindSpecialAttackTarget(targetPos);
 			this.endCountdown = this.technique.modeTime;
 		}
 		if (tech.targetsLocation && base.TargetEntity != null)

@@ -20,7 +20,10 @@ public class PerformanceMonitor : MonoBehaviour
   {
     // Destroys only this component; the "MemoryMonitor" GameObject stays.
     if (instance)
+    {
       Destroy(instance);
+      instance = null;
+    }
     else
       instance = AppUtils.GetOrCreateStaticGameObject<PerformanceMonitor>("MemoryMonitor");
     return instance;
@@ -34,6 +37,12 @@ public class PerformanceMonitor : MonoBehaviour
   {
     fpsRecorder = instance.gameObject.AddMissingComponent<SwitchableFpsRecorder>();
     fpsRecorder.OnFpsUpdated += HandleFpsUpdated;
+  }
+
+  void OnDestroy()
+  {
+    if (fpsRecorder)
+      fpsRecorder.OnFpsUpdated -= HandleFpsUpdated;
   }
 
   void HandleFpsUpdated(float fps)

@@ -82,6 +82,7 @@ public class AvatarPortraitTextureFromAtlas {
 			Texture2D bgTexture = resourceLoader.LoadWithFallback(config => !bool_auto ? config.uiConfig.decepticonAvatarBackground : config.uiConfig.autbotAvatarBackground) as Texture2D;
 			if (bgTexture != null) {
 				store[id] = TextureUtils.CombineTextures(bgTexture, unitTexture);
+				Object.Destroy(unitTexture);
 			}
 		}
 	}
@@ -114,6 +115,7 @@ public class AvatarPortraitTextureFromAtlas {
 		// throws. A null idToKeep clears everything.
 		keys.ForEach(delegate(string key) {
 			if (key != idToKeep) {
+				Object.Destroy(troopPortraitTextures[key]);
 				troopPortraitTextures.Remove(key);
 			}
 		});
@@ -121,6 +123,7 @@ public class AvatarPortraitTextureFromAtlas {
 		keys = new List<string>(combinerPortraitTextures.Keys);
 		keys.ForEach(delegate(string key) {
 			if (key != idToKeep) {
+				Object.Destroy(combinerPortraitTextures[key]);
 				combinerPortraitTextures.Remove(key);
 			}
 		});
@@ -185,6 +188,7 @@ public class InGamePortraitTextureFromAtlas {
 				///////// GENERATE TROOP OVERLAY TEXTURE
 				Texture2D newOverlayTexture = OverlayMaterialToTexture(newTexture);
 				overlayTextures[portraitResourceAsset.id] = newOverlayTexture;
+				Object.Destroy(newTexture);
 			}
 		}
 	}
@@ -230,6 +234,8 @@ public class InGamePortraitTextureFromAtlas {
 	}
 	
 	public void ClearTextures() {
+		foreach (Texture2D texture in portraitTextures.Values) Object.Destroy(texture);
+		foreach (Texture2D texture in overlayTextures.Values) Object.Destroy(texture);
 		portraitTextures.Clear();
 		overlayTextures.Clear();
 	}

@@ -17,7 +17,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
     public PredicateCombinator(RequirementCombinator requirementCombinator) : base(requirementCombinator)
     {
         // Keeps one entry per template requirement, so a null from BasePredicate.Create stays in
-        // the array and is handled by the null checks in Evaluate.
+        // the array and is handled by the null checks of each method.
         subPredicates = Array.ConvertAll(requirementCombinator.requirements, CreatePredicate);
     }
     
@@ -76,7 +76,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                     // null means no failing child supplied one.
                     foreach (BasePredicate subreq in subPredicates)
                     {
-                        if (!subreq.Evaluate(context))
+                        if (subreq != null && !subreq.Evaluate(context))
                         {
                             string message = subreq.GetShortMessage(context);
                             if (!string.IsNullOrEmpty(message))
@@ -90,11 +90,11 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
             case RequirementOperator.Or:
                 // Lists the messages of every failing child joined by the translated "or" joiner,
                 // for example "A, or B".
-                return string.Join(Lang.Tran("requirement-joiner-or", ", or "), subPredicates.Where(subreq => !subreq.Evaluate(context)).Select(subreq => subreq.GetShortMessage(context)).ToArray());
+                return string.Join(Lang.Tran("requirement-joiner-or", ", or "), subPredicates.Where(subreq => subreq != null && !subreq.Evaluate(context)).Select(subreq => subreq.GetShortMessage(context)).ToArray());
             case RequirementOperator.Not:
-                // Not uses only the first child; an empty child list throws here, since
-                // FirstOrDefault yields null.
-                return Lang.Tran("requirement-not", "RequirementShortString", subPredicates.FirstOrDefault().GetShortMessage(context), "Not [RequirementShortString]");
+                // Not uses only the first child; with none, the message has an empty child text.
+                BasePredicate subreqNot = subPredicates.FirstOrDefault();
+                return Lang.Tran("requirement-not", "RequirementShortString", subreqNot != null ? subreqNot.GetShortMessage(context) : string.Empty, "Not [RequirementShortString]");
             default:
                 throw new System.InvalidProgramException("Unhandled operator");
         }
@@ -108,7 +108,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
         List<string> resultList = new List<string>();
         foreach (BasePredicate subreq in subPredicates)
         {
-            string[] messages = subreq.GetShortMessages(context);
+            string[] messages = subreq != null ? subreq.GetShortMessages(context) : null;
             if (messages != null) { resultList.AddRange(messages); }
         }
         return resultList.ToArray();
@@ -149,7 +149,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                         // The index moves on before acting, so each child is visited at most once
                         // per DoAct call.
                         BasePredicate subreq = subPredicates[subreqIndex++];
-                        if (!subreq.Evaluate(context))
+                        if (subreq != null && !subreq.Evaluate(context))
                         {
                             if (IsSuccessAct)
                             {
@@ -188,7 +188,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                     else if (subreqIndex < subPredicates.Length)
                     {
                         BasePredicate subreq = subPredicates[subreqIndex++];
-                        if (!subreq.Evaluate(context))
+                        if (subreq != null && !subreq.Evaluate(context))
                         {
                             if (IsSuccessAct)
                             {
@@ -215,7 +215,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
             case RequirementOperator.Not:
                 // Not: act on the subpredicate, make sense of the result, and then call back if successful
                 BasePredicate subreqFirst = subPredicates.FirstOrDefault();
-                // When there is no child, the callback is never invoked.
+                // With no child, Not cannot be made to hold, so acting fails.
                 if (subreqFirst != null)
                 {
                     // Only a passing child needs action for Not to become true; a failing child
@@ -249,6 +249,10 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                         callback(new RequirementActionResult { Success = true });
                     }
                 }
+                else
+                {
+                    callback(new RequirementActionResult { Success = false });
+                }
                 break;
         }
     }
@@ -257,7 +261,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
     {
         foreach (BasePredicate subreq in subPredicates)
         {
-            subreq.AttachUserRecheck(recheck);
+            if (subreq != null) { subreq.AttachUserRecheck(recheck); }
         }
     }
 
@@ -265,7 +269,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
     {
         foreach (BasePredicate subreq in subPredicates)
         {
-            subreq.DetachUserRecheck(recheck);
+            if (subreq != null) { subreq.DetachUserRecheck(recheck); }
         }
     }
 
@@ -274,8 +278,8 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
         switch (template.Operator)
         {
             case RequirementOperator.And:
-                // A null child is logged and treated as passing for both And and Or, so with Or a
-                // single null child makes the result true.
+                // A null child is logged; And treats it as passing and Or as failing, so it never
+                // decides the result.
                 return subPredicates.All(subreq => 
                 { 
                     if (subreq == null) { Logger.WarnCh("config", "Invalid subpredicate of " + template.id); }
@@ -285,7 +289,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                 return subPredicates.Any(subreq => 
                 { 
                     if (subreq == null) { Logger.WarnCh("config", "Invalid subpredicate of " + template.id); }
-                    return subreq == null || subreq.Evaluate(context);
+                    return subreq != null && subreq.Evaluate(context);
                 });
             case RequirementOperator.Not:
                 BasePredicate subreq1 = subPredicates.FirstOrDefault();
@@ -324,7 +328,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                 return subPredicates.Any(subreq => 
                 {
                     if (subreq == null) { Logger.WarnCh("config", "Invalid subpredicate of " + template.id); }
-                    return subreq == null || subreq.Evaluate(context, overrideRequirement);
+                    return subreq != null && subreq.Evaluate(context, overrideRequirement);
                 });
             case RequirementOperator.Not:
                 BasePredicate subreq1 = subPredicates.FirstOrDefault();
@@ -352,7 +356,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                 return subPredicates.Any(subreq => 
                 { 
                     if (subreq == null) { Logger.WarnCh("config", "Invalid subpredicate of " + template.id); }
-                    return subreq == null || subreq.EvaluateIgnoring<REQ>(context);
+                    return subreq != null && subreq.EvaluateIgnoring<REQ>(context);
                 });
             case RequirementOperator.Not:
                 BasePredicate subreq1 = subPredicates.FirstOrDefault();
@@ -378,14 +382,14 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
             {
                 total = 0;
                 // Summing large goals can overflow int with no check.
-                ArrayUtils.ForEach(subPredicates, (subreq) => total += subreq.GetGoalProgress());
+                ArrayUtils.ForEach(subPredicates, (subreq) => { if (subreq != null) { total += subreq.GetGoalProgress(); } });
                 break;
             }
 
             case RequirementOperator.Or:
             {
                 total = int.MaxValue;
-                ArrayUtils.ForEach(subPredicates, (subreq) => total = Math.Min(total, subreq.GetGoalProgress()));
+                ArrayUtils.ForEach(subPredicates, (subreq) => { if (subreq != null) { total = Math.Min(total, subreq.GetGoalProgress()); } });
                 break;
             }
         }

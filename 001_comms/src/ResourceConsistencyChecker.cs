@@ -228,6 +228,8 @@ public class ResourceConsistencyChecker : MonoBehaviour
 
     yield return null;
 
+    lastAssetIndex = -1;
+    SaveLastAssetIndex(lastAssetIndex);
     ConsistencyCheckComplete();
   }
 

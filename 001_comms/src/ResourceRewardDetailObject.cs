@@ -30,7 +30,7 @@ public class ResourceRewardDetailObject : RewardDetailObject
                 com.torvinex.wolf.liveconfig.ResourceVisual resourceVisual = pointsEvent.pointsVisual;
                 if (resourceVisual != null)
                 {
-                    com.torvinex.wolf.liveconfig.LiveImage icon = resourceVisual.iconImage != null ? resourceVisual.iconImage : resourceVisual.portraitImage;
+                    com.torvinex.wolf.liveconfig.LiveImage icon = LiveConfigUtils.IsValid(resourceVisual.iconImage) ? resourceVisual.iconImage : resourceVisual.portraitImage;
                     if (icon != null && LiveConfigUtils.IsValid(icon))
                     {
                         LiveImage = icon;

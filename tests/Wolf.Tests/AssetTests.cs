@@ -19,7 +19,7 @@ public class AssetTests
 	}
 
 	[Fact]
-	public void ConsistencyCheckReportsMissingAssetsAndResumes()
+	public void ConsistencyCheckReportsMissingAssetsThenOnlyPrintsThem()
 	{
 		string errors = Path.Combine(Application.persistentDataPath, "consistencyerrors.txt");
 		File.Delete(errors);
@@ -34,12 +34,12 @@ public class AssetTests
 			string missing1 = "\nResource link 'test/missing1' contains no data at Resources/Managed/test/missing1";
 			string missing2 = "\nResource link 'test/missing2' contains no data at Resources/Managed/test/missing2";
 			Assert.Equal(missing1 + missing2, File.ReadAllText(errors));
-			Assert.Equal(2, PlayerPrefs.GetInt("Consistency_LastAssetIndex"));
+			Assert.Equal(-1, PlayerPrefs.GetInt("Consistency_LastAssetIndex"));
 
-			// A new run resumes at the last asset checked.
+			// A finished check, run again, only prints its results.
 			ResourceConsistencyChecker.RunCheck();
 			for (int i = 0; i < 60; i++) EngineLoop.Frame(1f / 60f);
-			Assert.Equal(missing1 + missing2 + missing2, File.ReadAllText(errors));
+			Assert.Equal(missing1 + missing2, File.ReadAllText(errors));
 		}
 		finally
 		{

@@ -37,7 +37,10 @@ public class RequirementTests : IDisposable
 				new RequirementCombinator() { id = "and", requirements_id = new[] { "gold", "stones" } },
 				new RequirementCombinator() { id = "or", Operator = RequirementOperator.Or, requirements_id = new[] { "gold", "stones" } },
 				new RequirementCombinator() { id = "not", Operator = RequirementOperator.Not, requirements_id = new[] { "stones" } },
-				new TroopRequirement() { id = "hasbot", troopIdentityRequired_id = "bot" } },
+				new TroopRequirement() { id = "hasbot", troopIdentityRequired_id = "bot" },
+				new RequirementTemplate() { id = "plain" },
+				new RequirementCombinator() { id = "orplain", Operator = RequirementOperator.Or, requirements_id = new[] { "plain", "stones" } },
+				new RequirementCombinator() { id = "notplain", Operator = RequirementOperator.Not, requirements_id = new[] { "plain" } } },
 			playerSwitches = new[] { new PlayerSwitch() { id = "story1" } },
 			combinerIdentities = new[] { new CombinerIdentity() { id = "c1", botMinStars = 3,
 				requiredTroopIdentities_id = new[] { "bot" }, unlockCosts = new[] { Res(ResourceType.Gold, 100) } } },
@@ -104,6 +107,26 @@ public class RequirementTests : IDisposable
 		BasePredicate gold = ResourcePredicate.Create(Res(ResourceType.Gold, 100));
 		Assert.Same(gold, PredicateCombinator.CreateAnd(null, gold));
 		Assert.True(PredicateCombinator.CreateOr(new[] { gold, ResourcePredicate.Create(Res(ResourceType.Stones, 5)) }).Evaluate(context));
+	}
+
+	[Fact]
+	public void ACombinatorChildOfNoKnownKindNeitherPassesNorThrows()
+	{
+		// The plain requirement has no predicate, so each combinator keeps a null child.
+		RequirementContext context = new RequirementContext(profile);
+		BasePredicate or = BasePredicate.Create(Config.Shared.GetRequirementById("orplain"));
+		Assert.False(or.Evaluate(context));
+		Assert.Equal(new[] { "5 Stones" }, or.GetShortMessages(context));
+		or.AttachUserRecheck(() => { });
+		RequirementActionResult result = null;
+		or.Act(context, r => result = r);
+		Assert.False(result.Success);
+
+		BasePredicate not = BasePredicate.Create(Config.Shared.GetRequirementById("notplain"));
+		Assert.Equal("Not ", not.GetShortMessage(context));
+		result = null;
+		not.Act(context, r => result = r);
+		Assert.False(result.Success);
 	}
 
 	[Fact]
