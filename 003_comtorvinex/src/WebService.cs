@@ -97,7 +97,10 @@ public class WebService : MonoBehaviour
                 Dictionary<string, string> parameters = new Dictionary<string, string>();
                 for (int i = 0; i < request.QueryString.Count; i++)
                 {
-                    parameters.Add(request.QueryString.GetKey(i), request.QueryString.Get(i));
+                    if (request.QueryString.GetKey(i) != null)
+                    {
+                        parameters.Add(request.QueryString.GetKey(i), request.QueryString.Get(i));
+                    }
                 }
 
                 // Invoke handle
@@ -205,6 +208,6 @@ public class WebService : MonoBehaviour
 
     private byte[] GetBytes(string str)
     {
-        return System.Text.Encoding.ASCII.GetBytes(str);
+        return System.Text.Encoding.UTF8.GetBytes(str);
     }
 }

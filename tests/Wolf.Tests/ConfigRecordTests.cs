@@ -52,4 +52,11 @@ public class ConfigRecordTests
 		var back = ProtoItem.FromBytes<AbilityTemplate>(ability.ToBytes());
 		Assert.Equal(ability.targets, back.targets);
 	}
+
+	[Fact]
+	public void AStringSetEmptyFromItsDefaultReadsBackEmpty()
+	{
+		Assert.Equal("", ProtoItem.FromBytes<QuestTemplate>(new QuestTemplate { showSwitch_id = "" }.ToBytes()).showSwitch_id);
+		Assert.Equal("tutorialfinished", ProtoItem.FromBytes<QuestTemplate>(new QuestTemplate().ToBytes()).showSwitch_id);
+	}
 }

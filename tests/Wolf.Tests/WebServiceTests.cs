@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using com.torvinex.apelink;
@@ -24,7 +23,7 @@ public class WebServiceTests
 	// Runs frames, as the host does, until the running web service has answered.
 	private static string Get(string path)
 	{
-		using (HttpClient client = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip }))
+		using (HttpClient client = new HttpClient(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.GZip }) { Timeout = System.TimeSpan.FromSeconds(10) })
 		{
 			Task<string> task = client.GetStringAsync("http://127.0.0.1:8080/" + path);
 			while (!task.IsCompleted) { EngineLoop.Frame(1f / 60f); Thread.Sleep(1); }
@@ -40,24 +39,9 @@ public class WebServiceTests
 	}
 
 	[Fact]
-	public void QueryKeyWithoutValueEndsTheServiceLoopIntoAppErrorsWhileFramesRunOn()
+	public void QueryKeyWithoutValueIsAnswered()
 	{
-		var incidents = App.Instance.Errors.Incidents;
-		int count = incidents.Count;
-		using (HttpClient client = new HttpClient())
-		{
-			client.GetAsync("http://127.0.0.1:8080/StartPerformanceTest?Username");
-			CommandTests.RunUntil(() => incidents.Count > count);
-			Assert.StartsWith("Exception: ArgumentNullException", incidents.Last().ErrorMessage);
-			EngineLoop.Frame(1f / 60f);
-
-			// The loop has ended, as in the engine; the service's own restart brings it back for the
-			// other tests.
-			WebService service = GameObject.Find("WebService").GetComponent<WebService>();
-			typeof(WebService).GetMethod("RestartOnException", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(service, new object[] { (System.Action)(() => throw new System.Exception("restart")) });
-		}
-		Assert.Equal("[]", Get("ListTestConfigurations"));
+		Assert.Equal("[]", Get("ListTestConfigurations?Username"));
 	}
 
 	[Fact]

@@ -46,7 +46,7 @@ public partial class QuestTemplate : RakshaItem, DerivedRakshaItem {
     private PlayerSwitch _showSwitch;
     /// <summary>
     /// Quests are gated by the "tutorialfinished" switch by default; setting the id empty removes
-    /// the gate and is then not written.
+    /// the gate. Only the default is left out when written.
     /// </summary>
     [DefaultValue("tutorialfinished")]
     public string showSwitch_id = "tutorialfinished";
@@ -219,7 +219,7 @@ public partial class QuestTemplate : RakshaItem, DerivedRakshaItem {
         }
         // abGroups is written without a null check, just like the id arrays in PrototypeConfig.
         _output.Write(0x0000000E, this.abGroups);
-        if(!String.IsNullOrEmpty(this.showSwitch_id)) {
+        if(this.showSwitch_id != "tutorialfinished") {
             _output.Write(0x0000000F, this.showSwitch_id);
         }
         if(!String.IsNullOrEmpty(this.showRequirement_id)) {
