@@ -74,9 +74,9 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
                 {
                     // Returns the first non-empty message from a failing child, in array order;
                     // null means no failing child supplied one.
-                    foreach (BasePredicate subreq in subPredicates)
+                    foreach (BasePredicate subreq in subPredicates.Where(NonNull))
                     {
-                        if (subreq != null && !subreq.Evaluate(context))
+                        if (!subreq.Evaluate(context))
                         {
                             string message = subreq.GetShortMessage(context);
                             if (!string.IsNullOrEmpty(message))
@@ -90,7 +90,7 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
             case RequirementOperator.Or:
                 // Lists the messages of every failing child joined by the translated "or" joiner,
                 // for example "A, or B".
-                return string.Join(Lang.Tran("requirement-joiner-or", ", or "), subPredicates.Where(subreq => subreq != null && !subreq.Evaluate(context)).Select(subreq => subreq.GetShortMessage(context)).ToArray());
+                return string.Join(Lang.Tran("requirement-joiner-or", ", or "), subPredicates.Where(NonNull).Where(subreq => !subreq.Evaluate(context)).Select(subreq => subreq.GetShortMessage(context)).ToArray());
             case RequirementOperator.Not:
                 // Not uses only the first child; with none, the message has an empty child text.
                 BasePredicate subreqNot = subPredicates.FirstOrDefault();
@@ -106,9 +106,9 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
     public override string[] GetShortMessages(RequirementContext context)
     {
         List<string> resultList = new List<string>();
-        foreach (BasePredicate subreq in subPredicates)
+        foreach (BasePredicate subreq in subPredicates.Where(NonNull))
         {
-            string[] messages = subreq != null ? subreq.GetShortMessages(context) : null;
+            string[] messages = subreq.GetShortMessages(context);
             if (messages != null) { resultList.AddRange(messages); }
         }
         return resultList.ToArray();
@@ -259,17 +259,17 @@ public class PredicateCombinator : Predicate<RequirementCombinator>
 
     public override void AttachUserRecheck(Action recheck)
     {
-        foreach (BasePredicate subreq in subPredicates)
+        foreach (BasePredicate subreq in subPredicates.Where(NonNull))
         {
-            if (subreq != null) { subreq.AttachUserRecheck(recheck); }
+            subreq.AttachUserRecheck(recheck);
         }
     }
 
     public override void DetachUserRecheck(Action recheck)
     {
-        foreach (BasePredicate subreq in subPredicates)
+        foreach (BasePredicate subreq in subPredicates.Where(NonNull))
         {
-            if (subreq != null) { subreq.DetachUserRecheck(recheck); }
+            subreq.DetachUserRecheck(recheck);
         }
     }
 
