@@ -43,7 +43,7 @@ public struct AbilitySpawnCombiner
 				entrance.StartEntrance();
 			}
 
-			AbilitySpawnedEntity.OnSpawnedEnity(ability, castData, caster, spawn);
+			AbilitySpawnedEntity.OnSpawnedEntity(ability, castData, caster, spawn);
 
 			caster.SpawnedEntity(spawn);
 		}
@@ -239,7 +239,7 @@ public struct AbilitySpawnTroops
 			// The building is given a copy with no target, so it never takes on the cast target
 			// and the caller's cast data is left unchanged.
 			cd.Target = null;
-			AbilitySpawnedEntity.OnSpawnedEnity(ability, cd, caster, spawn);
+			AbilitySpawnedEntity.OnSpawnedEntity(ability, cd, caster, spawn);
 			caster.SpawnedEntity(spawn);
 		}
 	}
@@ -339,7 +339,7 @@ public struct AbilitySpawnTroops
 	private TileEntity CreateTileEntity(AbilityTemplate ability, CastData castData, TroopTemplate factionTroop, TileEntity caster, UnityEngine.Vector3 pos, bool fromOutpost)
 	{
 		var spawn = World.Factory.Add(factionTroop, caster.AssumedOwner, 0, pos.x, pos.y, 0);
-		AbilitySpawnedEntity.OnSpawnedEnity(ability, castData, caster, spawn);
+		AbilitySpawnedEntity.OnSpawnedEntity(ability, castData, caster, spawn);
 
 		spawn.TickRate = caster.TickRate;
 
@@ -395,7 +395,7 @@ public struct AbilitySpawnedEntity
 		EffectsCaster = effectsCaster;
 	}
 
-	public void OnSpawnedEnity(AbilityTemplate ability, CastData castData, TileEntity caster, TileEntity spawn)
+	public void OnSpawnedEntity(AbilityTemplate ability, CastData castData, TileEntity caster, TileEntity spawn)
 	{
 		if (spawn == null)
 		{

@@ -211,7 +211,7 @@ public static class CombinerUtils
     /// The lookup goes through GetUnityAssetWithFallback, which receives the config to search. The
     /// lambda returns null when the identity or its deploySFX is absent.
     /// </summary>
-    public static UnityAsset GetCombinerDepolySFXAsset(string combinerIdentityId)
+    public static UnityAsset GetCombinerDeploySFXAsset(string combinerIdentityId)
     {
         return EntityTemplateCommonUtils.GetUnityAssetWithFallback(config =>
         {

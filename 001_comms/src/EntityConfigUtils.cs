@@ -34,7 +34,7 @@ public static class EntityConfigUtils
 	/// <summary>
 	/// A troop has the techniques of its upgrade path, or none.
 	/// </summary>
-	public static int GetNumTechiques(TroopTemplate troop)
+	public static int GetNumTechniques(TroopTemplate troop)
 	{
 		return troop.troopUpgradePath == null ? 0 : troop.troopUpgradePath.techniques.Length;
 	}
@@ -44,6 +44,6 @@ public static class EntityConfigUtils
 	/// </summary>
 	public static TechniqueTemplate GetTechnique(TroopTemplate troop, int index)
 	{
-		return index < GetNumTechiques(troop) ? troop.troopUpgradePath.techniques[index] : null;
+		return index < GetNumTechniques(troop) ? troop.troopUpgradePath.techniques[index] : null;
 	}
 }

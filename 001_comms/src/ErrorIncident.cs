@@ -6,8 +6,8 @@ public class ErrorIncident
 	public readonly int ErrorCode;
 	public readonly string ErrorMessage;
 	public bool LogAsError = true;
-	public bool ReleatedToAppIntegrity;
-	public bool ReleatedToWriteProblem;
+	public bool RelatedToAppIntegrity;
+	public bool RelatedToWriteProblem;
 
 	public ErrorIncident(int errorCode, string errorMessage = null)
 	{

@@ -13,7 +13,7 @@ public class TechniqueButtonHolder : MonoBehaviour
 		{
 			return;
 		}
-		int numTechiques = EntityConfigUtils.GetNumTechiques(troopTemplate);
+		int numTechiques = EntityConfigUtils.GetNumTechniques(troopTemplate);
 		for (int i = 0; i < this.techniqueButtons.Count; i++)
 		{
 			if (i < numTechiques)

@@ -68,7 +68,7 @@ public class TroopTechniqueButtonController : MonoBehaviour
 		int numTechniques = 0;
 		if (troopGiven.troopTemplate != null)
 		{
-			numTechniques = EntityConfigUtils.GetNumTechiques(troopGiven.troopTemplate);
+			numTechniques = EntityConfigUtils.GetNumTechniques(troopGiven.troopTemplate);
 		}
 		TechniqueButtonHolder pooledInstance = table.GetPooledInstance(this.GetButtonHolderForNumTechniques(numTechniques));
 		pooledInstance.Setup(troopGiven.troopTemplate, troopGiven.techniqueLevel);

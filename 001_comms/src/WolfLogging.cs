@@ -148,8 +148,8 @@ public class WolfLogging
 				{
 					var incident = new ErrorIncident(errorCode, errorMessage: unityLog);
 					incident.LogAsError = false;
-					incident.ReleatedToAppIntegrity = IsAppIntegrityError(logString);
-					incident.ReleatedToWriteProblem = IsWriteError(logString);
+					incident.RelatedToAppIntegrity = IsAppIntegrityError(logString);
+					incident.RelatedToWriteProblem = IsWriteError(logString);
 					App.Instance.Errors.Throw(incident);
 				}
 			}

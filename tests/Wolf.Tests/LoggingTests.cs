@@ -62,7 +62,7 @@ public class LoggingTests
 		Debug.LogError("IOException: disk full");
 		ErrorIncident incident = incidents.Last();
 		Assert.StartsWith("Error: IOException: disk full", incident.ErrorMessage);
-		Assert.True(incident.ReleatedToWriteProblem);
+		Assert.True(incident.RelatedToWriteProblem);
 		Assert.False(incident.LogAsError);
 	}
 
