@@ -34,9 +34,9 @@ public static class Config
         RakshaRoot.CreatedInstance += HandleOnCreatedRoot;
     }
 
-    private static void HandleOnCreatedRoot(RakshaRoot obj)
+    private static void HandleOnCreatedRoot(RakshaRoot root)
     {
-        Logger.Debug("RakshaRoot created: " + obj.GetHashCode());
+        Logger.Debug("RakshaRoot created: " + root.GetHashCode());
     }
 
     /// <summary>

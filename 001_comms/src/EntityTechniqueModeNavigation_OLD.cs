@@ -117,7 +117,7 @@ public class EntityTechniqueModeNavigation_OLD : TechniqueNavigation
 		return base.TargetEntity != null && ((base.Entity.Abilities.IsTargetPositionInRangeForAbility(base.TargetEntity.CenterPosition + this.targetOffset, this.technique.abilityToCast, true) && base.Entity.Abilities.CanCastToTarget(base.TargetEntity, this.technique.abilityToCast)) || this.activeTime > 15f);
 	}
 
-	private void OnAttackDone(AbilityState arg1, CastData arg2)
+	private void OnAttackDone(AbilityState abilityState, CastData castData)
 	{
 		this.numHitsDone++;
 	}
@@ -128,29 +128,29 @@ public class EntityTechniqueModeNavigation_OLD : TechniqueNavigation
 		base.SetTargetEntity(this.FindTargetForAbility(this.technique.abilityToCast, 0f, true, new Vector3?(position), null, -1f, shouldTargetWalls), false, false);
 		if (base.TargetEntity != null)
 		{
-			// Direction from target to unit; num is the centre distance and num2 the combined
-			// physical radii, so num3 is the surface gap.
-			Vector3 vector = base.Entity.CenterPosition - base.TargetEntity.CenterPosition;
-			float num = vector.magnitude;
-			float num2 = 0f;
+			// Direction from target to unit; centreDistance is the centre distance and combinedRadii the combined
+			// physical radii, so surfaceGap is the surface gap.
+			Vector3 targetToEntity = base.Entity.CenterPosition - base.TargetEntity.CenterPosition;
+			float centreDistance = targetToEntity.magnitude;
+			float combinedRadii = 0f;
 			if (base.Entity != null && base.Entity.Template != null)
 			{
-				num2 += EntityTemplateCommonUtils.GetPhysicalRadius(base.Entity.Template);
+				combinedRadii += EntityTemplateCommonUtils.GetPhysicalRadius(base.Entity.Template);
 			}
 			if (base.TargetEntity.Template != null)
 			{
-				num2 += EntityTemplateCommonUtils.GetPhysicalRadius(base.TargetEntity.Template);
+				combinedRadii += EntityTemplateCommonUtils.GetPhysicalRadius(base.TargetEntity.Template);
 			}
-			float num3 = num - num2;
-			if (this.technique.abilityToCast != null && this.technique.abilityToCast.range != null && this.technique.abilityToCast.range.min > num3)
+			float surfaceGap = centreDistance - combinedRadii;
+			if (this.technique.abilityToCast != null && this.technique.abilityToCast.range != null && this.technique.abilityToCast.range.min > surfaceGap)
 			{
 				// Too close for the minimum range: aim for mid-range plus radii along the same
 				// line, e.g. range 4..8 and radii 1.5 gives a point 7.5 from the target centre.
-				float d = (this.technique.abilityToCast.range.min + this.technique.abilityToCast.range.max) * 0.5f + num2;
-				// Divides by num, so a unit exactly on the target centre would give a non-finite
+				float desiredDistance = (this.technique.abilityToCast.range.min + this.technique.abilityToCast.range.max) * 0.5f + combinedRadii;
+				// Divides by centreDistance, so a unit exactly on the target centre would give a non-finite
 				// position.
-				vector = vector / num * d;
-				this.targetPosition = base.TargetEntity.CenterPosition + vector;
+				targetToEntity = targetToEntity / centreDistance * desiredDistance;
+				this.targetPosition = base.TargetEntity.CenterPosition + targetToEntity;
 				// Once set, reversing is never cleared, so the view stays turned 180 degrees for
 				// the rest of the technique.
 				this.reversing = true;
@@ -174,12 +174,12 @@ public class EntityTechniqueModeNavigation_OLD : TechniqueNavigation
 
 	protected override Quaternion GetProjectedViewOrientationInternal(float deltaTime)
 	{
-		Quaternion quaternion = base.GetProjectedViewOrientationInternal(deltaTime);
+		Quaternion orientation = base.GetProjectedViewOrientationInternal(deltaTime);
 		if (this.reversing)
 		{
-			quaternion *= Quaternion.Euler(0f, 180f, 0f);
+			orientation *= Quaternion.Euler(0f, 180f, 0f);
 		}
-		return quaternion;
+		return orientation;
 	}
 
 	public override Vector3? GetTechniqueTarget()
