@@ -114,7 +114,7 @@ public class EntityTechniqueModeNavigation_OLD : TechniqueNavigation
 	{
 		// The activeTime check is the 15 second fallback that forces a cast even when range or
 		// cast checks keep failing.
-		return base.TargetEntity != null && ((base.Entity.Abilities.IsTargetPositionInRangeForAbility(base.TargetEntity.CenterPosition + this.targetOffset, this.technique.abilityToCast, true) && base.Entity.Abilities.CanCastToTarget(base.TargetEntity, this.technique.abilityToCast)) || this.activeTime > 15f);
+		return base.TargetEntity != null && ((base.Entity.Abilities.IsTargetPositionInRangeForAbility(base.TargetEntity.CenterPosition + this.targetOffset, this.technique.abilityToCast, true) && base.Entity.Abilities.CanCastToTarget(base.TargetEntity, this.technique.abilityToCast)) || this.activeTime > MAX_ACTIVE_TIME);
 	}
 
 	private void OnAttackDone(AbilityState abilityState, CastData castData)
