@@ -254,8 +254,7 @@ public static class CombinerUtils
                 type = ResourceType.Init
             };
 
-            var initActivationCost = new[] { initCost, activationCost.costs[0] };
-            return initActivationCost;
+            return new[] { initCost, activationCost.costs[0] };
         }
 
         return null;

@@ -70,8 +70,7 @@ namespace com.torvinex.apelink
         /// </summary>
         private static T TryGetValue<T>(object obj, string name) where T : class
         {
-            Type objType = obj.GetType();
-            FieldInfo fieldInfo = objType.GetField(name,
+            FieldInfo fieldInfo = obj.GetType().GetField(name,
                    BindingFlags.IgnoreCase | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public);
             if (fieldInfo == null)
             {
