@@ -158,7 +158,7 @@ public class CrystalGiftOptionDialog : BaseDialog
     /// Direct purchase. A null member and an empty message make HandlePurchase take the buy path
     /// rather than the gift path.
     /// </summary>
-    public void BuyForMyself(ButtonSymbol obj)
+    public void BuyForMyself(ButtonSymbol button)
     {
         TrackPurchase("shop_button_", shopChestItem.id);
         HandlePurchase(shopChestItem, timeLimitedChest, null, string.Empty);
@@ -168,7 +168,7 @@ public class CrystalGiftOptionDialog : BaseDialog
     /// Nothing happens when the player has no alliance. The predicate accepts every member as a
     /// recipient.
     /// </summary>
-    public void BuyAsGift(ButtonSymbol obj)
+    public void BuyAsGift(ButtonSymbol button)
     {
         Alliance myAlliance = Session.Instance.Profile.Alliance;
         if (myAlliance != null)

@@ -33,16 +33,16 @@ namespace com.torvinex.apelink
 			return views;
 		}
 
-		private void VisitNode(List<ApeLinkViewDescriptor> views, object root, string path)
+		private void VisitNode(List<ApeLinkViewDescriptor> views, object node, string path)
 		{
-			string name = TryGetValue<string>(root, "Name");
+			string name = TryGetValue<string>(node, "Name");
 			if (name != null)
 			{
                 // Spaces become underscores so the name can be used inside a command id.
                 name = name.Replace(" ", "_");
 
-				Action callback = TryGetValue<Action>(root, "Callback");
-				IEnumerable children = TryGetValue<IEnumerable>(root, "Children");
+				Action callback = TryGetValue<Action>(node, "Callback");
+				IEnumerable children = TryGetValue<IEnumerable>(node, "Children");
 
 				// The root node's name is dropped because its path is null, so ids start at the
 				// first level, for example "JBConsole/Debug_Tools".
