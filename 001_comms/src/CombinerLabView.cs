@@ -27,7 +27,7 @@ public class CombinerLabView : TroopLeftAndCentralBackgroundView
 		get { return Instance as CombinerLabView; }
 	}
 
-	private string animationtoPlay;
+	private string animationToPlay;
 
 	/// <summary>
 	/// Returns appropriate string to play setup animation based on whether animation has already been played, and
@@ -40,9 +40,9 @@ public class CombinerLabView : TroopLeftAndCentralBackgroundView
 		{
 			// The last combine or uncombine trigger is replayed only while no setup has completed
 			// yet; after that the combiner's own background state decides.
-			if (!hasSetUp && !string.IsNullOrEmpty(animationtoPlay))
+			if (!hasSetUp && !string.IsNullOrEmpty(animationToPlay))
 			{
-				return animationtoPlay;
+				return animationToPlay;
 			}
 
 			return !combiner.ShouldBeCombinedInBackground ? "uncombined" : "combined";
@@ -182,8 +182,8 @@ public class CombinerLabView : TroopLeftAndCentralBackgroundView
 		// Combining sets the clip plane at once, unlike separating, which waits for the idle
 		// animation.
 		SetNearClipPlane();
-		animationtoPlay = "combine";
-		TroopContainer.SetAnimationTrigger(animationtoPlay);
+		animationToPlay = "combine";
+		TroopContainer.SetAnimationTrigger(animationToPlay);
 	}
 
 	/// <summary>
@@ -192,8 +192,8 @@ public class CombinerLabView : TroopLeftAndCentralBackgroundView
 	public void Decombine()
 	{
 		Combined = false;
-		animationtoPlay = "uncombine";
-		TroopContainer.SetAnimationTrigger(animationtoPlay);
+		animationToPlay = "uncombine";
+		TroopContainer.SetAnimationTrigger(animationToPlay);
 		StartCoroutine(SetDecombineClipping());
 	}
 

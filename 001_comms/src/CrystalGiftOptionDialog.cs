@@ -38,14 +38,14 @@ public class CrystalGiftOptionDialog : BaseDialog
         }
         // The shared config asset wins. The baked config is used only when the shared entry is
         // null.
-        UnityAsset uIDialogAsset = Config.Shared.uiConfig.crystalGiftOptionDialog;
-        if (uIDialogAsset == null)
+        UnityAsset uiDialogAsset = Config.Shared.uiConfig.crystalGiftOptionDialog;
+        if (uiDialogAsset == null)
         {
-            uIDialogAsset = Config.SharedBaked.uiConfig.crystalGiftOptionDialog;
+            uiDialogAsset = Config.SharedBaked.uiConfig.crystalGiftOptionDialog;
         }
-        if (uIDialogAsset != null)
+        if (uiDialogAsset != null)
         {
-            UnityEngine.Object prefab = ResourceLoader.Instance.Load(uIDialogAsset);
+            UnityEngine.Object prefab = ResourceLoader.Instance.Load(uiDialogAsset);
             if (prefab != null)
             {
                 CrystalGiftOptionDialog crystalGiftOptionDialog = RootUI.AddDialogPrefab<CrystalGiftOptionDialog>(prefab);
