@@ -38,14 +38,14 @@ public class CrystalGiftOptionDialog : BaseDialog
         }
         // The shared config asset wins. The baked config is used only when the shared entry is
         // null.
-        UnityAsset uIDialogAsset = Config.Shared.uiConfig.crystalGiftOptionDialog;
-        if (uIDialogAsset == null)
+        UnityAsset uiDialogAsset = Config.Shared.uiConfig.crystalGiftOptionDialog;
+        if (uiDialogAsset == null)
         {
-            uIDialogAsset = Config.SharedBaked.uiConfig.crystalGiftOptionDialog;
+            uiDialogAsset = Config.SharedBaked.uiConfig.crystalGiftOptionDialog;
         }
-        if (uIDialogAsset != null)
+        if (uiDialogAsset != null)
         {
-            UnityEngine.Object prefab = ResourceLoader.Instance.Load(uIDialogAsset);
+            UnityEngine.Object prefab = ResourceLoader.Instance.Load(uiDialogAsset);
             if (prefab != null)
             {
                 CrystalGiftOptionDialog crystalGiftOptionDialog = RootUI.AddDialogPrefab<CrystalGiftOptionDialog>(prefab);
@@ -158,7 +158,7 @@ public class CrystalGiftOptionDialog : BaseDialog
     /// Direct purchase. A null member and an empty message make HandlePurchase take the buy path
     /// rather than the gift path.
     /// </summary>
-    public void BuyForMyself(ButtonSymbol obj)
+    public void BuyForMyself(ButtonSymbol button)
     {
         TrackPurchase("shop_button_", shopChestItem.id);
         HandlePurchase(shopChestItem, timeLimitedChest, null, string.Empty);
@@ -168,7 +168,7 @@ public class CrystalGiftOptionDialog : BaseDialog
     /// Nothing happens when the player has no alliance. The predicate accepts every member as a
     /// recipient.
     /// </summary>
-    public void BuyAsGift(ButtonSymbol obj)
+    public void BuyAsGift(ButtonSymbol button)
     {
         Alliance myAlliance = Session.Instance.Profile.Alliance;
         if (myAlliance != null)
