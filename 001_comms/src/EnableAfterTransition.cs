@@ -9,7 +9,7 @@ public class EnableAfterTransition : MonoBehaviour {
   {
     // Objects show at once only if the transition is fading out; any other state hides them until
     // Update sees FadedOut.
-    if(Transition.State != TranstionState.FadingOut) {
+    if(Transition.State != TransitionState.FadingOut) {
       transitionCheck = true;
     }else {
       transitionCheck = false;
@@ -19,7 +19,7 @@ public class EnableAfterTransition : MonoBehaviour {
 
   private void Update()
   {
-    if(transitionCheck && Transition.State == TranstionState.FadedOut) {
+    if(transitionCheck && Transition.State == TransitionState.FadedOut) {
       transitionCheck = false;
       GameObjectUtils.SetAllActive(true, objects);
     }

@@ -251,8 +251,8 @@ public class ResourceConsistencyChecker : MonoBehaviour
       {
         var extension = Path.GetExtension(id);
         // Resources paths take no extension, so "ui/icon.png" is loaded as "ui/icon".
-        var idWioutExtension = extension == string.Empty ? id : id.Replace(extension, string.Empty);
-        result = ResourceLoader.LoadUnmanaged(idWioutExtension);
+        var idWithoutExtension = extension == string.Empty ? id : id.Replace(extension, string.Empty);
+        result = ResourceLoader.LoadUnmanaged(idWithoutExtension);
       }
     }
     else if (!ResourceLoader.Instance.IsInAssetBundle(id))

@@ -79,7 +79,7 @@ public class ResourceRewardDetailObject : RewardDetailObject
 /// <summary>
 /// Shows a currency reward using the resource it carries.
 /// </summary>
-public class CurrenyRewardDetailObject : ResourceRewardDetailObject
+public class CurrencyRewardDetailObject : ResourceRewardDetailObject
 {
     CurrencyReward reward;
 

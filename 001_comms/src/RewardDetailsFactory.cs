@@ -24,7 +24,7 @@ public class RewardDetailsFactory
     /// </summary>
     static RewardDetailsFactory()
     {
-        Register<CurrencyReward, CurrenyRewardDetailObject>();
+        Register<CurrencyReward, CurrencyRewardDetailObject>();
         Register<ChestReward, ChestRewardDetailObject>();
         Register<PlayerXPReward, PlayerXPRewardDetailObject>();
         Register<AllianceRoleReward, AllianceRoleRewardDetailObject>();

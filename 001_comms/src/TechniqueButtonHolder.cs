@@ -13,10 +13,10 @@ public class TechniqueButtonHolder : MonoBehaviour
 		{
 			return;
 		}
-		int numTechiques = EntityConfigUtils.GetNumTechiques(troopTemplate);
+		int numTechniques = EntityConfigUtils.GetNumTechiques(troopTemplate);
 		for (int i = 0; i < this.techniqueButtons.Count; i++)
 		{
-			if (i < numTechiques)
+			if (i < numTechniques)
 			{
 				// A null slot within the technique count is skipped, leaving that index unbound.
 				if (this.techniqueButtons[i] != null)

@@ -26,12 +26,12 @@ public static class Transition
 		}
 	}
 
-	public static TranstionState State
+	public static TransitionState State
 	{
 		get
 		{
-			if (locks > 0) return Time.time < fadeEnd ? TranstionState.FadingIn : TranstionState.FadedIn;
-			return Time.time < fadeEnd ? TranstionState.FadingOut : TranstionState.FadedOut;
+			if (locks > 0) return Time.time < fadeEnd ? TransitionState.FadingIn : TransitionState.FadedIn;
+			return Time.time < fadeEnd ? TransitionState.FadingOut : TransitionState.FadedOut;
 		}
 	}
 

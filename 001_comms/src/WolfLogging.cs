@@ -56,7 +56,7 @@ public class WolfLogging
 			JBConsole.Start(ignoreTouch: true);
 			JBConsole.instance.Visible = false;
 			JBLogger.instance.RecordStackTrace = false;
-			JBConsole.instance.OnVisiblityChanged += HandleOnVisiblityChanged;
+			JBConsole.instance.OnVisiblityChanged += HandleOnVisibilityChanged;
 			JBCVisibleOnPress.RegisterToConsole();
 			var jbcEmail = JBCEmail.RegisterToConsole("dev-log@studio.example", "Insert Bug Name Here");
 			jbcEmail.Inverted = true;
@@ -67,7 +67,7 @@ public class WolfLogging
 #endif
 	}
 
-	static void HandleOnVisiblityChanged()
+	static void HandleOnVisibilityChanged()
 	{
 		if (JBConsole.instance.Visible)
 		{

@@ -1,7 +1,7 @@
 /// <summary>
 /// Where the loading-screen transition is: coming up, up, going away or gone.
 /// </summary>
-public enum TranstionState
+public enum TransitionState
 {
 	FadingIn,
 	FadedIn,
