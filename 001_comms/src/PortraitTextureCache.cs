@@ -64,9 +64,9 @@ public class AvatarPortraitTextureFromAtlas {
 		if (resourceAsset != null) {
 			// Trims 30 rows off the sprite's bottom and keeps the cut readable for the background
 			// combine.
-			Texture2D mat = portraitTextureFromAtlas.GenerateNewTexture(resourceAsset, heightOffset: 30, makeNoLongerReadable: false);
-			if (mat != null) {
-				store[id] = mat;
+			Texture2D texture = portraitTextureFromAtlas.GenerateNewTexture(resourceAsset, heightOffset: 30, makeNoLongerReadable: false);
+			if (texture != null) {
+				store[id] = texture;
 			}
 		}
 	}
@@ -77,9 +77,9 @@ public class AvatarPortraitTextureFromAtlas {
 		if (store.ContainsKey(id) && resourceLoader != null) {
 			var unitTexture = store[id];
 			// Any faction other than "autobot", null included, gets the decepticon background.
-			var bool_auto = faction == "autobot";
+			var isAutobot = faction == "autobot";
 			
-			Texture2D bgTexture = resourceLoader.LoadWithFallback(config => !bool_auto ? config.uiConfig.decepticonAvatarBackground : config.uiConfig.autbotAvatarBackground) as Texture2D;
+			Texture2D bgTexture = resourceLoader.LoadWithFallback(config => !isAutobot ? config.uiConfig.decepticonAvatarBackground : config.uiConfig.autbotAvatarBackground) as Texture2D;
 			if (bgTexture != null) {
 				store[id] = TextureUtils.CombineTextures(bgTexture, unitTexture);
 				Object.Destroy(unitTexture);
@@ -273,8 +273,8 @@ public class PortraitTextureFromAtlas : IPortraitTextureFromAtlas {
         // the bottom, so the row is flipped. Example: atlas 1024 high, sprite y 100, height 200
         // gives row 724; with heightOffset 30 the height is 170 and the row 754, so the sprite's
         // bottom 30 rows are dropped.
-        int num = textureFromAtlas.height - lastY - lastHeight;
-		Color[] pix = textureFromAtlas.GetPixels(lastX, num, lastWidth, lastHeight);
+        int row = textureFromAtlas.height - lastY - lastHeight;
+		Color[] pix = textureFromAtlas.GetPixels(lastX, row, lastWidth, lastHeight);
         return this.CreateTexture(lastWidth, lastHeight, pix, makeNoLongerReadable);
     }
 

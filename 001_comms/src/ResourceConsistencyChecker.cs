@@ -208,10 +208,10 @@ public class ResourceConsistencyChecker : MonoBehaviour
           //our Resource Load failed. Capture the Path and Id we used
           if (!success)
           {
-            string check = ResourceLoader.TryGetResPath(id);
-            string outstr = string.Format("Resource link '{0}' contains no data at {1}", id, check);
-            AddError(outstr);
-            Logger.WarnCh("resource", outstr);
+            string path = ResourceLoader.TryGetResPath(id);
+            string error = string.Format("Resource link '{0}' contains no data at {1}", id, path);
+            AddError(error);
+            Logger.WarnCh("resource", error);
           }
           // Saves the index of the asset just checked, not the next one. After a restart that
           // asset is checked again and its error may be written twice.

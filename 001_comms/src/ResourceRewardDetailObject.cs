@@ -46,8 +46,8 @@ public class ResourceRewardDetailObject : RewardDetailObject
         }
         if (string.IsNullOrEmpty(SpriteId) && string.IsNullOrEmpty(SpriteUrl))
         {
-            com.torvinex.wolf.config.UnityAsset iconId = ResourceAmountSymbol.GetIconAsset(resource.type);
-            if (iconId != null) SpriteId = iconId.id;
+            com.torvinex.wolf.config.UnityAsset iconAsset = ResourceAmountSymbol.GetIconAsset(resource.type);
+            if (iconAsset != null) SpriteId = iconAsset.id;
         }
         
     }

@@ -50,19 +50,19 @@ public class RewardDetailsFactory
     /// </summary>
     public static RewardDetailObject Create(CReward reward)
     {
-        Type t = reward.GetType();
-        Type rdot = null;
-        RewardDetailObject rdo = null;
-        if (rewardTypes.TryGetValue(t, out rdot))
+        Type rewardType = reward.GetType();
+        Type detailType = null;
+        RewardDetailObject detail = null;
+        if (rewardTypes.TryGetValue(rewardType, out detailType))
         {
             // Each detail class needs a public parameterless constructor for Activator.
-            rdo = (RewardDetailObject)Activator.CreateInstance(rdot);
-            rdo.SetReward(reward);
+            detail = (RewardDetailObject)Activator.CreateInstance(detailType);
+            detail.SetReward(reward);
         }
         else
         {
-            drarara.Logger.WarnCh("reward", "Failed to find class for ", t.Name);
+            drarara.Logger.WarnCh("reward", "Failed to find class for ", rewardType.Name);
         }
-        return rdo;
+        return detail;
     }
 }

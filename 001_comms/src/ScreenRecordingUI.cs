@@ -30,19 +30,19 @@ public class ScreenRecordingUI : BaseDialog
 		dialogData.Title = Lang.Tran("screen-recording-title", null, true);
 		dialogData.Headline = Lang.Tran("screen-recording-headline", null, true);
 		dialogData.Body = Lang.Tran("screen-recording-desc", null, true);
-		Dictionary<string, Action> dictionary = new Dictionary<string, Action>();
+		Dictionary<string, Action> buttons = new Dictionary<string, Action>();
 		// Button labels are dictionary keys, so the two translations must differ or Add throws.
-		dictionary.Add(Lang.Tran("no", null, true), delegate
+		buttons.Add(Lang.Tran("no", null, true), delegate
 		{
 			ScreenRecordingUI.OnDisableScreenRecording();
 			recordBattleResult(false);
 		});
-		dictionary.Add(Lang.Tran("yes", null, true), delegate
+		buttons.Add(Lang.Tran("yes", null, true), delegate
 		{
 			ScreenRecordingUI.OnEnableScreenRecording();
 			recordBattleResult(true);
 		});
-		dialogData.Buttons = dictionary;
+		dialogData.Buttons = buttons;
 		Logger.DebugCh("screenrecording", new object[]
 		{
 			"Showing screen recording Dialog"

@@ -92,32 +92,32 @@ public class WolfLogging
 
 	private static string GetDeviceHeaderInfo()
 	{
-		string version = string.Empty;
+		string header = string.Empty;
 
 		try
 		{
-			version += "Device Type: " + SystemInfo.deviceType + "\n";
-			version += "Device Model: " + WolfDevice.Model + "\n";
-			version += "Device Name: " + SystemInfo.deviceName + "\n";
-			version += "Device OS: " + SystemInfo.operatingSystem + "\n";
+			header += "Device Type: " + SystemInfo.deviceType + "\n";
+			header += "Device Model: " + WolfDevice.Model + "\n";
+			header += "Device Name: " + SystemInfo.deviceName + "\n";
+			header += "Device OS: " + SystemInfo.operatingSystem + "\n";
 
 			if (Session.Instance.Profile != null)
 			{
-				version += "Clide: " + Session.Instance.Profile.Clide + "\n";
+				header += "Clide: " + Session.Instance.Profile.Clide + "\n";
 			}
 
-			version += "Environment: " + EnvironmentPrefs.environment + "\n";
-			version += "App Version: 1.35.0.15314\n";
-			version += "CMS Version: " + Config.Shared.version + "\n";
-			version += "Lang Version: " + Config.LangConfig.version + "\n";
-			version += "*****";
+			header += "Environment: " + EnvironmentPrefs.environment + "\n";
+			header += "App Version: 1.35.0.15314\n";
+			header += "CMS Version: " + Config.Shared.version + "\n";
+			header += "Lang Version: " + Config.LangConfig.version + "\n";
+			header += "*****";
 		}
 		catch (Exception)
 		{
-			version += "FAILED TO GET DEVICE INFO.\n";
+			header += "FAILED TO GET DEVICE INFO.\n";
 		}
 
-		return version;
+		return header;
 	}
 
 	/// <summary>

@@ -179,13 +179,13 @@ public class WorldEntities : TileWorldComponent
 
 			// The old top-left is captured before the move so the server receives both the old and
 			// the new coordinates.
-			var prevPos = tileEntity.Position;
+			var position = tileEntity.Position;
 
 			var move = new MoveBuildingTO
 			{
 				id = tileEntity.Uid,
-				previousX = prevPos.TopLeft.x,
-				previousY = prevPos.TopLeft.y
+				previousX = position.TopLeft.x,
+				previousY = position.TopLeft.y
 			};
 
 			var validPos = Setup.GetValidPosition(tileEntity);
@@ -193,8 +193,8 @@ public class WorldEntities : TileWorldComponent
 			{
 				var resultPos = TileWorldUtils.FindFreeSpaceToFit(World,
 					new TilePosition(Setup.Width / 4, Setup.Height / 4),
-					new Vector2(prevPos.TileWidth,
-						prevPos.TileHeight));
+					new Vector2(position.TileWidth,
+						position.TileHeight));
 				Logger.WarnCh("tileworld", "Found invalid building : " + tileEntity + "... Moved to: " + resultPos);
 				// A negative coordinate means no free space was found. The building then stays
 				// where it is and is not reported, although the warning above is still logged.
@@ -203,16 +203,16 @@ public class WorldEntities : TileWorldComponent
 					move.newX = resultPos.x;
 					move.newY = resultPos.y;
 					validatedBuildings.Add(move);
-					prevPos.SetTopLeftPosition(resultPos.x, resultPos.y, 0f);
+					position.SetTopLeftPosition(resultPos.x, resultPos.y, 0f);
 				}
 			} else
 			{
 				Logger.WarnCh("tileworld", "Found building in incorrect position : " + tileEntity +
 					"... Moved to: [" + validPos.Value.x + ", " + validPos.Value.y + "]");
-				prevPos.SetCenterPosition(validPos.Value.x, validPos.Value.y, 0f);
+				position.SetCenterPosition(validPos.Value.x, validPos.Value.y, 0f);
 				// The server move uses top-left coordinates, so the new center is converted by
 				// reading TopLeft back after the move.
-				var topLeft = prevPos.TopLeft;
+				var topLeft = position.TopLeft;
 				move.newX = topLeft.x;
 				move.newY = topLeft.y;
 				validatedBuildings.Add(move);

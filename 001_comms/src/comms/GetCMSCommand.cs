@@ -52,7 +52,7 @@ namespace comms
 
 		private ReqGetCMS.CMSType cmsType;
 		private string version;
-		private Action<RespGetCMS> completeDelegate = (RespGetCMS a) => {};
+		private Action<RespGetCMS> completeDelegate = (RespGetCMS resp) => {};
 		
 	}	
 }

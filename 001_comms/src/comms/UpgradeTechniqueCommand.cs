@@ -14,8 +14,8 @@ namespace comms
 
     public static void CreateAndEnqueue(TroopLevelTO troopLevel)
     {
-      var result = new UpgradeTechniqueCommand() { troopLevel = troopLevel };
-      Session.Instance.Network.Enqueue(result);
+      var command = new UpgradeTechniqueCommand() { troopLevel = troopLevel };
+      Session.Instance.Network.Enqueue(command);
     }
 
     protected override void Execute(WolfServiceReq req)

@@ -13,8 +13,8 @@ namespace comms
 
     public static void CreateAndEnqueue(TroopLevelTO troopLevel, BattleResultTO battle = null)
     {
-      var result = new UpgradeTroopInstantCommand() { troopLevel = troopLevel, battleResult = battle };
-      Session.Instance.Network.Enqueue(result);
+      var command = new UpgradeTroopInstantCommand() { troopLevel = troopLevel, battleResult = battle };
+      Session.Instance.Network.Enqueue(command);
     }
 
     /// <summary>
