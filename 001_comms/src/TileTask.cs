@@ -57,7 +57,7 @@ public class TileTask {
 							Child = (TileTask)yieldData;
 						}
 						else {
-							Logger.ErrorCh("tileworld", 20, "Unsupported TileTask yield return type " + yieldData + " (" + yieldData.GetType().Name + ")");
+							Logger.ErrorCh("tileworld", ErrorCodes.TileWorld, "Unsupported TileTask yield return type " + yieldData + " (" + yieldData.GetType().Name + ")");
 						}
 					}
 				}
