@@ -49,8 +49,7 @@ public class PerformanceMonitor : MonoBehaviour
   {
     for(int i=0, l=memoryRecorders.Length; i<l; i++)
     {
-      var recorder = memoryRecorders[i];
-      recorder.Capture();
+      memoryRecorders[i].Capture();
     }
   }
 

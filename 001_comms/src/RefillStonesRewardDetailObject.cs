@@ -12,7 +12,6 @@ class RefillStonesRewardDetailObject : RewardDetailObject
         Id = "stones-refill";
         Name = Lang.Tran("stones-refill-title");
         Description = Lang.Tran("stones-refill-description");
-        ResourceTemplate resourceTemplate = ConfigUtils.GetResourceTemplateByType(ResourceType.Stones);
-        ScalingSprite = resourceTemplate.portrait;        
+        ScalingSprite = ConfigUtils.GetResourceTemplateByType(ResourceType.Stones).portrait;        
     }
 }

@@ -61,8 +61,7 @@ internal class RefreshSquadSlotUnlocksCommand : WolfServiceCommand
         // The profile is updated before base handling, so whatever the base does already sees the
         // new count. A response without this part changes nothing.
         if (resp.refreshSquadSlotUnlocks != null) {
-            var respRefresh = resp.refreshSquadSlotUnlocks;
-            Apply(respRefresh.unlockedSquadSlots);
+            Apply(resp.refreshSquadSlotUnlocks.unlockedSquadSlots);
         }
         
         base.HandleResponse(resp);

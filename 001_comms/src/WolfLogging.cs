@@ -85,8 +85,7 @@ public class WolfLogging
 
 	private static string PostFormatter(string body)
 	{
-		var device = GetDeviceHeaderInfo();
-		body = device + "\n" + body;
+		body = GetDeviceHeaderInfo() + "\n" + body;
 		return body;
 	}
 
