@@ -43,7 +43,7 @@ public interface ICombiner
 	CombinerLevelTemplate GetLevelTemplateAtNextRank();
 	CombinerStarLevelTemplate GetNextStarLevelTemplate();
 
-	bool UsesTroop(TroopIdentityTemplate upgradePath);
+	bool UsesTroop(TroopIdentityTemplate identity);
 	bool UsesThisTroop(TroopUpgradePath upgradePath);
 	bool UpdateTroop(TroopUpgradePath upgradePath);
 	TroopUpgradePath GetCurrentTroopUpgradePath(TroopIdentityTemplate identity);
