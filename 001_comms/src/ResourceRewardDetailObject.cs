@@ -46,8 +46,8 @@ public class ResourceRewardDetailObject : RewardDetailObject
         }
         if (string.IsNullOrEmpty(SpriteId) && string.IsNullOrEmpty(SpriteUrl))
         {
-            com.torvinex.wolf.config.UnityAsset iconId = ResourceAmountSymbol.GetIconAsset(resource.type);
-            if (iconId != null) SpriteId = iconId.id;
+            com.torvinex.wolf.config.UnityAsset iconAsset = ResourceAmountSymbol.GetIconAsset(resource.type);
+            if (iconAsset != null) SpriteId = iconAsset.id;
         }
         
     }
@@ -79,7 +79,7 @@ public class ResourceRewardDetailObject : RewardDetailObject
 /// <summary>
 /// Shows a currency reward using the resource it carries.
 /// </summary>
-public class CurrenyRewardDetailObject : ResourceRewardDetailObject
+public class CurrencyRewardDetailObject : ResourceRewardDetailObject
 {
     CurrencyReward reward;
 

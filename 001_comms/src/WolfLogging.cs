@@ -56,7 +56,7 @@ public class WolfLogging
 			JBConsole.Start(ignoreTouch: true);
 			JBConsole.instance.Visible = false;
 			JBLogger.instance.RecordStackTrace = false;
-			JBConsole.instance.OnVisiblityChanged += HandleOnVisiblityChanged;
+			JBConsole.instance.OnVisiblityChanged += HandleOnVisibilityChanged;
 			JBCVisibleOnPress.RegisterToConsole();
 			var jbcEmail = JBCEmail.RegisterToConsole("dev-log@studio.example", "Insert Bug Name Here");
 			jbcEmail.Inverted = true;
@@ -67,7 +67,7 @@ public class WolfLogging
 #endif
 	}
 
-	static void HandleOnVisiblityChanged()
+	static void HandleOnVisibilityChanged()
 	{
 		if (JBConsole.instance.Visible)
 		{
@@ -85,39 +85,38 @@ public class WolfLogging
 
 	private static string PostFormatter(string body)
 	{
-		var device = GetDeviceHeaderInfo();
-		body = device + "\n" + body;
+		body = GetDeviceHeaderInfo() + "\n" + body;
 		return body;
 	}
 
 	private static string GetDeviceHeaderInfo()
 	{
-		string version = string.Empty;
+		string header = string.Empty;
 
 		try
 		{
-			version += "Device Type: " + SystemInfo.deviceType + "\n";
-			version += "Device Model: " + WolfDevice.Model + "\n";
-			version += "Device Name: " + SystemInfo.deviceName + "\n";
-			version += "Device OS: " + SystemInfo.operatingSystem + "\n";
+			header += "Device Type: " + SystemInfo.deviceType + "\n";
+			header += "Device Model: " + WolfDevice.Model + "\n";
+			header += "Device Name: " + SystemInfo.deviceName + "\n";
+			header += "Device OS: " + SystemInfo.operatingSystem + "\n";
 
 			if (Session.Instance.Profile != null)
 			{
-				version += "Clide: " + Session.Instance.Profile.Clide + "\n";
+				header += "Clide: " + Session.Instance.Profile.Clide + "\n";
 			}
 
-			version += "Environment: " + EnvironmentPrefs.environment + "\n";
-			version += "App Version: 1.35.0.15314\n";
-			version += "CMS Version: " + Config.Shared.version + "\n";
-			version += "Lang Version: " + Config.LangConfig.version + "\n";
-			version += "*****";
+			header += "Environment: " + EnvironmentPrefs.environment + "\n";
+			header += "App Version: 1.35.0.15314\n";
+			header += "CMS Version: " + Config.Shared.version + "\n";
+			header += "Lang Version: " + Config.LangConfig.version + "\n";
+			header += "*****";
 		}
 		catch (Exception)
 		{
-			version += "FAILED TO GET DEVICE INFO.\n";
+			header += "FAILED TO GET DEVICE INFO.\n";
 		}
 
-		return version;
+		return header;
 	}
 
 	/// <summary>
