@@ -236,7 +236,7 @@ namespace com.torvinex.wolf.config
 			return ById(inAppPurchaseBundleTimelines, id, delegate(InAppPurchaseTimeline item) { return item.id; });
 		}
 
-		public PlayerSwitch GetPlayerSwitcheById(string id)
+		public PlayerSwitch GetPlayerSwitchById(string id)
 		{
 			return ById(playerSwitches, id, delegate(PlayerSwitch item) { return item.id; });
 		}
@@ -316,7 +316,7 @@ namespace com.torvinex.wolf.config
 			return ListByIds(troops, ids, delegate(TroopTemplate item) { return item.id; });
 		}
 
-		public TroopClass GetTroopClasseById(string id)
+		public TroopClass GetTroopClassById(string id)
 		{
 			return ById(troopClasses, id, delegate(TroopClass item) { return item.id; });
 		}

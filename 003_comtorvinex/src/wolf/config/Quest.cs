@@ -68,7 +68,7 @@ public partial class QuestTemplate : RakshaItem, DerivedRakshaItem {
     public PlayerSwitch showSwitch {
         get {
             if(_IsPropertyDirty(_showSwitch, showSwitch_id))
-                _showSwitch = GetDb<GameConfig>().GetPlayerSwitcheById(showSwitch_id);
+                _showSwitch = GetDb<GameConfig>().GetPlayerSwitchById(showSwitch_id);
             return _showSwitch;
         }
     }

@@ -21,7 +21,7 @@ namespace com.torvinex.wolf.config
                 // playerSwitch_id.
                 if (_IsPropertyDirty(_playerSwitch, playerSwitch_id))
                 {
-                    _playerSwitch = GetDb<GameConfig>().GetPlayerSwitcheById(playerSwitch_id);
+                    _playerSwitch = GetDb<GameConfig>().GetPlayerSwitchById(playerSwitch_id);
                 }
 
                 return _playerSwitch;

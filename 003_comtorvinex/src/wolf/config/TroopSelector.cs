@@ -24,7 +24,7 @@ namespace com.torvinex.wolf.config
 			{
 				if ( _IsPropertyDirty(_troopClass, troopClass_id) )
 				{
-					_troopClass = GetDb<GameConfig>().GetTroopClasseById(troopClass_id);
+					_troopClass = GetDb<GameConfig>().GetTroopClassById(troopClass_id);
 				}
 				return _troopClass;
 			}

@@ -25,7 +25,7 @@ namespace com.torvinex.wolf.config
 				// Re-resolved whenever the cached switch and storySeenSwitch_id disagree.
 				if ( _IsPropertyDirty(_storySeenSwitch, storySeenSwitch_id) )
 				{
-					_storySeenSwitch = GetDb<GameConfig>().GetPlayerSwitcheById(storySeenSwitch_id);
+					_storySeenSwitch = GetDb<GameConfig>().GetPlayerSwitchById(storySeenSwitch_id);
 				}
 				return _storySeenSwitch;
 			}
