@@ -232,7 +232,7 @@ namespace com.torvinex.wolf.config
 				}
 				case 38:
 				{
-					modelTypes = _input.ReadObjects(typeof(ModelTypeForTransfromTypeTemplate)) as ModelTypeForTransfromTypeTemplate[];
+					modelTypes = _input.ReadObjects(typeof(ModelTypeForTransformTypeTemplate)) as ModelTypeForTransformTypeTemplate[];
 					return;
 				}
 				case 39:
@@ -571,7 +571,7 @@ namespace com.torvinex.wolf.config
 		public CanvasVehicleFormForTransformedFormTemplate[] canvasVehicleBehaviours = new CanvasVehicleFormForTransformedFormTemplate[] {};
 		public TransformedTypeTimeTemplate[] transformTimes = new TransformedTypeTimeTemplate[] {};
 		public TransformedTypeTimeTemplate[] transformHeroTimes = new TransformedTypeTimeTemplate[] {};
-		public ModelTypeForTransfromTypeTemplate[] modelTypes = new ModelTypeForTransfromTypeTemplate[] {};
+		public ModelTypeForTransformTypeTemplate[] modelTypes = new ModelTypeForTransformTypeTemplate[] {};
 		[DefaultValue(TransformedFormType.Main)]
 		public TransformedFormType formWithTransformAnimations = TransformedFormType.Main;
 		public VFXSetForTransfromTypeTemplate[] vfxSets = new VFXSetForTransfromTypeTemplate[] {};

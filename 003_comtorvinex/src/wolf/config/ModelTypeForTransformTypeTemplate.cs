@@ -4,7 +4,7 @@ using JsonFx.Json;
 
 namespace com.torvinex.wolf.config
 {
-	public partial class ModelTypeForTransfromTypeTemplate : RakshaItem 
+	public partial class ModelTypeForTransformTypeTemplate : RakshaItem 
 	{
 		#region Public fields
 
@@ -23,14 +23,14 @@ namespace com.torvinex.wolf.config
 	    /// <summary>
 	    /// Empty constructor
 	    /// </summary>
-	    public ModelTypeForTransfromTypeTemplate() 
+	    public ModelTypeForTransformTypeTemplate() 
 	    {
 	    }
 
 	    /// <summary>
 	    /// Construct a new typed item with the specified root
 	    /// </summary>
-	    public ModelTypeForTransfromTypeTemplate(RakshaRoot root) : base(root)
+	    public ModelTypeForTransformTypeTemplate(RakshaRoot root) : base(root)
 	    {
 	    }
 
