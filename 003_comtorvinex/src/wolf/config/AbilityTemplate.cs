@@ -666,7 +666,7 @@ namespace com.torvinex.wolf.config
       // Writes one key-3 entry per element, with each enum as a uint. An empty array writes
       // nothing and reads back as the initializer's empty array.
       if (targets != null && targets.Length > 0) {
-        for (int _index3 = 0, arr = targets.Length; _index3 < arr; _index3++) {
+        for (int _index3 = 0, count = targets.Length; _index3 < count; _index3++) {
           _output.Write(3, (uint)targets[_index3]);
         }
       }
@@ -690,7 +690,7 @@ namespace com.torvinex.wolf.config
       // enum arrays above.
       _output.Write(9, preferences);
       if (tags != null && tags.Length > 0) {
-        for (int _index10 = 0, arr = tags.Length; _index10 < arr; _index10++) {
+        for (int _index10 = 0, count = tags.Length; _index10 < count; _index10++) {
           _output.Write(10, (uint)tags[_index10]);
         }
       }
