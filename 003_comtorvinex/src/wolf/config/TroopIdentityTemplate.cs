@@ -244,7 +244,7 @@ namespace com.torvinex.wolf.config
 				}
 				case 40:
 				{
-					vfxSets = _input.ReadObjects(typeof(VFXSetForTransfromTypeTemplate)) as VFXSetForTransfromTypeTemplate[];
+					vfxSets = _input.ReadObjects(typeof(VFXSetForTransformTypeTemplate)) as VFXSetForTransformTypeTemplate[];
 					return;
 				}
 				case 41:
@@ -574,7 +574,7 @@ namespace com.torvinex.wolf.config
 		public ModelTypeForTransfromTypeTemplate[] modelTypes = new ModelTypeForTransfromTypeTemplate[] {};
 		[DefaultValue(TransformedFormType.Main)]
 		public TransformedFormType formWithTransformAnimations = TransformedFormType.Main;
-		public VFXSetForTransfromTypeTemplate[] vfxSets = new VFXSetForTransfromTypeTemplate[] {};
+		public VFXSetForTransformTypeTemplate[] vfxSets = new VFXSetForTransformTypeTemplate[] {};
 		[DefaultValue(TransformedFormType.Main)]
 		public TransformedFormType formToAppearAsInSpaceBridge = TransformedFormType.Main;
 		[DefaultValue("")]

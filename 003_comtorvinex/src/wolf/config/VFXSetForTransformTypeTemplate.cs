@@ -6,13 +6,13 @@ namespace com.torvinex.wolf.config
 	/// A troop's effects for one transform type. The files in the build read none of its fields yet, so
 	/// every key is skipped.
 	/// </summary>
-	public class VFXSetForTransfromTypeTemplate : RakshaItem
+	public class VFXSetForTransformTypeTemplate : RakshaItem
 	{
-		public VFXSetForTransfromTypeTemplate()
+		public VFXSetForTransformTypeTemplate()
 		{
 		}
 
-		public VFXSetForTransfromTypeTemplate(RakshaRoot root) : base(root)
+		public VFXSetForTransformTypeTemplate(RakshaRoot root) : base(root)
 		{
 		}
 	}
