@@ -259,7 +259,7 @@ namespace com.torvinex.wolf.config
 
             // The zero value, ShopCategoryTypeUnknown, is left out; on reading, a missing key
             // keeps the field's zero default.
-            if (categoryType != 0)
+            if (categoryType != ShopCategoryType.ShopCategoryTypeUnknown)
             {
                 _output.Write(8, (uint)categoryType);
             }

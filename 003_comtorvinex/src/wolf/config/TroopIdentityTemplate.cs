@@ -391,7 +391,7 @@ namespace com.torvinex.wolf.config
 				_output.Write(38, modelTypes);
 			}
 			// Zero is taken as the default enum value and is not written.
-			if ( formWithTransformAnimations != 0 )
+			if ( formWithTransformAnimations != TransformedFormType.Main )
 			{
 				_output.Write(39, (uint)formWithTransformAnimations);
 			}
@@ -399,7 +399,7 @@ namespace com.torvinex.wolf.config
 			{
 				_output.Write(40, vfxSets);
 			}
-			if ( formToAppearAsInSpaceBridge != 0 )
+			if ( formToAppearAsInSpaceBridge != TransformedFormType.Main )
 			{
 				_output.Write(41, (uint)formToAppearAsInSpaceBridge);
 			}

@@ -85,7 +85,7 @@ namespace com.torvinex.wolf.config
 			{
 				_output.Write(2, animationToPlay_id);
 			}
-			if ( attackType != 0 )
+			if ( attackType != TroopOnTroopAttackType.AtkNone )
 			{
 				_output.Write(3, (uint)attackType);
 			}

@@ -50,7 +50,7 @@ namespace com.torvinex.wolf.config
 		public override void Write(ProtoOutput _output)
 		{
 			// Zero, the default attack type, is left out.
-			if ( attackType != 0 )
+			if ( attackType != TroopOnTroopAttackType.AtkNone )
 			{
 				_output.Write(1, (uint)attackType);
 			}
