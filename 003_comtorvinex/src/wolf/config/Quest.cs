@@ -153,17 +153,17 @@ public partial class QuestTemplate : RakshaItem, DerivedRakshaItem {
     public static QuestTemplate ReadAndCreate(ProtoInput _input) {
         // Scans the field headers until it finds key 10 or reaches the end (key 0), then rewinds
         // to the checkpoint so the chosen type reads the full message from the start.
-        ProtoInput.CheckpointItem _chk = _input.StartCheckPoint();
-        QuestTemplate _obj = null;
-        while(_obj == null) {
+        ProtoInput.CheckpointItem checkpoint = _input.StartCheckPoint();
+        QuestTemplate result = null;
+        while(result == null) {
             int _key = _input.ReadFieldHeader();
             if(_key == 0) {
                 break;
             }
             switch(_key) {
             case 0x0000000A:
-                _obj = new RequirementQuest();
-                // Continue re-enters the loop test, which now exits because _obj is set, so no
+                result = new RequirementQuest();
+                // Continue re-enters the loop test, which now exits because result is set, so no
                 // Skip runs for this header.
                 continue;
             }
@@ -171,11 +171,11 @@ public partial class QuestTemplate : RakshaItem, DerivedRakshaItem {
             // header.
             _input.Skip();
         }
-        if(_obj == null)
-            _obj = new QuestTemplate();
-        _input.RestoreCheckpoint(_chk);
-        _input.ReadObject(_obj);
-        return _obj;
+        if(result == null)
+            result = new QuestTemplate();
+        _input.RestoreCheckpoint(checkpoint);
+        _input.ReadObject(result);
+        return result;
     }
 
     public override void Write(ProtoOutput _output) {
