@@ -244,7 +244,7 @@ namespace com.torvinex.wolf.config
 				}
 				case 40:
 				{
-					vfxSets = _input.ReadObjects(typeof(VFXSetForTransfromTypeTemplate)) as VFXSetForTransfromTypeTemplate[];
+					vfxSets = _input.ReadObjects(typeof(VFXSetForTransformTypeTemplate)) as VFXSetForTransformTypeTemplate[];
 					return;
 				}
 				case 41:
@@ -391,7 +391,7 @@ namespace com.torvinex.wolf.config
 				_output.Write(38, modelTypes);
 			}
 			// Zero is taken as the default enum value and is not written.
-			if ( formWithTransformAnimations != 0 )
+			if ( formWithTransformAnimations != TransformedFormType.Main )
 			{
 				_output.Write(39, (uint)formWithTransformAnimations);
 			}
@@ -399,7 +399,7 @@ namespace com.torvinex.wolf.config
 			{
 				_output.Write(40, vfxSets);
 			}
-			if ( formToAppearAsInSpaceBridge != 0 )
+			if ( formToAppearAsInSpaceBridge != TransformedFormType.Main )
 			{
 				_output.Write(41, (uint)formToAppearAsInSpaceBridge);
 			}
@@ -574,7 +574,7 @@ namespace com.torvinex.wolf.config
 		public ModelTypeForTransformTypeTemplate[] modelTypes = new ModelTypeForTransformTypeTemplate[] {};
 		[DefaultValue(TransformedFormType.Main)]
 		public TransformedFormType formWithTransformAnimations = TransformedFormType.Main;
-		public VFXSetForTransfromTypeTemplate[] vfxSets = new VFXSetForTransfromTypeTemplate[] {};
+		public VFXSetForTransformTypeTemplate[] vfxSets = new VFXSetForTransformTypeTemplate[] {};
 		[DefaultValue(TransformedFormType.Main)]
 		public TransformedFormType formToAppearAsInSpaceBridge = TransformedFormType.Main;
 		[DefaultValue("")]
