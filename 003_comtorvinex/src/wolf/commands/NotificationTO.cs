@@ -45,7 +45,7 @@ namespace com.torvinex.wolf.commands
 
 
         [DefaultValue(null)]
-        public AllianceProjectDonationNotifcationTO projectDonation;
+        public AllianceProjectDonationNotificationTO projectDonation;
 
 
         [DefaultValue(null)]
@@ -128,7 +128,7 @@ namespace com.torvinex.wolf.commands
                 case 6: reward = (RewardTO)_input.ReadObject(typeof(RewardTO)); break;
                 case 7: membership = (AllianceMembershipRequestTO)_input.ReadObject(typeof(AllianceMembershipRequestTO)); break;
                 case 8: projectStatus = (AllianceProjectStatusTO)_input.ReadObject(typeof(AllianceProjectStatusTO)); break;
-                case 9: projectDonation = (AllianceProjectDonationNotifcationTO)_input.ReadObject(typeof(AllianceProjectDonationNotifcationTO)); break;
+                case 9: projectDonation = (AllianceProjectDonationNotificationTO)_input.ReadObject(typeof(AllianceProjectDonationNotificationTO)); break;
                 case 10: warProgressUpdate = (WarPlayerProgressUpdateTO)_input.ReadObject(typeof(WarPlayerProgressUpdateTO)); break;
                 // Keys 11 and 12 both carry a ContestTO; only the key number tells a state change
                 // from war progress, so the two must never be swapped.

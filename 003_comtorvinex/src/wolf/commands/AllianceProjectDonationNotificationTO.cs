@@ -8,7 +8,7 @@ namespace com.torvinex.wolf.commands
 	/// playerName is declared first but carries key 5. The key, not declaration order, decides
 	/// where a value lands.
 	/// </summary>
-	public class AllianceProjectDonationNotifcationTO : ProtoItem 
+	public class AllianceProjectDonationNotificationTO : ProtoItem 
 	{
 		[DefaultValue("")]
 		public string playerName = string.Empty;
@@ -21,7 +21,7 @@ namespace com.torvinex.wolf.commands
 
 		public int totalDonated;
 
-		public AllianceProjectDonationNotifcationTO() : base()
+		public AllianceProjectDonationNotificationTO() : base()
 		{
 		}
 
