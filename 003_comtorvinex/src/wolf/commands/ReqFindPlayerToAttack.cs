@@ -4,7 +4,7 @@ using com.torvinex.wolf.config;
 
 namespace com.torvinex.wolf.commands {
   public class ReqFindPlayerToAttack : raksha.ProtoItem {
-    [DefaultValueAttribute((Int32)0)]
+    [DefaultValueAttribute(0)]
     public Int32 battleStage;
     [DefaultValueAttribute("")]
     public String battleZoneId = String.Empty;

@@ -4,12 +4,12 @@ using com.torvinex.wolf.model;
 
 namespace com.torvinex.wolf.commands {
   public class ReqGetChat : raksha.ProtoItem {
-    [DefaultValueAttribute((Int32)0)]
+    [DefaultValueAttribute(0)]
     public Int32 offset;
     /// <summary>
     /// count defaults to 20 and Write omits it only at exactly 20, so a missing key 2 must mean 20.
     /// </summary>
-    [DefaultValueAttribute((Int32)20)]
+    [DefaultValueAttribute(20)]
     public Int32 count = 20;
     [DefaultValueAttribute(ChatTO.Scope.Unknown)]
     public ChatTO.Scope scope = ChatTO.Scope.Unknown;

@@ -4,9 +4,9 @@ using System.ComponentModel;
 namespace com.torvinex.wolf.commands {
   public class ReqLeaderboard : raksha.ProtoItem {
     public com.torvinex.wolf.config.LeaderboardType type;
-    [DefaultValueAttribute((Int32)0)]
+    [DefaultValueAttribute(0)]
     public Int32 offset;
-    [DefaultValueAttribute((Int32)20)]
+    [DefaultValueAttribute(20)]
     public Int32 count = 20;
 
     public ReqLeaderboard() {
