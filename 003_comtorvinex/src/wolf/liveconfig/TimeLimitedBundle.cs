@@ -173,7 +173,7 @@ public class TimeLimitedBundle: RakshaItem
     public ulong endTime = 0ul;
 
     [DefaultValueAttribute(LiveStatus.UnknownLiveStatus)]
-    public LiveStatus liveStatus = 0;
+    public LiveStatus liveStatus = LiveStatus.UnknownLiveStatus;
 
     /// <summary>
     /// Default of -1, matching the check in Write.

@@ -97,7 +97,7 @@ public class TimeLimitedChest: RakshaItem
     public ulong endTime = 0ul;
 
     [DefaultValueAttribute(LiveStatus.UnknownLiveStatus)]
-    public LiveStatus liveStatus = 0;
+    public LiveStatus liveStatus = LiveStatus.UnknownLiveStatus;
 
     [DefaultValueAttribute(null)]
     public com.torvinex.wolf.config.Resource saleCost;
