@@ -141,8 +141,7 @@ namespace raksha
 
 		public float ReadFloat()
 		{
-			int bits = (int)ReadLittleEndian(4);
-			return BitConverter.Int32BitsToSingle(bits);
+			return BitConverter.Int32BitsToSingle((int)ReadLittleEndian(4));
 		}
 
 		public double ReadDouble()
