@@ -1,4 +1,4 @@
-// The namespace the wire records name in their using lines; they use nothing from it yet.
+// The namespace the wire records name in their using lines; they use nothing from it.
 namespace serverutils
 {
 }

@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.commands
 	using raksha;
 
 	/// <summary>
-	/// The notification handshakes of a batch request. The files in the build read none of its fields yet, so every key is skipped.
+	/// The notification handshakes of a batch request. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class NotificationHandshakesTO : ProtoItem
 	{

@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.commands
 	using raksha;
 
 	/// <summary>
-	/// Asks the server for the squad slots unlocked. The files in the build read none of its fields yet, so every key is skipped.
+	/// Asks the server for the squad slots unlocked. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class ReqRefreshSquadSlotUnlocks : ProtoItem
 	{

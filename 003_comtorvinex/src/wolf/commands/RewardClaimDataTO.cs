@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.commands
 	using raksha;
 
 	/// <summary>
-	/// The data of a reward claim. The files in the build read none of its fields yet, so every key is skipped.
+	/// The data of a reward claim. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class RewardClaimDataTO : ProtoItem
 	{

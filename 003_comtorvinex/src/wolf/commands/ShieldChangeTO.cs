@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.commands
 	using raksha;
 
 	/// <summary>
-	/// A change of the player's shield. The files in the build read none of its fields yet, so every key is skipped.
+	/// A change of the player's shield. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class ShieldChangeTO : ProtoItem
 	{

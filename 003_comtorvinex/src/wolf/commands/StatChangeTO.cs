@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.commands
 	using raksha;
 
 	/// <summary>
-	/// A change of a player stat. The files in the build read none of its fields yet, so every key is skipped.
+	/// A change of a player stat. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class StatChangeTO : ProtoItem
 	{

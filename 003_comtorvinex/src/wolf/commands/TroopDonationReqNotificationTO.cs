@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.commands
 	using raksha;
 
 	/// <summary>
-	/// A request for a troop donation within the alliance. The files in the build read none of its fields yet, so every key is skipped.
+	/// A request for a troop donation within the alliance. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class TroopDonationReqNotificationTO : ProtoItem
 	{

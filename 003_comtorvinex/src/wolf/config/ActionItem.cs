@@ -3,7 +3,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// An action a prompt runs when it is closed. The files in the build read none of its fields yet,
+	/// An action a prompt runs when it is closed. Nothing reads its fields,
 	/// so every key is skipped.
 	/// </summary>
 	public class ActionItem : RakshaItem

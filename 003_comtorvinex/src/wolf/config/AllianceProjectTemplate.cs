@@ -3,8 +3,8 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A project the alliance members donate to. The files in the build read none of its fields
-	/// yet, so every key is skipped.
+	/// A project the alliance members donate to. Nothing reads its
+	/// fields, so every key is skipped.
 	/// </summary>
 	public class AllianceProjectTemplate : RakshaItem
 	{

@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A beam, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A beam, looked up by id. Only its id is read; other keys are skipped.
 	/// </summary>
 	public class BeamTemplate : RakshaItem
 	{

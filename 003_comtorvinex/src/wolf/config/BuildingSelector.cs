@@ -3,7 +3,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// Chooses the buildings an effect applies to. The files in the build read none of its fields yet,
+	/// Chooses the buildings an effect applies to. Nothing reads its fields,
 	/// so every key is skipped.
 	/// </summary>
 	public class BuildingSelector : RakshaItem

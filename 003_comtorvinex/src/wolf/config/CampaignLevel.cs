@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A campaign level, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A campaign level, looked up by id. Only its id is read; other keys are skipped.
 	/// </summary>
 	public class CampaignLevel : RakshaItem
 	{

@@ -3,8 +3,8 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A troop's vehicle behaviour for one transformed form. The files in the build read none of its
-	/// fields yet, so every key is skipped.
+	/// A troop's vehicle behaviour for one transformed form. Nothing reads its
+	/// fields, so every key is skipped.
 	/// </summary>
 	public class CanvasVehicleFormForTransformedFormTemplate : RakshaItem
 	{

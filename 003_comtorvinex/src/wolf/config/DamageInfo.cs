@@ -3,7 +3,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// The damage an ability or a projectile deals. The files in the build read none of its fields yet,
+	/// The damage an ability or a projectile deals. Nothing reads its fields,
 	/// so every key is skipped.
 	/// </summary>
 	public class DamageInfo : RakshaItem

@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// Settings common to an entity, looked up by id. Only its id is read yet; other keys are skipped.
+	/// Settings common to an entity, looked up by id. Only its id is read; other keys are skipped.
 	/// </summary>
 	public class EntityCommonTemplate : RakshaItem
 	{

@@ -3,7 +3,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A stat an ability sets on an entity. The files in the build read none of its fields yet, so
+	/// A stat an ability sets on an entity. Nothing reads its fields, so
 	/// every key is skipped.
 	/// </summary>
 	public class EntityStat : RakshaItem

@@ -4,7 +4,7 @@ namespace com.torvinex.wolf.config
 {
 	/// <summary>
 	/// The base of the world's entities (projectiles); ProjectileTemplate nests the base fields under
-	/// its key 2. The files in the build read none of its fields yet, so every key is skipped.
+	/// its key 2. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class EntityTemplate : RakshaItem
 	{

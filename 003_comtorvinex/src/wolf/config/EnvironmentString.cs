@@ -3,8 +3,8 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A string given per environment (a URL, a store id). The files in the build read none of its
-	/// fields yet, so every key is skipped.
+	/// A string given per environment (a URL, a store id). Nothing reads its
+	/// fields, so every key is skipped.
 	/// </summary>
 	public class EnvironmentString : RakshaItem
 	{

@@ -3,7 +3,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// Which features are switched on (Config.Features). The files in the build read none of its fields yet, so every key is skipped.
+	/// Which features are switched on (Config.Features). Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class FeatureConfig : RakshaItem
 	{

@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A sprite image, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A sprite image, looked up by id. Only its id is read; other keys are skipped.
 	/// </summary>
 	public class ScalingSprite : RakshaItem
 	{

@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A spaceship room, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A spaceship room, looked up by id. Only its id is read; other keys are skipped.
 	/// </summary>
 	public class SpaceshipRoom : RakshaItem
 	{

@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A set of rewards by star level, looked up by id. Only its id is read yet; other keys are
+	/// A set of rewards by star level, looked up by id. Only its id is read; other keys are
 	/// skipped.
 	/// </summary>
 	public class StarLevelRewardSet : RakshaItem

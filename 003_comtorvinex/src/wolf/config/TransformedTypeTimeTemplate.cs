@@ -3,8 +3,8 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A time set for a transformed type (a troop's transform times, a form change's times). The files
-	/// in the build read none of its fields yet, so every key is skipped.
+	/// A time set for a transformed type (a troop's transform times, a form change's times). Nothing reads its
+	/// fields, so every key is skipped.
 	/// </summary>
 	public class TransformedTypeTimeTemplate : RakshaItem
 	{

@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A troop view, looked up by id. Only its id is read yet; other keys are skipped.
+	/// A troop view, looked up by id. Only its id is read; other keys are skipped.
 	/// </summary>
 	public class TroopView : RakshaItem
 	{

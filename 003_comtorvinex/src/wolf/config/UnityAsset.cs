@@ -4,7 +4,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// An asset (prefab, sprite, sound) the game loads by id. Only its id is read yet; other keys are
+	/// An asset (prefab, sprite, sound) the game loads by id. Only its id is read; other keys are
 	/// skipped.
 	/// </summary>
 	public class UnityAsset : RakshaItem

@@ -3,7 +3,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// The visual effects' settings. The files in the build read none of its fields yet, so every key is skipped.
+	/// The visual effects' settings. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class VFXNodeConfig : RakshaItem
 	{

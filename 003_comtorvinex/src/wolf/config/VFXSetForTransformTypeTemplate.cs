@@ -3,7 +3,7 @@ using raksha;
 namespace com.torvinex.wolf.config
 {
 	/// <summary>
-	/// A troop's effects for one transform type. The files in the build read none of its fields yet, so
+	/// A troop's effects for one transform type. Nothing reads its fields, so
 	/// every key is skipped.
 	/// </summary>
 	public class VFXSetForTransformTypeTemplate : RakshaItem

@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.model
 	using raksha;
 
 	/// <summary>
-	/// A chat message. The files in the build read none of its fields yet, so every key is
+	/// A chat message. Nothing reads its fields, so every key is
 	/// skipped; they name its Scope.
 	/// </summary>
 	public class ChatTO : ProtoItem

@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.model
 	using raksha;
 
 	/// <summary>
-	/// Statistics of a matchmaking pick. The files in the build read none of its fields yet, so every key is skipped.
+	/// Statistics of a matchmaking pick. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class MatchMakingPickStats : ProtoItem
 	{

@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.model
 	using raksha;
 
 	/// <summary>
-	/// One item of a contest participant's progress. The files in the build read none of its fields yet, so every key is skipped.
+	/// One item of a contest participant's progress. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class PTProgressItemTO : ProtoItem
 	{

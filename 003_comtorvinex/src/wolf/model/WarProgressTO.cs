@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.model
 	using raksha;
 
 	/// <summary>
-	/// Progress of a war contest. The files in the build read none of its fields yet, so every key is skipped.
+	/// Progress of a war contest. Nothing reads its fields, so every key is skipped.
 	/// </summary>
 	public class WarProgressTO : ProtoItem
 	{

@@ -3,7 +3,7 @@ namespace com.torvinex.wolf.newsconfig
 	using raksha;
 
 	/// <summary>
-	/// The news feed's config. The files in the build read none of its fields yet, so every key is
+	/// The news feed's config. Nothing reads its fields, so every key is
 	/// skipped.
 	/// </summary>
 	public class NewsConfig : RakshaItem
