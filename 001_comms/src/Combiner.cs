@@ -284,10 +284,10 @@ public class Combiner : ICombiner
 		UpdateState();
 	}
 
-	public void CompleteLevelUp(long unlockTime)
+	public void CompleteLevelUp(long finishTime)
 	{
 		LevelTO.level++;
-		LevelTO.willFinishUpgradeAtTime = unlockTime;
+		LevelTO.willFinishUpgradeAtTime = finishTime;
 		LevelTO.playerHasFinishedUpgrade = true;
 		UpdateState();
 	}

@@ -136,17 +136,17 @@ public class CombinersComponent : IPlayerCombiners
 		CombinerUpdated(combiner);
 	}
 
-	public void StartLevelUp(string combinerId, long unlockTime)
+	public void StartLevelUp(string combinerId, long startTime)
 	{
 		ICombiner combiner = Find(combinerId);
-		combiner.StartLevelUp(unlockTime);
+		combiner.StartLevelUp(startTime);
 		CombinerUpdated(combiner);
 	}
 
-	public void CompleteLevelUp(string combinerId, long unlockTime)
+	public void CompleteLevelUp(string combinerId, long finishTime)
 	{
 		ICombiner combiner = Find(combinerId);
-		combiner.CompleteLevelUp(unlockTime);
+		combiner.CompleteLevelUp(finishTime);
 		CombinerUpdated(combiner);
 	}
 

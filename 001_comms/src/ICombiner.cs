@@ -61,7 +61,7 @@ public interface ICombiner
 	int GetNumTroopsUnlocked(int starLevel);
 
 	void StartLevelUp(long startTime);
-	void CompleteLevelUp(long unlockTime);
+	void CompleteLevelUp(long finishTime);
 
 	void StartRankUp(long nowMs);
 	void CompleteRankUp();

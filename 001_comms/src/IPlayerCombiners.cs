@@ -45,8 +45,8 @@ public interface IPlayerCombiners : IPlayerComponent
 	void StartUnlock(string combinerId, long unlockTime);
 	void CompleteUnlock(string combinerId, long unlockTime);
 
-	void StartLevelUp(string combinerId, long unlockTime);
-	void CompleteLevelUp(string combinerId, long unlockTime);
+	void StartLevelUp(string combinerId, long startTime);
+	void CompleteLevelUp(string combinerId, long finishTime);
 
 	void StartRankUp(ICombiner combiner, long startTime);
 	void CompleteRankUp(ICombiner combiner);
