@@ -399,7 +399,7 @@ public struct AbilitySpawnedEntity
 	{
 		if (spawn == null)
 		{
-			Logger.WarnCh("tileworld", "OnSpawnedEnity - Spawned Entity is NULL");
+			Logger.WarnCh("tileworld", "OnSpawnedEntity - Spawned Entity is NULL");
 			return;
 		}
 

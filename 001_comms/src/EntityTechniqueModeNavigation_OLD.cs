@@ -128,8 +128,8 @@ public class EntityTechniqueModeNavigation_OLD : TechniqueNavigation
 		base.SetTargetEntity(this.FindTargetForAbility(this.technique.abilityToCast, 0f, true, new Vector3?(position), null, -1f, shouldTargetWalls), false, false);
 		if (base.TargetEntity != null)
 		{
-			// Direction from target to unit; centreDistance is the centre distance and combinedRadii the combined
-			// physical radii, so surfaceGap is the surface gap.
+			// Direction from target to unit; the surface gap is the centre distance less the
+			// combined physical radii.
 			Vector3 targetToEntity = base.Entity.CenterPosition - base.TargetEntity.CenterPosition;
 			float centreDistance = targetToEntity.magnitude;
 			float combinedRadii = 0f;
