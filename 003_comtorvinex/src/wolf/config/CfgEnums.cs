@@ -310,7 +310,7 @@ namespace com.torvinex.wolf.config
 		LocalUpgradeComplete,
 		LocalStonesFull,
 		/// <summary>
-		/// The explicit 9 restates the value the preceding members already give it.
+		/// The explicit 9 skips 8, which no member holds.
 		/// </summary>
 		LocalRaidComplete = 9,
 		LocalRemindInMins,

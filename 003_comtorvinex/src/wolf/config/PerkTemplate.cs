@@ -103,7 +103,7 @@ namespace com.torvinex.wolf.config
 	                    break;
                     default:
                         _input.Skip();
-                        break;;
+                        break;
 	            }
 	        }
 
