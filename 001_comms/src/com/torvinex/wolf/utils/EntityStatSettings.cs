@@ -6,7 +6,7 @@ namespace com.torvinex.wolf.utils
     public class EntityStatSettings
     {
         // How stats are displayed: Unroll (plus button), ToolTip (pop-up when info button is tapped), Hide (no substat visibility) 
-        public enum SubStateDisplayType
+        public enum SubstatDisplayType
         {
             Unroll,
             ToolTip,			
@@ -16,7 +16,7 @@ namespace com.torvinex.wolf.utils
 		/// <summary>
 		/// New settings show sub-statistics unrolled unless set otherwise.
 		/// </summary>
-		public EntityStatSettings.SubStateDisplayType SubstatDisplay = SubStateDisplayType.Unroll;
+		public EntityStatSettings.SubstatDisplayType SubstatDisplay = SubstatDisplayType.Unroll;
 		
         // this spritboard entity
         public TileEntity Entity; // reference to this
